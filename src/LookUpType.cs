@@ -1,0 +1,11 @@
+namespace MagicForms
+{
+    enum LookUpType
+    {
+        Pdf,
+        CustomerName,
+        Policies,
+        Member,
+        Agent
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Windows.Forms;
+
+namespace MagicForms
+{
+    static class Program
+    {
+        /// <summary>
+        /// The Visual LIC folder (registry value Path), without its trailing separator.
+        /// </summary>
+        internal static string DBPath
+        {
+            get
+            {
+                Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Bralerio\Visual LIC");
+                string path = regkey == null ? string.Empty : regkey.GetValue("Path", string.Empty).ToString();
+                if (path == "")
+                {
+                    path = @"C:\VMPRO\";
+                }
+                return path.TrimEnd('\\', '/');
+            }
+        }
+
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MagicForms());
+        }
+    }
+}
