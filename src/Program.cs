@@ -23,6 +23,21 @@ namespace MagicForms
         }
 
         /// <summary>
+        /// Opens a document or folder with the desktop's opener (xdg-open where the system is not Windows).
+        /// </summary>
+        internal static void OpenPath(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                System.Diagnostics.Process.Start(path);
+            }
+            else
+            {
+                System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\"");
+            }
+        }
+
+        /// <summary>
         /// The main entry point for the application.
         /// </summary>
         [STAThread]

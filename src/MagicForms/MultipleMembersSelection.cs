@@ -7,7 +7,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using Bralerio.Windows.Forms.InfragisticsExtended;
 using System.Linq;
-using Bralerio.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;

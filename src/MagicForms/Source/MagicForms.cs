@@ -14,7 +14,6 @@ using System.Diagnostics;
 using System.Data;
 using Bralerio.Shared;
 using System.Linq.Expressions;
-using Bralerio.Shared.CommonLibrary;
 
 
 
@@ -522,7 +521,7 @@ namespace MagicForms
                     case LookUpType.Pdf:
                         strPath = new StringBuilder();
                         strPath.Append(System.Configuration.ConfigurationManager.AppSettings["SourcePath"]);
-                        strPath.Append(@"\Policies");
+                        strPath = new StringBuilder(Path.Combine(strPath.ToString(), "Policies"));
                         if (System.IO.Directory.Exists(strPath.ToString()))
                         {
                             look_Up.FillCombo(ucmbPDF, lookUpType, strPath.ToString());
@@ -718,7 +717,7 @@ namespace MagicForms
                         MessageBox.Show("The selected records has been processed and PDF files has been saved in the path :- " + subPath + @"\<GroupCode>\<<BranchName>>\<FileName>.pdf", ConfigurationManager.AppSettings["ApplicationMsg"], MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 
-                    Process.Start(subPath);
+                    Program.OpenPath(subPath);
                 
                 }
                 else
@@ -869,11 +868,11 @@ namespace MagicForms
                     filePath.Append(System.Configuration.ConfigurationManager.AppSettings["SourcePath"]);
                     if (policyno != "")
                     {
-                        filePath.AppendFormat(@"\Temp\{0}", string.Format("{0}_{1}{2}", ucmbPDF.Text, policyno.ToString(), ".Pdf"));
+                        filePath = new StringBuilder(Path.Combine(filePath.ToString(), "Temp", string.Format("{0}_{1}{2}", ucmbPDF.Text, policyno.ToString(), ".Pdf")));
                     }
                     else
                     {
-                        filePath.AppendFormat(@"\Temp\{0}", string.Format("{0}_{1}{2}", ucmbPDF.Text, ucmbCustPoli.Text, ".Pdf"));
+                        filePath = new StringBuilder(Path.Combine(filePath.ToString(), "Temp", string.Format("{0}_{1}{2}", ucmbPDF.Text, ucmbCustPoli.Text, ".Pdf")));
                     }
                      
                     try
@@ -1550,7 +1549,7 @@ namespace MagicForms
                     stamper.FormFlattening = false;
                     stamper.Close();
                     reader.Close();
-                    System.Diagnostics.Process.Start(filePath.ToString());
+                    Program.OpenPath(filePath.ToString());
                 }
             }
             catch
@@ -1594,7 +1593,7 @@ namespace MagicForms
                     {
                         if (category == "AadharPANLink")
                         {
-                            subPath = Program.DBPath + @"\MagicForms\PDF\Temp\Aadhaar-PAN Link";
+                            subPath = Path.Combine(Program.DBPath, "MagicForms", "PDF", "Temp", "Aadhaar-PAN Link");
                             
                             bool exists = System.IO.Directory.Exists(subPath);
 
@@ -1603,7 +1602,7 @@ namespace MagicForms
 
 
                             familyCode = dtSelectedPolicies.Rows[0]["FamilyCode"].ToString().Replace("/", "-");
-                            string folderGroupPath = subPath + @"\" + familyCode;
+                            string folderGroupPath = Path.Combine(subPath, familyCode);
 
                             bool GroupFolderExists = System.IO.Directory.Exists(folderGroupPath);
 
@@ -1611,7 +1610,7 @@ namespace MagicForms
                                 System.IO.Directory.CreateDirectory(folderGroupPath);
 
                             BranchName = dtSelectedPolicies.Rows[0]["Policy No"].ToString().Replace("/", "-");
-                            filePath.AppendFormat(folderGroupPath + @"\{0}", string.Format("{0}{1}{2}", BranchName + "_" + count.ToString(), ucmbCustPoli.Text, ".Pdf"));
+                            filePath.Append(Path.Combine(folderGroupPath, string.Format("{0}{1}{2}", BranchName + "_" + count.ToString(), ucmbCustPoli.Text, ".Pdf")));
 
                             try
                             {
@@ -1786,7 +1785,7 @@ namespace MagicForms
                     {
                         if (category == "MemberBankDetails")
                         {
-                            subPath = Program.DBPath + @"\MagicForms\PDF\Temp\NEFT";
+                            subPath = Path.Combine(Program.DBPath, "MagicForms", "PDF", "Temp", "NEFT");
 
                             bool exists = System.IO.Directory.Exists(subPath);
 
@@ -1795,7 +1794,7 @@ namespace MagicForms
 
                             groupName = dtResult.Rows[0]["FamilyCode"].ToString().Replace("/", "-");
                             postalDesc = dtSelectedPolicies.Rows[0]["BranName"].ToString().Replace("/", "-");
-                            string folderGroupPath = subPath + @"\" + groupName + @"\" + postalDesc;
+                            string folderGroupPath = Path.Combine(subPath, groupName, postalDesc);
 
                             bool GroupFolderExists = System.IO.Directory.Exists(folderGroupPath);
 
@@ -1803,7 +1802,7 @@ namespace MagicForms
                                 System.IO.Directory.CreateDirectory(folderGroupPath);
 
                             BranchName = dtSelectedPolicies.Rows[0]["PolicyNo"].ToString().Replace("/", "-");
-                            filePath.AppendFormat(folderGroupPath + @"\{0}", string.Format("{0}{1}{2}", BranchName + "_" + count.ToString(), ucmbCustPoli.Text, ".Pdf"));
+                            filePath.Append(Path.Combine(folderGroupPath, string.Format("{0}{1}{2}", BranchName + "_" + count.ToString(), ucmbCustPoli.Text, ".Pdf")));
 
                             try
                             {

@@ -1,0 +1,56 @@
+namespace MagicForms.Properties
+{
+    using System.Drawing;
+    using System.IO;
+
+    /// <summary>
+    /// The program's images and icon. Visual Studio writes this class from Resources.resx; here the
+    /// images are embedded as files beside it (blank placeholder art), which the .NET SDK builds for net48 as they are.
+    /// </summary>
+    internal class Resources
+    {
+        private static Stream GetStream(string name)
+        {
+            return typeof(Resources).Assembly.GetManifestResourceStream("MagicForms.Properties." + name);
+        }
+
+        private static Bitmap GetBitmap(string name)
+        {
+            using (Stream stream = GetStream(name + ".png"))
+            {
+                return new Bitmap(stream);
+            }
+        }
+
+        internal static Icon MagicFormsicon2
+        {
+            get
+            {
+                using (Stream stream = GetStream("MagicFormsicon2.ico"))
+                {
+                    return new Icon(stream);
+                }
+            }
+        }
+
+        internal static Bitmap error
+        {
+            get { return GetBitmap("error"); }
+        }
+
+        internal static Bitmap filter
+        {
+            get { return GetBitmap("filter"); }
+        }
+
+        internal static Bitmap filter_cross
+        {
+            get { return GetBitmap("filter_cross"); }
+        }
+
+        internal static Bitmap Arrow
+        {
+            get { return GetBitmap("Arrow"); }
+        }
+    }
+}
