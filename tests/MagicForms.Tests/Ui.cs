@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace MagicForms.Tests
+{
+    /// <summary>
+    /// Drives the program's forms as a user does: reaches their controls, clicks their buttons, and answers
+    /// each dialog that a click opens (the dialog's own loop runs the answer from a timer).
+    /// </summary>
+    public static class Ui
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        private static readonly Queue<KeyValuePair<Type, Action<Form>>> answers = new Queue<KeyValuePair<Type, Action<Form>>>();
+        private static Timer timer;
+        private static Exception failure;
+
+        /// <summary>The texts of the message boxes shown since the last Start.</summary>
+        public static readonly List<string> Messages = new List<string>();
+
+        /// <summary>Starts the main window in the test Visual LIC folder.</summary>
+        public static MagicForms Start()
+        {
+            VisualLic.Sql("Vmp", "");
+            Messages.Clear();
+            answers.Clear();
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+            {
+                open.Dispose();
+            }
+            var form = new MagicForms();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Members).GetValue(owner);
+        }
+
+        public static object Call(object owner, string method, params object[] args)
+        {
+            try
+            {
+                return owner.GetType().GetMethod(method, Members).Invoke(owner, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>Clicks a button of the form and answers the dialogs queued with Answer.</summary>
+        public static void Click(Form owner, string button)
+        {
+            failure = null;
+            Get<Control>(owner, button).GetType().GetMethod("PerformClick").Invoke(Get<Control>(owner, button), null);
+            Application.DoEvents();
+            if (failure != null) throw new Exception("in a dialog: " + failure.Message, failure);
+            Assert.Empty(answers);
+        }
+
+        /// <summary>Queues the answer to the next dialog of type T.</summary>
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            answers.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => answer((T)f)));
+            if (timer == null)
+            {
+                timer = new Timer { Interval = 50 };
+                timer.Tick += Tick;
+                timer.Start();
+            }
+        }
+
+        private static void Tick(object sender, EventArgs e)
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+            if (dialog == null) return;
+            try
+            {
+                if (dialog.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add((string)dialog.GetType().GetField("msgbox_text", Members).GetValue(dialog));
+                    dialog.Close();
+                }
+                else if (answers.Count > 0 && answers.Peek().Key == dialog.GetType())
+                {
+                    answers.Dequeue().Value(dialog);
+                }
+                else
+                {
+                    throw new InvalidOperationException("unexpected dialog " + dialog.GetType().Name);
+                }
+            }
+            catch (Exception ex)
+            {
+                failure = failure ?? ex;
+                answers.Clear();
+                dialog.Close();
+            }
+        }
+    }
+}
