@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinGrid
             view.ColumnWidthChanged += (sender, e) => PlaceFilterBoxes();
             view.ColumnDisplayIndexChanged += (sender, e) => PlaceFilterBoxes();
             view.Scroll += (sender, e) => PlaceFilterBoxes();
-            view.SizeChanged += (sender, e) => PlaceFilterBoxes();
+            view.SizeChanged += (sender, e) => { ExtendLastColumn(); PlaceFilterBoxes(); };
 
             filterPanel.Dock = DockStyle.Top;
             filterPanel.Height = 22;
@@ -196,20 +196,33 @@ namespace Infragistics.Win.UltraWinGrid
                 DataGridViewColumn gridColumn = column.GridColumn;
                 gridColumn.HeaderText = column.Header.Caption;
                 gridColumn.Visible = !column.Hidden;
-                gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 gridColumn.Width = Math.Max(column.Width, gridColumn.MinimumWidth);
                 gridColumn.ReadOnly = column.CellActivation == Activation.NoEdit || column.Style == ColumnStyle.CheckBox;
                 gridColumn.SortMode = sortable && column.SortIndicator != SortIndicator.Disabled && column.Style != ColumnStyle.CheckBox
                     ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
                 gridColumn.DisplayIndex = Math.Min(column.Header.VisiblePosition, view.Columns.Count - 1);
             }
-            if (DisplayLayout.AutoFitStyle == AutoFitStyle.ExtendLastColumn)
-            {
-                DataGridViewColumn last = view.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
-                if (last != null)
-                    last.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            }
+            ExtendLastColumn();
             PlaceFilterBoxes();
+        }
+
+        /// <summary>With AutoFitStyle ExtendLastColumn, widens the last visible column to the grid's width.</summary>
+        private void ExtendLastColumn()
+        {
+            if (DisplayLayout.AutoFitStyle != AutoFitStyle.ExtendLastColumn)
+                return;
+            UltraGridColumn last = DisplayLayout.Bands[0].Columns
+                .Where(c => !c.Hidden)
+                .OrderBy(c => c.GridColumn.DisplayIndex)
+                .LastOrDefault();
+            if (last == null)
+                return;
+            // Worked out here: Mono's DataGridView does not apply the Fill auto-size mode.
+            int others = view.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c != last.GridColumn).Sum(c => c.Width);
+            int scrollBar = view.Controls.OfType<VScrollBar>().Any(bar => bar.Visible) ? SystemInformation.VerticalScrollBarWidth : 0;
+            int rowHeaders = view.RowHeadersVisible ? view.RowHeadersWidth : 0;
+            int room = view.ClientSize.Width - others - scrollBar - rowHeaders - 3;
+            last.GridColumn.Width = Math.Max(Math.Max(last.Width, last.GridColumn.MinimumWidth), room);
         }
 
         /// <summary>Replaces a column's DataGridView column when its style changes (text or check box).</summary>
