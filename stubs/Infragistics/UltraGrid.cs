@@ -25,6 +25,7 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly List<UltraGridRow> rows = new List<UltraGridRow>();
         private DataTable table;
         private bool syncing;
+        private bool writing;
 
         public UltraGrid()
         {
@@ -256,7 +257,15 @@ namespace Infragistics.Win.UltraWinGrid
                 ShowCell(row, column);
                 return;
             }
-            row.DataRow[column.DataColumn] = stored;
+            writing = true;
+            try
+            {
+                row.DataRow[column.DataColumn] = stored;
+            }
+            finally
+            {
+                writing = false;
+            }
             ShowCell(row, column);
             AfterCellUpdate?.Invoke(this, new CellEventArgs(new UltraGridCell(row, column)));
         }
@@ -308,7 +317,8 @@ namespace Infragistics.Win.UltraWinGrid
             row.GridRow.Cells[column.GridColumn.Index].Value = DisplayValue(column, row.DataRow[column.DataColumn]);
             syncing = false;
             view.InvalidateCell(column.GridColumn.Index, -1);
-            ApplyFilters();
+            if (filterBoxes.Values.Any(box => box.Text.Length > 0))
+                ApplyFilters();
         }
 
         private static object DisplayValue(UltraGridColumn column, object value)
@@ -385,8 +395,11 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
+        /// <summary>Shows a value that code wrote straight into the DataTable.</summary>
         private void Table_ColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
+            if (writing)
+                return;
             UltraGridRow row = rows.FirstOrDefault(r => r.DataRow == e.Row);
             UltraGridColumn column = DisplayLayout.Bands[0].Columns.FirstOrDefault(c => c.DataColumn == e.Column);
             if (row != null && column != null)
