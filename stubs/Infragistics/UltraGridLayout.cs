@@ -218,7 +218,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>The band of the grid: one; the designer's saved band takes the place of the first.</summary>
-    public class BandsCollection : IEnumerable<UltraGridBand>
+    public class BandsCollection
     {
         private readonly UltraGrid grid;
         private UltraGridBand band;
@@ -229,8 +229,6 @@ namespace Infragistics.Win.UltraWinGrid
             band = new UltraGridBand(string.Empty, -1);
             band.Attach(grid);
         }
-
-        public int Count => 1;
 
         public UltraGridBand this[int index]
         {
@@ -246,16 +244,6 @@ namespace Infragistics.Win.UltraWinGrid
         {
             savedBand.Attach(grid);
             band = savedBand;
-        }
-
-        public IEnumerator<UltraGridBand> GetEnumerator()
-        {
-            yield return band;
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -361,7 +349,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>The name of the DataTable column.</summary>
         public string Key => DataColumn.ColumnName;
 
-        public int Index => DataColumn.Ordinal;
+        internal int Index => DataColumn.Ordinal;
 
         public ColumnHeader Header { get; }
 
