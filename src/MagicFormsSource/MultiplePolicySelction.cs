@@ -6,6 +6,7 @@ using System.Data;
 using Bralerio.Windows.Forms.InfragisticsExtended;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Infragistics.Win.Misc;
 using System.Data.OleDb;
 using System.Linq;    
@@ -590,13 +591,13 @@ namespace MagicForms
             if (this.ugridPoli.Rows.FilterRow.Hidden)
             {
                 this.ugridPoli.DisplayLayout.Override.AllowRowFiltering = DefaultableBoolean.True;
-                this.ubtnFilter.Appearance.Image = MagicForms.Properties.Resources.filter_cross;
+                this.ubtnFilter.Appearance.Image = global::MagicForms.Properties.Resources.filter_cross;
             }
             else
             {
                 this.ugridPoli.DisplayLayout.Bands[0].ColumnFilters.ClearAllFilters();
                 this.ugridPoli.DisplayLayout.Override.AllowRowFiltering = DefaultableBoolean.False;
-                this.ubtnFilter.Appearance.Image = MagicForms.Properties.Resources.filter;
+                this.ubtnFilter.Appearance.Image = global::MagicForms.Properties.Resources.filter;
 
             }
         }
