@@ -8,6 +8,7 @@
 //   IIF(c, a, b) / IIF(c, a)  -> CASE WHEN c THEN a ELSE b END / ... ELSE NULL END
 //   ISNULL(x)                 -> (x IS NULL)
 //   LEFT(t, n) / RIGHT(t, n)  -> ACCESS_LEFT(t, n) / ACCESS_RIGHT(t, n)   (LEFT/RIGHT are SQLite keywords)
+//   =4AND                     -> =4 AND                               (a number glued to the next keyword)
 //   #date#                    -> 'yyyy-MM-dd' (or 'yyyy-MM-dd HH:mm:ss'), the text form the dates are stored in
 //   [<file.accdb>; Pwd=..].T  -> accdbN.T, the file being ATTACHed as accdbN
 // Functions registered: UCASE, FORMAT (dates, Access format codes), YEAR, CSTR, ACCESS_LEFT, ACCESS_RIGHT.
@@ -55,6 +56,9 @@ namespace System.Data.OleDb
                 string name = m.Groups["n"].Success ? m.Groups["n"].Value : literals[int.Parse(m.Groups["i"].Value)];
                 result.BooleanColumns.Add(name.Trim('[', ']'));
             }
+
+            // Access ends a number where a letter begins ("MembID =4AND ..."); SQLite needs the space
+            sql = Regex.Replace(sql, @"(?<![\w.])(\d+(?:\.\d+)?)(?=(?:AND|OR|ORDER|GROUP|UNION)\b)", "$1 ", RegexOptions.IgnoreCase);
 
             sql = RewriteCalls(sql, "IIF", args =>
                 "(CASE WHEN " + args[0] + " THEN " + args[1] + " ELSE " + (args.Count > 2 ? args[2] : "NULL") + " END)");
