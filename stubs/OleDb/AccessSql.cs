@@ -280,10 +280,10 @@ namespace System.Data.OleDb
         {
             switch (format.Trim().ToLowerInvariant())
             {
-                case "short date": return date.ToString("dd\\/MM\\/yyyy", CultureInfo.InvariantCulture);
+                case "short date": return date.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern);
                 case "medium date": return date.ToString("dd-MMM-yy", CultureInfo.InvariantCulture);
                 case "long date": return date.ToString("dddd, MMMM d, yyyy", CultureInfo.InvariantCulture);
-                case "general date": return date.ToString(date.TimeOfDay == TimeSpan.Zero ? "dd\\/MM\\/yyyy" : "dd\\/MM\\/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+                case "general date": return date.ToString(date.TimeOfDay == TimeSpan.Zero ? "d" : "G");
             }
             var sb = new StringBuilder();
             int i = 0;
@@ -300,6 +300,9 @@ namespace System.Data.OleDb
                     case 'h': sb.Append(run == 1 ? date.Hour.ToString() : date.ToString("HH")); break;
                     case 'n': sb.Append(run == 1 ? date.Minute.ToString() : date.ToString("mm")); break;
                     case 's': sb.Append(run == 1 ? date.Second.ToString() : date.ToString("ss")); break;
+                    // as in Access, '/' and ':' are the date and time separators of the regional settings
+                    case '/': sb.Append(CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator[0], run); break;
+                    case ':': sb.Append(CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator[0], run); break;
                     default: sb.Append(format, i, run); break;
                 }
                 i += run;

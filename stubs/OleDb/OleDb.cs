@@ -149,7 +149,6 @@ namespace System.Data.OleDb
 
             using (SqliteConnection connection = owner.OpenSqlite())
             {
-                int n = 0;
                 foreach (KeyValuePair<string, string> attached in translation.Attached)
                 {
                     string file = OleDbConnection.LocalPath(attached.Value);
@@ -160,7 +159,6 @@ namespace System.Data.OleDb
                         attach.Parameters.AddWithValue("@file", file);
                         attach.ExecuteNonQuery();
                     }
-                    n++;
                 }
 
                 using (var command = new SqliteCommand(translation.Sql, connection))
@@ -195,6 +193,8 @@ namespace System.Data.OleDb
                 // Duplicate names are numbered as DbDataAdapter numbers them: Name, Name1, Name2, ...
                 string name = reader.GetName(i);
                 if (string.IsNullOrEmpty(name)) name = "Expr" + (1000 + i);
+                Match numbered = Regex.Match(name, @"^(.+):\d+$");   // SQLite's own numbering of a repeated name
+                if (numbered.Success && used.Contains(numbered.Groups[1].Value)) name = numbered.Groups[1].Value;
                 string unique = name;
                 for (int k = 1; used.Contains(unique); k++) unique = name + k;
                 used.Add(unique);
