@@ -1,7 +1,7 @@
 #!/bin/sh
 # Stand-in for the Visual LIC installation that MagicForms sits beside: makes a Visual LIC folder
 # (default ./VisualLIC, or the folder given as $1) with the stand-in databases Data/Vmp.accdb and
-# Data/Vmpsys.accdb (SQLite files made from stubs/VisualLIC/*.sql), the fillable forms under
+# Data/Vmpsys.accdb (SQLite files made from stubs/VisualLIC/*.sql, with the sample records of Sample.sql), the fillable forms under
 # MagicForms/PDF/Policies and an empty MagicForms/PDF/Temp, points the registry value
 # HKLM\SOFTWARE\Bralerio\Visual LIC\Path at it (Mono keeps HKLM under MONO_REGISTRY_PATH) and starts
 # the built program there under Mono (with xvfb-run where there is no display).
@@ -9,14 +9,11 @@ set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 vlic=$(mkdir -p "${1:-$root/VisualLIC}" && cd "${1:-$root/VisualLIC}" && pwd)
 mkdir -p "$vlic/Data" "$vlic/MagicForms/PDF/Policies" "$vlic/MagicForms/PDF/Temp"
-for db in Vmp Vmpsys; do
-    if [ ! -f "$vlic/Data/$db.accdb" ]; then
-        sqlite3 "$vlic/Data/$db.accdb" < "$root/stubs/VisualLIC/$db.sql"
-        if [ -f "$root/stubs/VisualLIC/${db}Sample.sql" ]; then
-            sqlite3 "$vlic/Data/$db.accdb" < "$root/stubs/VisualLIC/${db}Sample.sql"
-        fi
-    fi
-done
+if [ ! -f "$vlic/Data/Vmp.accdb" ]; then
+    sqlite3 "$vlic/Data/Vmpsys.accdb" < "$root/stubs/VisualLIC/Vmpsys.sql"
+    sqlite3 "$vlic/Data/Vmp.accdb" < "$root/stubs/VisualLIC/Vmp.sql"
+    (cd "$vlic/Data" && sqlite3 Vmp.accdb "ATTACH 'Vmpsys.accdb' AS vmpsys" ".read $root/stubs/VisualLIC/Sample.sql")
+fi
 cp "$root"/src/MagicForms/PDF/Policies/*.pdf "$vlic/MagicForms/PDF/Policies/"
 export MONO_REGISTRY_PATH="$vlic/.registry"
 key="$MONO_REGISTRY_PATH/LocalMachine/software/bralerio/visual lic"
