@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -24,7 +25,7 @@ namespace MagicForms.Tests
         /// <summary>Starts the main window in the test Visual LIC folder.</summary>
         public static MagicForms Start()
         {
-            VisualLic.Sql("Vmp", "");
+            Directory.CreateDirectory(VisualLic.Temp);
             Messages.Clear();
             answers.Clear();
             foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
@@ -35,6 +36,27 @@ namespace MagicForms.Tests
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>Starts the main window and chooses a form by its description, as the user does in Select PDF.</summary>
+        public static MagicForms Choose(string description)
+        {
+            MagicForms form = Start();
+            Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "ucmbPDF").Text = description;
+            return form;
+        }
+
+        /// <summary>Picks a row of a picker's grid and presses its button (OK), as the user does.</summary>
+        public static void Pick(Form dialog, string grid, int row, string button = "ubtnOk")
+        {
+            var ultraGrid = Get<Infragistics.Win.UltraWinGrid.UltraGrid>(dialog, grid);
+            ultraGrid.ActiveRow = ultraGrid.Rows[row];
+            Press(dialog, button);
+        }
+
+        public static void Press(Form owner, string button)
+        {
+            ((Button)Get<Control>(owner, button)).PerformClick();
         }
 
         public static T Get<T>(object owner, string name)
@@ -58,7 +80,7 @@ namespace MagicForms.Tests
         public static void Click(Form owner, string button)
         {
             failure = null;
-            Get<Control>(owner, button).GetType().GetMethod("PerformClick").Invoke(Get<Control>(owner, button), null);
+            Press(owner, button);
             Application.DoEvents();
             if (failure != null) throw new Exception("in a dialog: " + failure.Message, failure);
             Assert.Empty(answers);

@@ -15,7 +15,7 @@ namespace MagicForms.Tests
 {
     /// <summary>
     /// A Visual LIC folder as the program finds it: the stand-in databases made from stubs/VisualLIC with the
-    /// test records of data.sql, the shipped forms, the registry value Path, the folder as working directory
+    /// sample records of Sample.sql, the shipped forms, the registry value Path, the folder as working directory
     /// and the Indian culture. The program's main window is started in it as Program.Main starts it.
     /// </summary>
     public sealed class VisualLic
@@ -38,6 +38,8 @@ namespace MagicForms.Tests
             {
                 Execute(Path.Combine(Folder, "Data", db + ".accdb"), File.ReadAllText(Path.Combine(Root, "stubs", "VisualLIC", db + ".sql")));
             }
+            Sql("Vmp", "ATTACH '" + Path.Combine(Folder, "Data", "Vmpsys.accdb") + "' AS vmpsys; "
+                + File.ReadAllText(Path.Combine(Root, "stubs", "VisualLIC", "Sample.sql")));
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Folder, "registry"));
             using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Bralerio\Visual LIC"))
             {
