@@ -25,6 +25,7 @@ namespace MagicForms.Tests
         /// <summary>Starts the main window in the test Visual LIC folder.</summary>
         public static MagicForms Start()
         {
+            if (Directory.Exists(VisualLic.Temp)) Directory.Delete(VisualLic.Temp, true);
             Directory.CreateDirectory(VisualLic.Temp);
             Messages.Clear();
             answers.Clear();
@@ -32,6 +33,8 @@ namespace MagicForms.Tests
             {
                 open.Dispose();
             }
+            // as under Application.Run: the background worker of the bulk forms reports back to this thread
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var form = new MagicForms();
             form.Show();
             Application.DoEvents();
@@ -101,7 +104,7 @@ namespace MagicForms.Tests
         private static void Tick(object sender, EventArgs e)
         {
             Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-            if (dialog == null) return;
+            if (dialog == null || dialog is Loading) return;
             try
             {
                 if (dialog.GetType().Name == "MessageBoxForm")
