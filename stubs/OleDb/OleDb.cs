@@ -15,16 +15,14 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    public sealed class OleDbConnection : IDisposable
+    public sealed class OleDbConnection
     {
-        public OleDbConnection() { }
-
         public OleDbConnection(string connectionString)
         {
             ConnectionString = connectionString;
         }
 
-        public string ConnectionString { get; set; }
+        public string ConnectionString { get; private set; }
 
         /// <summary>The Data Source of the connection string, as given.</summary>
         public string DataSource
@@ -40,14 +38,6 @@ namespace System.Data.OleDb
                 return string.Empty;
             }
         }
-
-        public ConnectionState State { get; private set; }
-
-        public void Open() { State = ConnectionState.Open; }
-
-        public void Close() { State = ConnectionState.Closed; }
-
-        public void Dispose() { Close(); }
 
         /// <summary>The file a Windows path names here: '\' is a separator, a drive letter is dropped.</summary>
         internal static string LocalPath(string windowsPath)
@@ -72,8 +62,7 @@ namespace System.Data.OleDb
 
     public sealed class OleDbException : Exception
     {
-        public OleDbException(string message) : base(message) { }
-        public OleDbException(string message, Exception inner) : base(message, inner) { }
+        public OleDbException(string message, Exception inner = null) : base(message, inner) { }
     }
 
     public sealed class OleDbParameter
@@ -84,8 +73,8 @@ namespace System.Data.OleDb
             Value = value;
         }
 
-        public string ParameterName { get; set; }
-        public object Value { get; set; }
+        public string ParameterName { get; private set; }
+        public object Value { get; private set; }
     }
 
     /// <summary>OLE DB parameters are positional: they fill the '?' marks in the order they were added.</summary>
@@ -100,32 +89,23 @@ namespace System.Data.OleDb
             return parameter;
         }
 
-        public int Count { get { return items.Count; } }
-
-        public OleDbParameter this[int index] { get { return items[index]; } }
-
-        public void Clear() { items.Clear(); }
-
         public IEnumerator<OleDbParameter> GetEnumerator() { return items.GetEnumerator(); }
 
         IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
     }
 
-    public sealed class OleDbCommand : IDisposable
+    public sealed class OleDbCommand
     {
-        public OleDbCommand() { Parameters = new OleDbParameterCollection(); }
-
-        public OleDbCommand(string commandText, OleDbConnection connection) : this()
+        public OleDbCommand(string commandText, OleDbConnection connection)
         {
             CommandText = commandText;
             Connection = connection;
+            Parameters = new OleDbParameterCollection();
         }
 
-        public string CommandText { get; set; }
-        public OleDbConnection Connection { get; set; }
+        public string CommandText { get; private set; }
+        public OleDbConnection Connection { get; private set; }
         public OleDbParameterCollection Parameters { get; private set; }
-
-        public void Dispose() { }
     }
 
     public sealed class OleDbDataAdapter : IDisposable
@@ -135,15 +115,11 @@ namespace System.Data.OleDb
             SelectCommand = new OleDbCommand(selectCommandText, selectConnection);
         }
 
-        public OleDbCommand SelectCommand { get; set; }
+        public OleDbCommand SelectCommand { get; private set; }
 
         /// <summary>Runs the query and adds its rows to the table (creating the columns it lacks), as DbDataAdapter.Fill does.</summary>
         public int Fill(DataTable dataTable)
         {
-            if (dataTable == null) throw new ArgumentNullException("dataTable");
-            if (SelectCommand == null || SelectCommand.Connection == null)
-                throw new InvalidOperationException("Fill: SelectCommand.Connection property has not been initialized.");
-
             OleDbConnection owner = SelectCommand.Connection;
             AccessSql.Translation translation = AccessSql.Translate(SelectCommand.CommandText);
 
