@@ -20,6 +20,7 @@ key="$MONO_REGISTRY_PATH/LocalMachine/software/bralerio/visual lic"
 mkdir -p "$key"
 printf '<values>\n<value name="Path"\ntype="string">%s/</value>\n</values>\n' "$vlic" > "$key/values.xml"
 export LANG=en_IN.UTF-8
+export FONTCONFIG_FILE="$root/stubs/fonts.conf"
 cd "$vlic"
 exe="$root/src/bin/Debug/net48/MagicForms.exe"
 if [ -n "$DISPLAY" ]; then
