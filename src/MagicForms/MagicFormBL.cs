@@ -388,7 +388,7 @@ namespace MagicForms
                 }
 
                 if (dtResult.Columns.Contains("SumAmount"))
-                    if (Parameter["Type"].ToString() == "MaturityClaim3825")
+                    if (Parameter["Type"].ToString() == "MaturityClaim3825" || Parameter["Type"].ToString() == "Form3762")
                     {
                         int i = 0;
                         foreach (DataRow row in dtResult.Rows)
