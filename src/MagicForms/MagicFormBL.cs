@@ -316,9 +316,9 @@ namespace MagicForms
                         {
                             dtResult.Rows[m]["Annuitant2Age"] = DateLibrary.CalculateAge(false, Convert.ToDateTime(dtResult.Rows[m]["Annuitant2DOB"]), DateTime.Now).ToString();
                         }
-                        if (dtResult.Rows[0]["NomineeDOB"].ToString().Length > 0)
+                        if (dtResult.Rows[m]["NomineeDOB"].ToString().Length > 0)
                         {
-                            dtResult.Rows[0]["Nomi1Age"] = DateLibrary.CalculateAge(false, Convert.ToDateTime(dtResult.Rows[0]["NomineeDOB"]), DateTime.Now).ToString();
+                            dtResult.Rows[m]["Nomi1Age"] = DateLibrary.CalculateAge(false, Convert.ToDateTime(dtResult.Rows[m]["NomineeDOB"]), DateTime.Now).ToString();
                         }                       
                         m++;
                     }
