@@ -316,9 +316,9 @@ namespace MagicForms
                         {
                             dtResult.Rows[m]["Annuitant2Age"] = DateLibrary.CalculateAge(false, Convert.ToDateTime(dtResult.Rows[m]["Annuitant2DOB"]), DateTime.Now).ToString();
                         }
-                        if (dtResult.Rows[0]["NomineeDOB"].ToString().Length > 0)
+                        if (dtResult.Rows[m]["NomineeDOB"].ToString().Length > 0)
                         {
-                            dtResult.Rows[0]["Nomi1Age"] = DateLibrary.CalculateAge(false, Convert.ToDateTime(dtResult.Rows[0]["NomineeDOB"]), DateTime.Now).ToString();
+                            dtResult.Rows[m]["Nomi1Age"] = DateLibrary.CalculateAge(false, Convert.ToDateTime(dtResult.Rows[m]["NomineeDOB"]), DateTime.Now).ToString();
                         }                       
                         m++;
                     }
@@ -388,7 +388,7 @@ namespace MagicForms
                 }
 
                 if (dtResult.Columns.Contains("SumAmount"))
-                    if (Parameter["Type"].ToString() == "MaturityClaim3825")
+                    if (Parameter["Type"].ToString() == "MaturityClaim3825" || Parameter["Type"].ToString() == "Form3762")
                     {
                         int i = 0;
                         foreach (DataRow row in dtResult.Rows)
