@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Bralerio.Shared;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace MagicForms.Tests
+{
+    /// <summary>Forms filled for agencies, group codes, members and policies chosen in the selection dialogs.</summary>
+    public class GroupFormsTests
+    {
+        static GroupFormsTests()
+        {
+            var sql = new System.Text.StringBuilder(
+                "INSERT INTO BrnMast (BranchNo, BranName, Division) VALUES ('90B', 'Nashik Branch 90B', 'PUN');"
+                + "INSERT INTO UCGrouMast (GrouID, GrouCode, GrouName, HeadMembID) VALUES (900, 'G900', 'Vijay Rao', 900), (901, 'G901', 'Kiran Patil', 902);"
+                + "INSERT INTO UCGrouDeta (MembID, GrouID, FullName, ShorName, Gender, BirtDate, Nationality, OccuCode, ResiAddrID, IsDead, DeatDate) VALUES"
+                + " (900, 900, 'Vijay Rao', 'V Rao', 'M', '1960-04-10', 'Indian', 1, 1, 1, '2025-01-20'),"
+                + " (901, 900, 'Meena Rao', 'M Rao', 'F', '1965-07-05', 'Indian', 2, 1, 0, NULL),"
+                + " (902, 901, 'Kiran Patil', 'K Patil', 'M', '1970-01-01', 'Indian', 1, 1, 0, NULL),"
+                + " (903, 901, 'Asha Patil', 'A Patil', 'F', '1972-01-01', 'Indian', 2, 1, 0, NULL);"
+                + "INSERT INTO ULGrouDeta (MembID, FName) VALUES (900, 'Gopal Rao');"
+                + "INSERT INTO Client1 (MembID, Name, CAdd1, CAdd2, CAdd3, CAdd4, DOBR) VALUES (900, 'Vijay Rao', '9 MG Road', 'Camp', 'Pune', 'MH', '1960-04-10'),"
+                + " (901, 'Meena Rao', '9 MG Road', 'Camp', 'Pune', 'MH', '1965-07-05');"
+                + "INSERT INTO RiderDetails (PolicyNo, RideShorName) VALUES ('900000002', 'DAB');"
+                + "INSERT INTO Policies (PolicyNo, MembID, FamilyCode, AgencyCd, BranchNo, Plan, Term, PremTerm, Sum, ComDate, MatDate, Status, Nominee, NomineeType) VALUES"
+                + " ('900000001', 900, 'G900', 'A001', '89A', 814, 20, 20, 250000, '2010-01-15', '2030-01-15', 'D', 'Meena Rao', '1'),"
+                + " ('900000002', 900, 'G900', 'A001', '89A', 820, 20, 15, 150000, '2012-03-01', '2032-03-01', 'D', 'Meena Rao', '1')");
+            // Kiran Patil holds 15 policies in branch 89A, Asha Patil 29 in branch 90B
+            for (int i = 1; i <= 44; i++)
+            {
+                sql.AppendFormat(",('9010000{0:00}', {1}, 'G901', 'A001', '{2}', 814, 20, 20, 100000, '2015-01-01', '2040-01-01', 'I', NULL, NULL)",
+                    i, i <= 15 ? 902 : 903, i <= 15 ? "89A" : "90B");
+            }
+            VisualLic.Sql("Vmp", sql.ToString());
+        }
+
+        private static void Tick(Form dialog, string column, params string[] values)
+        {
+            PolicyFormsTests.Tick(dialog, "ugridPoli", column, values);
+        }
+
+        private static void PickRow(Form picker, string column, string value)
+        {
+            var grid = Ui.Get<UltraGrid>(picker, "ugridPoli");
+            foreach (UltraGridRow row in grid.Rows)
+            {
+                if (Convert.ToString(row.Cells[column].Value) == value) grid.ActiveRow = row;
+            }
+            Ui.Press(picker, "ubtnOk");
+        }
+
+        /// <summary>Chooses the form, ticks agency A001 and the group codes in the selection dialogs.</summary>
+        private static MagicForms ChooseGroups(string description, params string[] groups)
+        {
+            MagicForms form = Ui.Choose(description);
+            Ui.Answer<MultiplePolicySelction>(d => Tick(d, "AgencyCd", "A001"));
+            Ui.Click(form, "uBtnAgentPopup");
+            Ui.Answer<MultiplePolicySelction>(d => Tick(d, "Group Code", groups));
+            Ui.Click(form, "uBtnGroupPopup");
+            return form;
+        }
+
+        /// <summary>Chooses the form, the agent in the agent picker and the life assured in the member picker.</summary>
+        private static MagicForms ChooseLifeAssured(string description, string member)
+        {
+            MagicForms form = Ui.Choose(description);
+            Ui.Answer<PopUp>(p => PickRow(p, "AgencyCd", "A001"));
+            Ui.Click(form, "uBtnAgentPopup");
+            Ui.Answer<PopUp>(p => PickRow(p, "FullName", member));
+            Ui.Click(form, "uBtnLifeAssured");
+            return form;
+        }
+
+        private static void SelectMembers(MagicForms form, params string[] names)
+        {
+            Ui.Answer<MultipleMembersSelection>(d => PolicyFormsTests.Tick(d, "ugridMember", "Member Name", names));
+            Ui.Click(form, "uBtnMembSelect");
+        }
+
+        private static void SelectPolicies(MagicForms form, string column, params string[] policies)
+        {
+            Ui.Answer<MultiplePolicySelction>(d => Tick(d, column, policies));
+            Ui.Click(form, "uBtnSelect");
+        }
+
+        private static string Date(string yyyyMMdd)
+        {
+            return DateTime.Parse(yyyyMMdd, System.Globalization.CultureInfo.InvariantCulture).ToString("dd/MM/yyyy");
+        }
+
+        private static string Age(string birth)
+        {
+            return DateLibrary.CalculateAge(false, DateTime.Parse(birth, System.Globalization.CultureInfo.InvariantCulture), DateTime.Now).ToString();
+        }
+
+        private static string Bulk(params string[] path)
+        {
+            return Path.Combine(new[] { VisualLic.Temp }.Concat(path).ToArray());
+        }
+
+        [Fact]
+        public void NeftFillsBankDetailsAndTheMembersPoliciesInOnePdf()
+        {
+            MagicForms form = ChooseGroups("NEFT", "G001");
+            SelectMembers(form, "Ramesh Kumar Sharma");
+            SelectPolicies(form, "PolicyNo", "951234567", "951234568");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Assert.Equal(new[] { Bulk("NEFT_951234567.Pdf") }, FilledPdf.Files());
+            Dictionary<string, string> fields = FilledPdf.Single();
+            Assert.Equal("Ramesh Kumar Sharma", fields["PolicyHoldName"]);
+            Assert.Equal("00112233445", fields["AccountNo"]);
+            Assert.Equal("SBIN0001234", fields["IFSCCode"]);
+            Assert.Equal("SBI Kothrud Branch,Paud Road,Pune", fields["BankBranAddress"]);
+            Assert.Equal("951234567", fields["Policy1No"]);
+            Assert.Equal("951234568", fields["Policy2No"]);
+            Assert.Equal(Date("1975-06-15"), fields["LifeInsuredDOB"]);
+            Assert.Equal(Age("1975-06-15"), fields["LifeInsuredAge"]);
+        }
+
+        [Fact]
+        public void NeftBulkFillsOnePdfPerMemberInTheGroupAndBranchFolder()
+        {
+            MagicForms form = ChooseGroups("NEFT (Bulk)", "G001");
+            SelectMembers(form, "Ramesh Kumar Sharma", "Sunita Sharma");
+            SelectPolicies(form, "PolicyNo", "951234567", "951234570", "951234572");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Assert.Equal(new[] { Bulk("NEFT", "G001", "89A", "951234567_1.Pdf"), Bulk("NEFT", "G001", "89A", "951234570_1.Pdf") }, FilledPdf.Files());
+            Dictionary<string, string> fields = FilledPdf.Read(FilledPdf.Files()[1]);
+            Assert.Equal("Sunita Sharma", fields["PolicyHolderName"]);
+            Assert.Equal("951234570", fields["Policy1No"]);
+            Assert.Equal("951234572", fields["Policy2No"]);
+            Assert.Equal("2", fields["Text52"]);
+            Assert.Equal("89A", fields["BranchName"]);
+            Assert.Contains(@"\<GroupCode>\<<BranchName>>\", Assert.Single(Ui.Messages));
+        }
+
+        [Fact]
+        public void AadhaarPanLinkBulkFillsOnePdfPerMemberInTheGroupFolder()
+        {
+            MagicForms form = ChooseGroups("Aadhaar-PAN Link (Bulk)", "G001");
+            SelectPolicies(form, "Policy No", "951234567", "951234570", "951234572");
+
+            Ui.Click(form, "ubtnProcess");
+
+            string folder = Bulk("Aadhaar-PAN Link", "G001");
+            Assert.Equal(new[] { Path.Combine(folder, "951234567_1.Pdf"), Path.Combine(folder, "951234570_1.Pdf") }, FilledPdf.Files());
+            Dictionary<string, string> fields = FilledPdf.Read(FilledPdf.Files()[1]);
+            Assert.Equal("Sunita Sharma", fields["PolicyHolderName"]);
+            Assert.Equal("BCDPS2345L", fields["PolicyHoldPANNo"]);
+            Assert.Equal("234523452345", fields["PolicyHoldAadharNo"]);
+            Assert.Equal("Pune City Branch 9A", fields["BranchName"]);
+            Assert.Equal("951234572", fields["Policy2No"]);
+            Assert.Equal(DateTime.Now.ToString("dd/MMM/yyyy"), fields["ApplDate"]);
+            Assert.Contains(Path.Combine(VisualLic.Folder, "MagicForms", "PDF", "Temp", "Aadhaar-PAN Link"), Assert.Single(Ui.Messages));
+        }
+
+        [Fact]
+        public void DeathClaim3801FillsTheDeceasedAndHisPolicies()
+        {
+            MagicForms form = ChooseGroups("Form 3801 - Discharge form Death Claim", "G900");
+            SelectMembers(form, "Vijay Rao");
+            SelectPolicies(form, "PolicyNo", "900000001", "900000002");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Assert.Equal(2, FilledPdf.Files().Length);
+            Dictionary<string, string> fields = FilledPdf.Read(Bulk("Form 3801 - Discharge form Death Claim_900000001.Pdf"));
+            Assert.Equal("Vijay Rao", fields["LifeInsuredFullName"]);
+            Assert.Equal("Meena Rao", fields["NomiName"]);
+            Assert.Equal("Pune City Branch 9A", fields["BranchName"]);
+            Assert.Equal("PUN", fields["Division"]);
+            Assert.Equal("900000002", fields["Policy2No"]);
+            Assert.Equal("Vijay Rao", fields["Policy2Branch"]);
+            Assert.Equal(Date("1960-04-10"), fields["LifeInsuredDOB"]);
+        }
+
+        [Fact]
+        public void LoanForm5196FillsTheLoanInWordsAndThePolicyRow()
+        {
+            MagicForms form = ChooseLifeAssured("Loan Form 5196", "Ramesh Kumar Sharma");
+            SelectPolicies(form, "PolicyNo", "951234567");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Dictionary<string, string> fields = FilledPdf.Single();
+            Assert.Equal("Twenty Thousand", fields["LoanAmountInWord"]);
+            Assert.Equal("Ramesh Kumar Sharma", fields["PolicyHolderName"]);
+            Assert.Equal("Pune City Branch 9A", fields["BranchName"]);
+            Assert.Equal("Pune", fields["Place"]);
+            Assert.Equal("814/21", fields["Policy1PlanTerm"]);
+            Assert.Equal("500000", fields["Policy1SumAssured"]);
+            Assert.Equal("2015", fields["Policy1YearOfIssue"]);
+        }
+
+        [Fact]
+        public void ClaimForm3816FillsTheHealthPolicyHolder()
+        {
+            MagicForms form = ChooseGroups("Form 3816 - Claim Form B1 Certificate of Hospital Treatment", "G001");
+            SelectPolicies(form, "PolicyNo", "951234572");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Dictionary<string, string> fields = FilledPdf.Single();
+            Assert.Equal("Sunita Sharma", fields["LifeInsuredFullName"]);
+            Assert.Equal(Date("1978-09-02"), fields["LifeInsuredDOB"]);
+            Assert.Equal(Age("1978-09-02"), fields["LifeInsuredAge"]);
+            Assert.Equal("Housewife,Non-earning", fields["LifeInsuredOccup"]);
+            Assert.Equal("Scar on right hand", fields["LifeInsuredIdentificationMark"]);
+            Assert.Equal("951234572", fields["Policy1No"]);
+            Assert.Equal("904/30", fields["Policy1PlanTerm"]);
+        }
+
+        [Fact]
+        public void SurvivalBenefit5180FillsTheSumInWordsAndBranch()
+        {
+            MagicForms form = ChooseLifeAssured("Form 5180 - Discharge form Survival benefit", "Sunita Sharma");
+            SelectPolicies(form, "PolicyNo", "951234574");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Dictionary<string, string> fields = FilledPdf.Single();
+            Assert.Equal("Sunita Sharma", fields["LifeInsuredFullName"]);
+            Assert.Equal("400000", fields["SumAssured"]);
+            Assert.Equal("Four Lakh", fields["SumAssuredInWord"]);
+            Assert.Equal("Pune City Branch 9A", fields["BranchName"]);
+            Assert.Equal("State Bank of India", fields["BankName"]);
+            Assert.Equal("820/20", fields["Policy1PlanTerm"]);
+        }
+
+        [Fact]
+        public void ClaimantStatement3783FillsClaimantDeathAndTheOtherPolicies()
+        {
+            MagicForms form = Ui.Choose("Form 3783 -Claim Form A Claimant Statement");
+            Ui.Answer<MultiplePolicySelction>(d => Tick(d, "AgencyCd", "A001"));
+            Ui.Click(form, "uBtnAgentPopup");
+            Ui.Answer<PopUp>(p => PickRow(p, "FullName", "Vijay Rao"));
+            Ui.Click(form, "uBtnLifeAssured");
+            SelectPolicies(form, "PolicyNo", "900000001");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Dictionary<string, string> fields = FilledPdf.Single();
+            Assert.Equal("Meena Rao", fields["NameOfClaimant"]);
+            Assert.Equal("Spouse", fields["Text10"]);
+            Assert.Equal(Date("2025-01-20"), fields["DateOfDeath"]);
+            Assert.Equal("64", fields["AgeAtDeath"]);
+            Assert.Equal(Age("1965-07-05"), fields["AgeOfClaimant"]);
+            Assert.Equal("Gopal Rao", fields["NameOfDeceasedFather"]);
+            Assert.Equal("900000002", fields["Policy1No"]);
+            Assert.Equal("150000", fields["Policy1SumAssured"]);
+            Assert.Equal(Date("2012-03-01"), fields["Policy1CommencementDate"]);
+            Assert.Equal("Yes", fields["Policy1NoAcciBen"]);
+        }
+
+        [Fact]
+        public void MaturityClaim3825FillsMaturityDateAndSumInWords()
+        {
+            MagicForms form = ChooseLifeAssured("Form 3825 - Discharge form Maturity Claim", "Ramesh Kumar Sharma");
+            SelectPolicies(form, "policyno", "951234573");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Dictionary<string, string> fields = FilledPdf.Single();
+            Assert.Equal("Ramesh Kumar Sharma", fields["LifeInsuredFullName"]);
+            Assert.Equal(Date("2024-01-10"), fields["MaturityDate"]);
+            Assert.Equal("Three Lakh", fields["SumAssuredInWord"]);
+            Assert.Equal("Pune City Branch 9A", fields["BranchName"]);
+            Assert.Equal("WZ", fields["Zone"]);
+            Assert.Equal("951234573", fields["Policy1No"]);
+            Assert.Equal(Date("2008-01-10"), fields["Policy1CommencementDate"]);
+        }
+    }
+}
