@@ -1793,7 +1793,7 @@ namespace MagicForms
                                 System.IO.Directory.CreateDirectory(subPath);
 
                             groupName = dtResult.Rows[0]["FamilyCode"].ToString().Replace("/", "-");
-                            postalDesc = dtSelectedPolicies.Rows[0]["BranName"].ToString().Replace("/", "-");
+                            postalDesc = dtSelectedPolicies.Rows[0]["Branch No"].ToString().Replace("/", "-");
                             string folderGroupPath = Path.Combine(subPath, groupName, postalDesc);
 
                             bool GroupFolderExists = System.IO.Directory.Exists(folderGroupPath);
@@ -1890,7 +1890,7 @@ namespace MagicForms
                                 {
                                     if (reader.AcroFields.Fields.ContainsKey("BranchName"))
                                     {
-                                        stamper.AcroFields.SetField("BranchName", dtSelectedPolicies.Rows[0]["BranName"].ToString());
+                                        stamper.AcroFields.SetField("BranchName", dtSelectedPolicies.Rows[0]["Branch No"].ToString());
                                     }
                                     if (reader.AcroFields.Fields.ContainsKey("ApplDate"))
                                     {
