@@ -277,5 +277,33 @@ namespace MagicForms.Tests
             Assert.Equal("951234573", fields["Policy1No"]);
             Assert.Equal(Date("2008-01-10"), fields["Policy1CommencementDate"]);
         }
+        [Theory]
+        [InlineData("Aadhaar-PAN Link (Bulk)", "Policy No")]
+        [InlineData("NEFT (Bulk)", "PolicyNo")]
+        public void BulkFormsPutEachMembersPoliciesFourteenToAPdf(string description, string column)
+        {
+            string[] policies = Enumerable.Range(1, 44).Select(i => "9010000" + i.ToString("00")).ToArray();
+            MagicForms form = ChooseGroups(description, "G901");
+            if (description == "NEFT (Bulk)") SelectMembers(form, "Kiran Patil", "Asha Patil");
+            SelectPolicies(form, column, policies);
+
+            Ui.Click(form, "ubtnProcess");
+
+            string[] files = FilledPdf.Files();
+            Assert.Equal(new[] { "901000001_1.Pdf", "901000001_2.Pdf", "901000016_1.Pdf", "901000016_2.Pdf", "901000016_3.Pdf" }, files.Select(Path.GetFileName));
+            Assert.Equal(policies, files.SelectMany(f => FilledPdf.Read(f).Where(x => System.Text.RegularExpressions.Regex.IsMatch(x.Key, @"^Policy\d+No$")).Select(x => x.Value)).OrderBy(p => p));
+        }
+
+        [Fact]
+        public void NeftBulkFoldersFollowEachMembersGroupAndBranch()
+        {
+            MagicForms form = ChooseGroups("NEFT (Bulk)", "G001", "G901");
+            SelectMembers(form, "Sunita Sharma", "Asha Patil");
+            SelectPolicies(form, "PolicyNo", "951234570", "901000016");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Assert.Equal(new[] { Bulk("NEFT", "G001", "89A", "951234570_1.Pdf"), Bulk("NEFT", "G901", "90B", "901000016_1.Pdf") }, FilledPdf.Files());
+        }
     }
 }
