@@ -1681,7 +1681,7 @@ namespace MagicForms
                                         {
                                             if (reader.AcroFields.Fields.ContainsKey(fildname))
                                             {
-                                                stamper.AcroFields.SetField(fildname, dtSelectedPolicies.Rows[rowcount]["PolicyNo"].ToString());
+                                                stamper.AcroFields.SetField(fildname, dtSelectedPolicies.Rows[rowcount]["Policy No"].ToString());
                                             }
                                         }
                                     }
