@@ -1864,7 +1864,7 @@ namespace MagicForms
                                                 }
                                                 if (reader.AcroFields.Fields.ContainsKey(fildname))
                                                 {
-                                                    stamper.AcroFields.SetField(fildname, dtSelectedPolicies.Rows[selectedPoliciesRowCount]["Policy No"].ToString());
+                                                    stamper.AcroFields.SetField(fildname, dtSelectedPolicies.Rows[selectedPoliciesRowCount]["PolicyNo"].ToString());
                                                     totalPolicy = selectedPoliciesRowCount;
                                                     selectedPoliciesRowCount++;
                                                 }
