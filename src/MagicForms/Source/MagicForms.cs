@@ -1652,7 +1652,7 @@ namespace MagicForms
                                         isGreater = true;
                                         if (totalPolicy > rowcount)
                                         {
-                                            selectedPoliciesRowCount = totalPolicy;
+                                            selectedPoliciesRowCount = totalPolicy + 1;
                                         }
                                         else
                                         {
@@ -1844,7 +1844,7 @@ namespace MagicForms
                                             isGreater = true;
                                             if (totalPolicy > rowcount)
                                             {
-                                                selectedPoliciesRowCount = totalPolicy;
+                                                selectedPoliciesRowCount = totalPolicy + 1;
                                             }
                                             else
                                             {
