@@ -1652,7 +1652,7 @@ namespace MagicForms
                                         isGreater = true;
                                         if (totalPolicy > rowcount)
                                         {
-                                            selectedPoliciesRowCount = totalPolicy;
+                                            selectedPoliciesRowCount = totalPolicy + 1;
                                         }
                                         else
                                         {
@@ -1681,7 +1681,7 @@ namespace MagicForms
                                         {
                                             if (reader.AcroFields.Fields.ContainsKey(fildname))
                                             {
-                                                stamper.AcroFields.SetField(fildname, dtSelectedPolicies.Rows[rowcount]["PolicyNo"].ToString());
+                                                stamper.AcroFields.SetField(fildname, dtSelectedPolicies.Rows[rowcount]["Policy No"].ToString());
                                             }
                                         }
                                     }
@@ -1793,7 +1793,7 @@ namespace MagicForms
                                 System.IO.Directory.CreateDirectory(subPath);
 
                             groupName = dtResult.Rows[0]["FamilyCode"].ToString().Replace("/", "-");
-                            postalDesc = dtSelectedPolicies.Rows[0]["BranName"].ToString().Replace("/", "-");
+                            postalDesc = dtSelectedPolicies.Rows[0]["Branch No"].ToString().Replace("/", "-");
                             string folderGroupPath = Path.Combine(subPath, groupName, postalDesc);
 
                             bool GroupFolderExists = System.IO.Directory.Exists(folderGroupPath);
@@ -1844,7 +1844,7 @@ namespace MagicForms
                                             isGreater = true;
                                             if (totalPolicy > rowcount)
                                             {
-                                                selectedPoliciesRowCount = totalPolicy;
+                                                selectedPoliciesRowCount = totalPolicy + 1;
                                             }
                                             else
                                             {
@@ -1864,7 +1864,7 @@ namespace MagicForms
                                                 }
                                                 if (reader.AcroFields.Fields.ContainsKey(fildname))
                                                 {
-                                                    stamper.AcroFields.SetField(fildname, dtSelectedPolicies.Rows[selectedPoliciesRowCount]["Policy No"].ToString());
+                                                    stamper.AcroFields.SetField(fildname, dtSelectedPolicies.Rows[selectedPoliciesRowCount]["PolicyNo"].ToString());
                                                     totalPolicy = selectedPoliciesRowCount;
                                                     selectedPoliciesRowCount++;
                                                 }
@@ -1890,7 +1890,7 @@ namespace MagicForms
                                 {
                                     if (reader.AcroFields.Fields.ContainsKey("BranchName"))
                                     {
-                                        stamper.AcroFields.SetField("BranchName", dtSelectedPolicies.Rows[0]["BranName"].ToString());
+                                        stamper.AcroFields.SetField("BranchName", dtSelectedPolicies.Rows[0]["Branch No"].ToString());
                                     }
                                     if (reader.AcroFields.Fields.ContainsKey("ApplDate"))
                                     {
