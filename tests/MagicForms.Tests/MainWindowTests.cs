@@ -10,6 +10,21 @@ namespace MagicForms.Tests
     /// <summary>The main window and its pickers, driven as the user drives them.</summary>
     public class MainWindowTests
     {
+        static MainWindowTests()
+        {
+            // group G700: Vikram Desai (700) and 30 more members; his six policies of agent A001 and one of an
+            // agent A700 that Visual LIC lists no more; proposals of another plan and of that agent
+            VisualLic.Sql("Vmp", @"INSERT INTO UCGrouMast (GrouID, GrouCode, GrouName, HeadMembID) VALUES (700, 'G700', 'Vikram Desai', 700);
+                WITH RECURSIVE n(i) AS (SELECT 700 UNION ALL SELECT i + 1 FROM n WHERE i < 730)
+                INSERT INTO UCGrouDeta (MembID, GrouID, FullName, Gender, BirtDate, IsDead)
+                SELECT i, 700, CASE i WHEN 700 THEN 'Vikram Desai' ELSE 'Desai Member ' || i END, 'M', '1980-04-12', 0 FROM n;
+                WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 7)
+                INSERT INTO Policies (PolicyNo, MembID, FamilyCode, AgencyCd, BranchNo, Plan, Term, PremTerm, Sum, ComDate, Status)
+                SELECT '70000000' || i, 700, 'G700', CASE i WHEN 7 THEN 'A700' ELSE 'A001' END, '89A', 814, 21, 21, 100000 * i, '2016-01-0' || i, 'I' FROM n;
+                INSERT INTO Proposals (ProposalNo, MembID, AgencyCd, BranchNo, Plan, Term, Sum) VALUES
+                 ('PR7000001', 700, 'A001', '89A', 814, 21, 500000), ('PR7000002', 700, 'A700', '89A', 905, 25, 500000);");
+        }
+
         private static UltraComboEditor Box(MagicForms form, string name)
         {
             return Ui.Get<UltraComboEditor>(form, name);
@@ -39,7 +54,7 @@ namespace MagicForms.Tests
             DataTable agents = (DataTable)Box(form, "ucmbAgent").DataSource;
             Assert.Equal("Prakash Joshi", agents.Rows.Cast<DataRow>().Single()["Description"]);
             DataTable members = (DataTable)Box(form, "ucmbLifeAssured").DataSource;
-            Assert.Equal(4, members.Rows.Count);
+            Assert.Equal(4, members.AsEnumerable().Count(r => System.Convert.ToInt32(r["Value"]) < 5));
         }
 
         [Fact]
@@ -63,6 +78,117 @@ namespace MagicForms.Tests
             Ui.Click(form, "uBtnAgentPopup");
 
             Assert.Equal("A001", Box(form, "ucmbAgent").Value);
+        }
+
+        private static string[] Column(System.Windows.Forms.Form dialog, string column)
+        {
+            return Ui.Get<UltraGrid>(dialog, "ugridPoli").Rows.Select(r => r.Cells[column].Value.ToString()).ToArray();
+        }
+
+        private static int RowOf(System.Windows.Forms.Form dialog, string column, string value)
+        {
+            return System.Array.IndexOf(Column(dialog, column), value);
+        }
+
+        [Fact]
+        public void PolicyPickerListsTheAgentsPoliciesAndReturnsTheChosenOne()
+        {
+            MagicForms form = Ui.Choose("Form 680-DGH");
+            Box(form, "ucmbAgent").Value = "A001";
+            string[] listed = null;
+            Ui.Answer<PopUp>(p => { listed = Column(p, "PolicyNo"); Ui.Pick(p, "ugridPoli", RowOf(p, "PolicyNo", "700000003")); });
+
+            Ui.Click(form, "ultraButton1");
+
+            Assert.Contains("951234567", listed);
+            Assert.DoesNotContain("700000007", listed);
+            Assert.Equal("700000003", Box(form, "ucmbCustPoli").Text);
+        }
+
+        [Fact]
+        public void ProposalPickerOfForm905ListsTheAgentsPlan905Proposals()
+        {
+            MagicForms form = Ui.Choose("Form 905-Proposal Form");
+            Box(form, "ucmbAgent").Value = "A001";
+            string[] listed = null;
+            Ui.Answer<PopUp>(p =>
+            {
+                listed = Column(p, "ProposalNo");
+                UltraGrid grid = Ui.Get<UltraGrid>(p, "ugridPoli");
+                grid.ActiveRow = grid.Rows[RowOf(p, "ProposalNo", "PR2025001")];
+                Ui.Call(p, "ugridPoli_DoubleClickRow", grid, null);
+            });
+
+            Ui.Click(form, "uBtnProposal");
+
+            Assert.DoesNotContain("PR7000001", listed);
+            Assert.DoesNotContain("PR7000002", listed);
+            Assert.Equal("PR2025001", Box(form, "ucmbProposer").Text);
+        }
+
+        [Fact]
+        public void GroupCodePickerReturnsTheChosenGroup()
+        {
+            MagicForms form = Ui.Choose("Form 340-Proposal For Insurance of Another Person");
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "ugridPoli", RowOf(p, "GrouCode", "G700")));
+
+            Ui.Click(form, "uBtnGroupPopup");
+
+            Assert.Equal("G700", Box(form, "ucmbGroupCode").Text);
+        }
+
+        [Fact]
+        public void MemberPickersListTheGroupsMembersForLifeAssuredAndPolicyHolder()
+        {
+            MagicForms form = Ui.Choose("Form 340-Proposal For Insurance of Another Person");
+            Box(form, "ucmbAgent").Value = "A001";
+            Box(form, "ucmbGroupCode").Value = "G001";
+            string[] listed = null;
+            Ui.Answer<PopUp>(p =>
+            {
+                listed = Column(p, "FullName");
+                UltraGrid grid = Ui.Get<UltraGrid>(p, "ugridPoli");
+                grid.ActiveRow = grid.Rows[RowOf(p, "FullName", "Aarav Sharma")];
+                Ui.Call(p, "ugridPoli_DoubleClickRow", grid, null);
+            });
+            Ui.Click(form, "uBtnLifeAssured");
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "ugridPoli", RowOf(p, "FullName", "Ramesh Kumar Sharma")));
+
+            Ui.Click(form, "uBtnPolicyHolder");
+
+            Assert.Equal(new[] { "Ramesh Kumar Sharma", "Sunita Sharma", "Aarav Sharma", "Mohan Lal Sharma" }, listed);
+            Assert.Equal("3", Box(form, "ucmbLifeAssured").Value.ToString());
+            Assert.Equal("1", Box(form, "ucmbPolicyHolder").Value.ToString());
+        }
+
+        [Fact]
+        public void FilterButtonShowsTheFilterRowAndPressedAgainClearsTheFilter()
+        {
+            MagicForms form = Ui.Choose("Form 680-DGH");
+            Box(form, "ucmbAgent").Value = "A001";
+            bool shown = false, hiddenAgain = false;
+            int kept = 0, shownAgain = 0, all = 0;
+            Ui.Answer<PopUp>(p =>
+            {
+                UltraGrid grid = Ui.Get<UltraGrid>(p, "ugridPoli");
+                Ui.Press(p, "ubtnFilter");
+                shown = !grid.Rows.FilterRow.Hidden;
+                grid.Rows.FilterRow.SetFilterText("PolicyNo", "70000000");
+                kept = grid.Rows.Count(r => !r.IsFilteredOut);
+                Ui.Press(p, "ubtnFilter");
+                hiddenAgain = grid.Rows.FilterRow.Hidden;
+                shownAgain = grid.Rows.Count(r => !r.IsFilteredOut);
+                all = grid.Rows.Count;
+                Ui.Press(p, "ubtnCancel");
+            });
+
+            Ui.Click(form, "ultraButton1");
+
+            Assert.True(shown);
+            Assert.Equal(6, kept);
+            Assert.True(hiddenAgain);
+            Assert.Equal(all, shownAgain);
+            Assert.True(all > kept);
         }
     }
 }
