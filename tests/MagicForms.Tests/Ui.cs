@@ -93,12 +93,14 @@ namespace MagicForms.Tests
         public static void Answer<T>(Action<T> answer) where T : Form
         {
             answers.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => answer((T)f)));
-            if (timer == null)
-            {
-                timer = new Timer { Interval = 50 };
-                timer.Tick += Tick;
-                timer.Start();
-            }
+            if (timer == null) StartTimer();
+        }
+
+        private static void StartTimer()
+        {
+            timer = new Timer { Interval = 50 };
+            timer.Tick += Tick;
+            timer.Start();
         }
 
         private static void Tick(object sender, EventArgs e)
@@ -114,6 +116,9 @@ namespace MagicForms.Tests
                 }
                 else if (answers.Count > 0 && answers.Peek().Key == dialog.GetType())
                 {
+                    // Mono does not fire a timer again while its Tick runs: a fresh one closes the message boxes the answer opens
+                    ((Timer)sender).Dispose();
+                    StartTimer();
                     answers.Dequeue().Value(dialog);
                 }
                 else
