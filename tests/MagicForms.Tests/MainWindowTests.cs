@@ -190,5 +190,71 @@ namespace MagicForms.Tests
             Assert.Equal(all, shownAgain);
             Assert.True(all > kept);
         }
+
+        private static void TickAll(System.Windows.Forms.Form dialog)
+        {
+            Ui.Get<UltraGrid>(dialog, "ugridPoli").DisplayLayout.Bands[0].Columns["Select"].Header.SetCheckBoxChecked(true);
+            Ui.Press(dialog, "ubtnOk");
+        }
+
+        [Fact]
+        public void Form5194SelectionsOfAgenciesGroupsAndPoliciesComeBack()
+        {
+            MagicForms form = Ui.Choose("Form 5194 - LIC Successive Nomination");
+            Ui.Answer<MultiplePolicySelction>(TickAll);
+            Ui.Click(form, "uBtnAgentPopup");
+            Ui.Answer<MultiplePolicySelction>(d => PolicyFormsTests.Tick(d, "ugridPoli", "Group Code", "G001", "G700"));
+            Ui.Click(form, "uBtnGroupPopup");
+            Ui.Answer<MultipleMembersSelection>(d => PolicyFormsTests.Tick(d, "ugridMember", "MembID", "1", "700"));
+            Ui.Click(form, "uBtnMembSelect");
+            Ui.Answer<MultiplePolicySelction>(TickAll);
+
+            Ui.Click(form, "uBtnSelect");
+
+            Assert.Equal("A001", Box(form, "ucmbAgent").Text);
+            Assert.Equal("G001,G700", Box(form, "ucmbGroupCode").Text);
+            string[] policies = Ui.Get<DataTable>(form, "dtSelectedPolicies").AsEnumerable().Select(r => (string)r["PolicyNo"]).ToArray();
+            Assert.Contains("951234567", policies);
+            Assert.Equal(Enumerable.Range(1, 6).Select(i => "70000000" + i), policies.Where(p => p.StartsWith("7")).OrderBy(p => p));
+        }
+
+        [Theory]
+        [InlineData("JEEVAN RAKSHAK-PROPOSAL FORM", 2)]
+        [InlineData("Form 360-Proposal For Insurance of Another Life", 5)]
+        public void PolicySelectionWarnsPastTheFormsMaximumAndUndoesTheTick(string description, int maximum)
+        {
+            MagicForms form = Ui.Choose(description);
+            Box(form, "ucmbAgent").Value = "A001";
+            Box(form, "ucmbGroupCode").Value = "G700";
+            Box(form, "ucmbLifeAssured").Value = 700;
+            string[] ticked = Enumerable.Range(1, maximum + 1).Select(i => "70000000" + i).ToArray();
+            Ui.Answer<MultiplePolicySelction>(d => PolicyFormsTests.Tick(d, "ugridPoli", "PolicyNo", ticked));
+
+            Ui.Click(form, "uBtnSelect");
+
+            Assert.Equal(new[] { "Maximum " + maximum + " Policies can be select." }, Ui.Messages);
+            Assert.Equal(maximum, Ui.Get<DataTable>(form, "dtSelectedPolicies").Rows.Count);
+        }
+
+        [Theory]
+        [InlineData("Form 503 - LIC Jeevan Shanti", 6)]
+        [InlineData("NEFT", 30)]
+        [InlineData("Form 5194 - LIC Successive Nomination", 30)]
+        [InlineData("Form 842 - pradhan-mantri-vaya-vandana", 30)]
+        public void MemberSelectionReadsTheTickedMembersUpToTheFormsMaximum(string description, int maximum)
+        {
+            MagicForms form = Ui.Choose(description);
+            Box(form, "ucmbGroupCode").Value = "G700";
+            string[] ticked = Enumerable.Range(700, maximum + 1).Select(i => i.ToString()).ToArray();
+            Ui.Answer<MultipleMembersSelection>(d => PolicyFormsTests.Tick(d, "ugridMember", "MembID", ticked));
+
+            Ui.Click(form, "uBtnMembSelect");
+
+            Assert.Equal(new[] { "Maximum " + maximum + " Policies can be select." }, Ui.Messages);
+            DataRow[] members = Ui.Get<DataTable>(form, "dtMembers").AsEnumerable().OrderBy(r => System.Convert.ToInt32(r["MembID"])).ToArray();
+            Assert.Equal(ticked.Take(maximum), members.Select(r => r["MembID"].ToString()));
+            Assert.Equal("Vikram Desai", members[0]["FullName"]);
+            Assert.Equal(new System.DateTime(1980, 4, 12).ToString("dd/MM/yyyy"), members[0]["BirtDate"]);
+        }
     }
 }
