@@ -173,6 +173,10 @@ namespace MagicForms
                         {
                             category = "MemberAgentDetails";
                         }
+                        else
+                        {
+                            category = "Form440";
+                        }
                         FillCombo(LookUpType.Member);
                         SetVisibleProperty(false, true, true, false, false, true, false, true);
                         setControlsSize(290, 330);
