@@ -194,7 +194,7 @@ namespace System.Data.OleDb
                 string name = reader.GetName(i);
                 if (string.IsNullOrEmpty(name)) name = "Expr" + (1000 + i);
                 Match numbered = Regex.Match(name, @"^(.+):\d+$");   // SQLite's own numbering of a repeated name
-                if (numbered.Success && used.Contains(numbered.Groups[1].Value)) name = numbered.Groups[1].Value;
+                if (numbered.Success) name = numbered.Groups[1].Value;
                 string unique = name;
                 for (int k = 1; used.Contains(unique); k++) unique = name + k;
                 used.Add(unique);
