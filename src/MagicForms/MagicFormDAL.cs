@@ -379,7 +379,7 @@ namespace MagicForms
                         break;
 
                     case "Revised_340":
-                        sqlQuery = "SELECT ucd.Education AS [ProposerEduQual], ucd.Education As [LifeInsuredEduQual],C.Occupation As [Text16],UL.Empl AS [ProposerEmployerName],UL.Empl AS [LifeInsuredEmployerName],UL.Duti As [ProposerNatureOfDuty],UL.Duti As [LifeInsuredNatureOfDuty],UL.EmplPeri As [ProposerAnnuInc],UL.EmplPeri As [LifeInsuredAnnuInc]" +
+                        sqlQuery = "SELECT ucd.Education AS [ProposerEduQual], ucd.Education As [LifeInsuredEduQual],C.Occupation As [Text16],UL.Empl AS [ProposerEmployerName],UL.Empl AS [LifeInsuredEmployerName],UL.Duti As [ProposerNatureOfDuty],UL.Duti As [LifeInsuredNatureOfDuty],ucd.AnnuInco As [ProposerAnnuInc],ucd.AnnuInco As [LifeInsuredAnnuInc]" +
                                     "\r\n                             FROM (((((Proposals P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID)" +
                                     "\r\n                                    LEFT JOIN ULGrouDeta ul ON  P.MembID = ul.MembID)" +
                                     "\r\n\t                                LEFT JOIN vwOccupation C ON C.OccuID=ucd.OccuCode)" +
