@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
 using Bralerio.Shared;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
@@ -360,6 +362,36 @@ namespace MagicForms.Tests
             Assert.Equal(Date(2015, 3, 10), fields["Policy1CommencementDate"]);
             Assert.Equal("2", fields["Text52"]);
             Assert.Equal("951234568", fields["Policy2No"]);
+        }
+
+        /// <summary>MagicFormBL.GetData as PopulateResult calls it, on the main window's connections.</summary>
+        private static DataTable GetData(string type, object criteria, string agent, string subType)
+        {
+            MagicForms form = Ui.Start();
+            var bl = (MagicFormBL)Activator.CreateInstance(typeof(MagicFormBL), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new[] { Ui.Get<object>(form, "con"), Ui.Get<object>(form, "cnnVmpsys"), Ui.Get<object>(form, "appPath"), Ui.Get<object>(form, "vmpPass") }, null);
+            return bl.GetData(new Dictionary<string, object>
+            {
+                { "Type", type }, { "Criteria", criteria }, { "AgentCode", agent }, { "SelectedPolicies", new DataTable() },
+                { "PolicyHolder", null }, { "SubType", subType }, { "SelectedAgency", new DataTable() }, { "SelectedGroupCode", null }
+            });
+        }
+
+        [Theory]
+        [InlineData("MemberAgentDetails", "Z999", "Agent", 1, "")]              // agent not in AgMast: the agent columns stay empty
+        [InlineData("PolicyAgentDetails", "Z999", "Agent", 0, "")]              // policy of another agent: no row, nothing to fill
+        [InlineData("Form60-61", "A001", "", 1, null)]                          // agent box hidden: no agent columns
+        [InlineData("AadharPAN", "A001", "Agent", 3, null)]                     // one row per policy, the branch from the selection: no agent query
+        public void AgentColumnsComeOnlyWithTheAgentBoxAndItsAgent(string type, string agent, string subType, int rows, string agentName)
+        {
+            object criteria = type == "PolicyAgentDetails" ? (object)"951234567" : 1;
+
+            DataTable result = GetData(type, criteria, agent, subType);
+
+            Assert.Equal(rows, result.Rows.Count);
+            Assert.Equal(agentName != null, result.Columns.Contains("AgentName"));
+            if (rows > 0 && agentName != null) Assert.Equal(agentName, Convert.ToString(result.Rows[0]["AgentName"]));
+            if (rows > 0) Assert.Equal(DateTime.Now.Month.ToString("d2"), result.Rows[0]["Month"]);
         }
     }
 }
