@@ -130,12 +130,6 @@ namespace Infragistics.Win.Misc
             return messages.Count == 0;
         }
 
-        /// <summary>Errors currently shown beside a control ("" when none).</summary>
-        public string GetError(Control control)
-        {
-            return errorProvider == null ? string.Empty : errorProvider.GetError(control);
-        }
-
         void ISupportInitialize.BeginInit()
         {
         }
