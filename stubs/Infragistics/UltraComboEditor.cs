@@ -22,7 +22,6 @@ namespace Infragistics.Win.UltraWinEditors
         private object dataSource;
         private string displayMember = string.Empty;
         private string valueMember = string.Empty;
-        private ValueListSortStyle sortStyle;
         private DropDownStyle dropDownStyle;
         private object value;
         private Item selectedItem;
@@ -70,12 +69,8 @@ namespace Infragistics.Win.UltraWinEditors
             set { valueMember = value ?? string.Empty; FillItems(); }
         }
 
-        /// <summary>Ascending lists the items in the order of their display text.</summary>
-        public ValueListSortStyle SortStyle
-        {
-            get { return sortStyle; }
-            set { sortStyle = value; FillItems(); }
-        }
+        /// <summary>Accepted; items bound to a data source keep its order (the program sorts its lists itself).</summary>
+        public ValueListSortStyle SortStyle { get; set; }
 
         /// <summary>DropDownList allows only the listed items; DropDown also takes any typed text as the value.</summary>
         public DropDownStyle DropDownStyle
@@ -161,8 +156,6 @@ namespace Infragistics.Win.UltraWinEditors
                     items.Add(new Item(Convert.ToString(row[displayColumn.ColumnName]), rowValue == DBNull.Value ? null : rowValue));
                 }
             }
-            if (sortStyle == ValueListSortStyle.Ascending)
-                items.Sort((a, b) => string.Compare(a.Text, b.Text, StringComparison.CurrentCultureIgnoreCase));
             if (selectedItem != null)
                 selectedItem = FindByValue(selectedItem.Value);
 
