@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -19,6 +20,18 @@ namespace MagicForms.Tests
         public static Dictionary<string, string> Single()
         {
             return Read(Assert.Single(Files()));
+        }
+
+        /// <summary>A date as the program writes it (dd/MM/yyyy in the current culture).</summary>
+        public static string Date(int year, int month, int day)
+        {
+            return new DateTime(year, month, day).ToString("dd/MM/yyyy");
+        }
+
+        /// <summary>Today's age of someone born on the date, as the program computes it.</summary>
+        public static string Age(int year, int month, int day)
+        {
+            return Bralerio.Shared.DateLibrary.CalculateAge(false, new DateTime(year, month, day), DateTime.Now).ToString();
         }
 
         public static Dictionary<string, string> Read(string path)

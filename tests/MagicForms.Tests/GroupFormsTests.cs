@@ -43,16 +43,6 @@ namespace MagicForms.Tests
             PolicyFormsTests.Tick(dialog, "ugridPoli", column, values);
         }
 
-        private static void PickRow(Form picker, string column, string value)
-        {
-            var grid = Ui.Get<UltraGrid>(picker, "ugridPoli");
-            foreach (UltraGridRow row in grid.Rows)
-            {
-                if (Convert.ToString(row.Cells[column].Value) == value) grid.ActiveRow = row;
-            }
-            Ui.Press(picker, "ubtnOk");
-        }
-
         /// <summary>Chooses the form, ticks agency A001 and the group codes in the selection dialogs.</summary>
         private static MagicForms ChooseGroups(string description, params string[] groups)
         {
@@ -68,9 +58,9 @@ namespace MagicForms.Tests
         private static MagicForms ChooseLifeAssured(string description, string member)
         {
             MagicForms form = Ui.Choose(description);
-            Ui.Answer<PopUp>(p => PickRow(p, "AgencyCd", "A001"));
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "AgencyCd", "A001"));
             Ui.Click(form, "uBtnAgentPopup");
-            Ui.Answer<PopUp>(p => PickRow(p, "FullName", member));
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "FullName", member));
             Ui.Click(form, "uBtnLifeAssured");
             return form;
         }
@@ -85,16 +75,6 @@ namespace MagicForms.Tests
         {
             Ui.Answer<MultiplePolicySelction>(d => Tick(d, column, policies));
             Ui.Click(form, "uBtnSelect");
-        }
-
-        private static string Date(string yyyyMMdd)
-        {
-            return DateTime.Parse(yyyyMMdd, System.Globalization.CultureInfo.InvariantCulture).ToString("dd/MM/yyyy");
-        }
-
-        private static string Age(string birth)
-        {
-            return DateLibrary.CalculateAge(false, DateTime.Parse(birth, System.Globalization.CultureInfo.InvariantCulture), DateTime.Now).ToString();
         }
 
         private static string Bulk(params string[] path)
@@ -119,8 +99,8 @@ namespace MagicForms.Tests
             Assert.Equal("SBI Kothrud Branch,Paud Road,Pune", fields["BankBranAddress"]);
             Assert.Equal("951234567", fields["Policy1No"]);
             Assert.Equal("951234568", fields["Policy2No"]);
-            Assert.Equal(Date("1975-06-15"), fields["LifeInsuredDOB"]);
-            Assert.Equal(Age("1975-06-15"), fields["LifeInsuredAge"]);
+            Assert.Equal(FilledPdf.Date(1975, 6, 15), fields["LifeInsuredDOB"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["LifeInsuredAge"]);
         }
 
         [Fact]
@@ -179,7 +159,7 @@ namespace MagicForms.Tests
             Assert.Equal("PUN", fields["Division"]);
             Assert.Equal("900000002", fields["Policy2No"]);
             Assert.Equal("Vijay Rao", fields["Policy2Branch"]);
-            Assert.Equal(Date("1960-04-10"), fields["LifeInsuredDOB"]);
+            Assert.Equal(FilledPdf.Date(1960, 4, 10), fields["LifeInsuredDOB"]);
         }
 
         [Fact]
@@ -210,8 +190,8 @@ namespace MagicForms.Tests
 
             Dictionary<string, string> fields = FilledPdf.Single();
             Assert.Equal("Sunita Sharma", fields["LifeInsuredFullName"]);
-            Assert.Equal(Date("1978-09-02"), fields["LifeInsuredDOB"]);
-            Assert.Equal(Age("1978-09-02"), fields["LifeInsuredAge"]);
+            Assert.Equal(FilledPdf.Date(1978, 9, 2), fields["LifeInsuredDOB"]);
+            Assert.Equal(FilledPdf.Age(1978, 9, 2), fields["LifeInsuredAge"]);
             Assert.Equal("Housewife,Non-earning", fields["LifeInsuredOccup"]);
             Assert.Equal("Scar on right hand", fields["LifeInsuredIdentificationMark"]);
             Assert.Equal("951234572", fields["Policy1No"]);
@@ -241,7 +221,7 @@ namespace MagicForms.Tests
             MagicForms form = Ui.Choose("Form 3783 -Claim Form A Claimant Statement");
             Ui.Answer<MultiplePolicySelction>(d => Tick(d, "AgencyCd", "A001"));
             Ui.Click(form, "uBtnAgentPopup");
-            Ui.Answer<PopUp>(p => PickRow(p, "FullName", "Vijay Rao"));
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "FullName", "Vijay Rao"));
             Ui.Click(form, "uBtnLifeAssured");
             SelectPolicies(form, "PolicyNo", "900000001");
 
@@ -250,13 +230,13 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = FilledPdf.Single();
             Assert.Equal("Meena Rao", fields["NameOfClaimant"]);
             Assert.Equal("Spouse", fields["Text10"]);
-            Assert.Equal(Date("2025-01-20"), fields["DateOfDeath"]);
+            Assert.Equal(FilledPdf.Date(2025, 1, 20), fields["DateOfDeath"]);
             Assert.Equal("64", fields["AgeAtDeath"]);
-            Assert.Equal(Age("1965-07-05"), fields["AgeOfClaimant"]);
+            Assert.Equal(FilledPdf.Age(1965, 7, 5), fields["AgeOfClaimant"]);
             Assert.Equal("Gopal Rao", fields["NameOfDeceasedFather"]);
             Assert.Equal("900000002", fields["Policy1No"]);
             Assert.Equal("150000", fields["Policy1SumAssured"]);
-            Assert.Equal(Date("2012-03-01"), fields["Policy1CommencementDate"]);
+            Assert.Equal(FilledPdf.Date(2012, 3, 1), fields["Policy1CommencementDate"]);
             Assert.Equal("Yes", fields["Policy1NoAcciBen"]);
         }
 
@@ -270,12 +250,12 @@ namespace MagicForms.Tests
 
             Dictionary<string, string> fields = FilledPdf.Single();
             Assert.Equal("Ramesh Kumar Sharma", fields["LifeInsuredFullName"]);
-            Assert.Equal(Date("2024-01-10"), fields["MaturityDate"]);
+            Assert.Equal(FilledPdf.Date(2024, 1, 10), fields["MaturityDate"]);
             Assert.Equal("Three Lakh", fields["SumAssuredInWord"]);
             Assert.Equal("Pune City Branch 9A", fields["BranchName"]);
             Assert.Equal("WZ", fields["Zone"]);
             Assert.Equal("951234573", fields["Policy1No"]);
-            Assert.Equal(Date("2008-01-10"), fields["Policy1CommencementDate"]);
+            Assert.Equal(FilledPdf.Date(2008, 1, 10), fields["Policy1CommencementDate"]);
         }
         [Theory]
         [InlineData("Aadhaar-PAN Link (Bulk)", "Policy No")]

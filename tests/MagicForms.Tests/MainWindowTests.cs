@@ -96,7 +96,7 @@ namespace MagicForms.Tests
             MagicForms form = Ui.Choose("Form 680-DGH");
             Box(form, "ucmbAgent").Value = "A001";
             string[] listed = null;
-            Ui.Answer<PopUp>(p => { listed = Column(p, "PolicyNo"); Ui.Pick(p, "ugridPoli", RowOf(p, "PolicyNo", "700000003")); });
+            Ui.Answer<PopUp>(p => { listed = Column(p, "PolicyNo"); Ui.Pick(p, "PolicyNo", "700000003"); });
 
             Ui.Click(form, "ultraButton1");
 
@@ -130,7 +130,7 @@ namespace MagicForms.Tests
         public void GroupCodePickerReturnsTheChosenGroup()
         {
             MagicForms form = Ui.Choose("Form 340-Proposal For Insurance of Another Person");
-            Ui.Answer<PopUp>(p => Ui.Pick(p, "ugridPoli", RowOf(p, "GrouCode", "G700")));
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "GrouCode", "G700"));
 
             Ui.Click(form, "uBtnGroupPopup");
 
@@ -152,7 +152,7 @@ namespace MagicForms.Tests
                 Ui.Call(p, "ugridPoli_DoubleClickRow", grid, null);
             });
             Ui.Click(form, "uBtnLifeAssured");
-            Ui.Answer<PopUp>(p => Ui.Pick(p, "ugridPoli", RowOf(p, "FullName", "Ramesh Kumar Sharma")));
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "FullName", "Ramesh Kumar Sharma"));
 
             Ui.Click(form, "uBtnPolicyHolder");
 

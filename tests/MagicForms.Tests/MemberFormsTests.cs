@@ -26,16 +26,6 @@ namespace MagicForms.Tests
                  ('950000006', 951, 'G950', 'A950', '89A', 853, 20, 15, 300000, '2022-04-01', 'Y', 'I', 'Kiran Deshpande', 'Son');");
         }
 
-        private static string Age(int year, int month, int day)
-        {
-            return DateLibrary.CalculateAge(false, new DateTime(year, month, day), DateTime.Now).ToString();
-        }
-
-        private static string Date(int year, int month, int day)
-        {
-            return new DateTime(year, month, day).ToString("dd/MM/yyyy");
-        }
-
         /// <summary>Chooses the form, picks agent A001 (in the agency list or the agent picker), ticks group G001 and the members.</summary>
         private static MagicForms Group(string description, bool agencyList, params string[] members)
         {
@@ -73,10 +63,10 @@ namespace MagicForms.Tests
             var pdfs = Process(Group("Annuity Existing Certificate", false, "1", "2"), "951234568", "951234570");
 
             Assert.Equal("Ramesh Kumar Sharma", pdfs[0]["PolicyHolderName"]);
-            Assert.Equal(Date(2026, 7, 1), pdfs[0]["PolicyDueDate"]);
+            Assert.Equal(FilledPdf.Date(2026, 7, 1), pdfs[0]["PolicyDueDate"]);
             Assert.Equal("Pune City Branch 9A", pdfs[0]["BranName"]);
-            Assert.Equal(Date(1975, 6, 15), pdfs[0]["LifeInsuredDOB"]);
-            Assert.Equal(Age(1975, 6, 15), pdfs[0]["LifeInsuredAge"]);
+            Assert.Equal(FilledPdf.Date(1975, 6, 15), pdfs[0]["LifeInsuredDOB"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), pdfs[0]["LifeInsuredAge"]);
             Assert.Equal("Sunita Sharma", pdfs[0]["SecoLifeInsuredFullName"]);
             Assert.Equal("842/10", pdfs[0]["Policy2PlanTerm"]);
             Assert.Equal("Sunita Sharma", pdfs[1]["PolicyHolderName"]);
@@ -111,12 +101,12 @@ namespace MagicForms.Tests
             var pdf = Process(Group("Form 503 - LIC Jeevan Shanti", false, "1"), "951234568")[0];
 
             Assert.Equal("Ramesh Kumar Sharma", pdf["ProposerName"]);
-            Assert.Equal(Date(1975, 6, 15), pdf["ProposerDOB"]);
-            Assert.Equal(Age(1975, 6, 15), pdf["ProposerAge"]);
+            Assert.Equal(FilledPdf.Date(1975, 6, 15), pdf["ProposerDOB"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), pdf["ProposerAge"]);
             Assert.Equal("Sunita Sharma", pdf["Annuitant2Name"]);
-            Assert.Equal(Age(1978, 9, 2), pdf["Annuitant2Age"]);
+            Assert.Equal(FilledPdf.Age(1978, 9, 2), pdf["Annuitant2Age"]);
             Assert.Equal("Sunita Sharma", pdf["Nomi1Name"]);
-            Assert.Equal(Age(1978, 9, 2), pdf["Nomi1Age"]);
+            Assert.Equal(FilledPdf.Age(1978, 9, 2), pdf["Nomi1Age"]);
             Assert.Equal("Pune City Branch 9A", pdf["BranchName"]);
             Assert.Equal("Immediate Annuity", pdf["Text69"]);
             Assert.Equal("1000000", pdf["Purchaseprice"]);
@@ -131,9 +121,9 @@ namespace MagicForms.Tests
             Assert.Equal("Spouse", pdfs[0]["Text10"]);
             Assert.Equal("Pune City Branch 9A", pdfs[0]["Branch Office"]);
             Assert.Equal("Sunita Sharma", pdfs[1]["PolicyHolderName"]);
-            Assert.Equal(Age(1978, 9, 2), pdfs[1]["PolicyHolderAge"]);
+            Assert.Equal(FilledPdf.Age(1978, 9, 2), pdfs[1]["PolicyHolderAge"]);
             Assert.Equal("Ramesh Kumar Sharma", pdfs[1]["NomiName"]);
-            Assert.Equal(Age(1975, 6, 15), pdfs[1]["NomiAge"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), pdfs[1]["NomiAge"]);
             Assert.Equal("1000000", pdfs[1]["SumAssured"]);
         }
 
@@ -142,10 +132,10 @@ namespace MagicForms.Tests
         {
             var pdf = Process(Group("Form 842 - pradhan-mantri-vaya-vandana", true, "2"), "951234570")[0];
 
-            Assert.Equal(Date(1978, 9, 2), pdf["ProposerDOB"]);
-            Assert.Equal(Age(1978, 9, 2), pdf["ProposerAge"]);
+            Assert.Equal(FilledPdf.Date(1978, 9, 2), pdf["ProposerDOB"]);
+            Assert.Equal(FilledPdf.Age(1978, 9, 2), pdf["ProposerAge"]);
             Assert.Equal("Ramesh Kumar Sharma", pdf["NomiName"]);
-            Assert.Equal(Age(1975, 6, 15), pdf["iii) Age"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), pdf["iii) Age"]);
             Assert.Equal("750000", pdf["PurchasePrice"]);
             Assert.Equal("951234570", pdf["Policy1No"]);
             Assert.Equal("Sunita Sharma", pdf["PolicyHoldName1"]);
@@ -158,11 +148,11 @@ namespace MagicForms.Tests
         {
             var pdf = Process(Group("Form 506 - This form is not to be used for insurance on the lives of minors[Plan 853]", true, "3"), "951234569")[0];
 
-            Assert.Equal(Age(2012, 1, 25), pdf["LifeInsuredAge"]);
+            Assert.Equal(FilledPdf.Age(2012, 1, 25), pdf["LifeInsuredAge"]);
             Assert.Equal("Sunita Sharma", pdf["NomineeName1"]);
-            Assert.Equal(Age(1978, 9, 2), pdf["NomineeAge1"]);
+            Assert.Equal(FilledPdf.Age(1978, 9, 2), pdf["NomineeAge1"]);
             Assert.Equal("853/20", pdf["Policy1Plan"]);
-            Assert.Equal(Date(2018, 2, 1), pdf["Policy1CommencementDate"]);
+            Assert.Equal(FilledPdf.Date(2018, 2, 1), pdf["Policy1CommencementDate"]);
             Assert.Equal("Half Yearly", pdf["PremPayMode"]);
             Assert.Equal("Father", pdf["FamilyMember1"]);
             Assert.Equal("50", pdf["FamilyMember1Age"]);
@@ -174,7 +164,7 @@ namespace MagicForms.Tests
             var pdf = Process(Group("Form 507 - This form is used for insurance on the lives of minors and adult[Plan 853]", true, "3"), "951234569")[0];
 
             Assert.Equal("Aarav Sharma", pdf["LifeInsuredFullName"]);
-            Assert.Equal(Age(2012, 1, 25), pdf["LifeInsuredAge"]);
+            Assert.Equal(FilledPdf.Age(2012, 1, 25), pdf["LifeInsuredAge"]);
             Assert.Equal("Birth Certificate", pdf["LifeInsuredAgeProof"]);
             Assert.Equal("200000", pdf["Policy1SumAssured"]);
             Assert.Equal("Mother", pdf["FamilyMember2"]);
@@ -188,7 +178,7 @@ namespace MagicForms.Tests
 
             Assert.Equal("853/20", pdf["Policy1PlanTerm"]);
             Assert.Equal("200000", pdf["SumProposed"]);
-            Assert.Equal(Date(2012, 1, 25), pdf["LifeInsuredDOB"]);
+            Assert.Equal(FilledPdf.Date(2012, 1, 25), pdf["LifeInsuredDOB"]);
             Assert.Equal("Living", pdf["FamilyMember1LivDead"]);
             Assert.Equal("47", pdf["FamilyMember2Age"]);
         }
@@ -226,7 +216,7 @@ namespace MagicForms.Tests
             foreach (DataRow row in result.Rows)
             {
                 bool nalini = int.Parse(row["PolicyNo"].ToString()) % 2 == 1;
-                Assert.Equal(nalini ? Age(1960, 3, 4) : Age(1990, 10, 11), row[ageColumn].ToString());
+                Assert.Equal(nalini ? FilledPdf.Age(1960, 3, 4) : FilledPdf.Age(1990, 10, 11), row[ageColumn].ToString());
             }
         }
     }

@@ -27,15 +27,7 @@ namespace MagicForms.Tests
         /// <summary>Opens a picker with the button and chooses the row whose column holds the value.</summary>
         private static void Pick(MagicForms form, string button, string column, string value)
         {
-            Ui.Answer<PopUp>(p =>
-            {
-                var grid = Ui.Get<UltraGrid>(p, "ugridPoli");
-                foreach (UltraGridRow row in grid.Rows)
-                {
-                    if (Convert.ToString(row.Cells[column].Value) == value) grid.ActiveRow = row;
-                }
-                Ui.Press(p, "ubtnOk");
-            });
+            Ui.Answer<PopUp>(p => Ui.Pick(p, column, value));
             Ui.Click(form, button);
         }
 
@@ -70,16 +62,6 @@ namespace MagicForms.Tests
             return FilledPdf.Single();
         }
 
-        private static string Date(int year, int month, int day)
-        {
-            return new DateTime(year, month, day).ToString("dd/MM/yyyy");
-        }
-
-        private static string Age(int year, int month, int day)
-        {
-            return DateLibrary.CalculateAge(false, new DateTime(year, month, day), DateTime.Now).ToString();
-        }
-
         [Fact]
         public void Form3264FillsOnePdfPerTickedPolicy()
         {
@@ -106,7 +88,7 @@ namespace MagicForms.Tests
 
             Assert.EndsWith("Form 680-DGH_951234567.Pdf", Assert.Single(FilledPdf.Files()));
             Assert.Equal("RAMESH KUMAR SHARMA", fields["LifeInsuredFullName"]);
-            Assert.Equal(Date(2015, 3, 10), fields["CommencementDate"]);
+            Assert.Equal(FilledPdf.Date(2015, 3, 10), fields["CommencementDate"]);
             Assert.Equal("Infosys Ltd", fields["LifeInsuredEmployerName"]);
             Assert.Equal("0123456Y", fields["AgentCode"]);
             Assert.Equal("Pune City Branch 9A", fields["BranchName"]);
@@ -121,7 +103,7 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = Process(form);
 
             Assert.Equal("PR2025001", fields["Text3"]);
-            Assert.Equal(Date(2025, 5, 15), fields["CommDate"]);
+            Assert.Equal(FilledPdf.Date(2025, 5, 15), fields["CommDate"]);
             Assert.Equal("BOC-7781", fields["BOCNo"]);
             Assert.Equal("Service", fields["LifeInsuredOccup"]);
             Assert.Equal("Prakash Joshi", fields["AgentName"]);
@@ -136,7 +118,7 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = Process(form);
 
             Assert.Equal("PR2025001", fields["ProposalNo"]);
-            Assert.Equal(Date(2025, 5, 10), fields["ProposalDate"]);
+            Assert.Equal(FilledPdf.Date(2025, 5, 10), fields["ProposalDate"]);
             Assert.Equal("1000000", fields["SumAssured"]);
             Assert.Equal("905", fields["PlanName"]);
             Assert.Equal("LIC/PUN/4455", fields["ipr_license_no"]);
@@ -151,7 +133,7 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = Process(form);
 
             Assert.Equal("Ramesh Kumar Sharma", fields["ProposerName"]);
-            Assert.Equal(Date(1975, 6, 15), fields["ProposerDOB"]);
+            Assert.Equal(FilledPdf.Date(1975, 6, 15), fields["ProposerDOB"]);
             Assert.Equal("411057", fields["ProposerCommuPIN"]);
             Assert.Equal("72", fields["ProposerWeight"]);
             Assert.Equal("25000", fields["Text39"]);
@@ -196,7 +178,7 @@ namespace MagicForms.Tests
 
             Assert.Equal("951234572", fields["Policy1No"]);
             Assert.Equal("1000000", fields["Policy1SumAssured"]);
-            Assert.Equal(Date(2020, 8, 20), fields["Policy1CommencementDate"]);
+            Assert.Equal(FilledPdf.Date(2020, 8, 20), fields["Policy1CommencementDate"]);
             Assert.Equal("PUN", fields["Division"]);
         }
 
@@ -210,12 +192,12 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = Process(form);
 
             Assert.Equal("Sunita Sharma", fields["ProposerName"]);
-            Assert.Equal(Age(1978, 9, 2), fields["ProposerAge"]);
+            Assert.Equal(FilledPdf.Age(1978, 9, 2), fields["ProposerAge"]);
             Assert.Equal("LIC/PUN/4455", fields["LicenseNo"]);
             Assert.Equal("Ramesh Kumar Sharma", fields["LifeInsuredFullName"]);
-            Assert.Equal(Age(1975, 6, 15), fields["LifeInsuredAge"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["LifeInsuredAge"]);
             Assert.Equal("Aarav Sharma", fields["SecoLifeInsuredFullName"]);
-            Assert.Equal(Date(2012, 1, 25), fields["SecoLifeInsuredDOB"]);
+            Assert.Equal(FilledPdf.Date(2012, 1, 25), fields["SecoLifeInsuredDOB"]);
             Assert.Equal("140", fields["SecoLifeInsuredHeight"]);
         }
 
@@ -227,9 +209,9 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = Process(form);
 
             Assert.Equal("Aarav Sharma", fields["LifeInsuredFullName"]);
-            Assert.Equal(Age(2012, 1, 25), fields["LifeInsuredAge"]);
+            Assert.Equal(FilledPdf.Age(2012, 1, 25), fields["LifeInsuredAge"]);
             Assert.Equal("Ramesh Kumar Sharma", fields["ProposerName"]);
-            Assert.Equal(Age(1975, 6, 15), fields["ProposerAge"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["ProposerAge"]);
             Assert.Equal("Father", fields["FamilyMember1"]);
             Assert.Equal("50", fields["FamilyMember1Age"]);
         }
@@ -257,7 +239,7 @@ namespace MagicForms.Tests
 
             Assert.Equal("Ramesh Kumar Sharma", fields["ProposerName"]);
             Assert.Equal("Aarav Sharma", fields["LifeInsuredName"]);
-            Assert.Equal(Date(2026, 3, 31), fields["LiceExpiryDate"]);
+            Assert.Equal(FilledPdf.Date(2026, 3, 31), fields["LiceExpiryDate"]);
             Assert.Equal("951234569", fields["Policy1No"]);
             Assert.Equal("853/20", fields["Policy1PlanTerm"]);
             Assert.Equal("Mother", fields["FamilyMember2"]);
@@ -273,9 +255,9 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = Process(form);
 
             Assert.Equal("AARAV  SHARMA", fields["ProposerName"]);
-            Assert.Equal(Age(2012, 1, 25), fields["ProposerAge"]);
+            Assert.Equal(FilledPdf.Age(2012, 1, 25), fields["ProposerAge"]);
             Assert.Equal("Ramesh Kumar Sharma", fields["LifeInsuredFullName"]);
-            Assert.Equal(Age(1975, 6, 15), fields["LifeInsuredAge"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["LifeInsuredAge"]);
             Assert.Equal("LIC/PUN/4455", fields["LicenseNo"]);
             Assert.Equal("951234569", fields["Policy1No"]);
             Assert.Equal("Mother", fields["FamilyMember2"]);
@@ -292,7 +274,7 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = Process(form);
 
             Assert.Equal("RAMESH KUMAR SHARMA", fields["ProposerName"]);
-            Assert.Equal(Age(1975, 6, 15), fields["ProposerAge"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["ProposerAge"]);
             Assert.Equal("89A", fields["BranchCode"]);
             Assert.Equal("500000", fields["Policy1ABRider"]);
             Assert.Equal("951234568", fields["Policy2No"]);
@@ -321,13 +303,13 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = Process(form);
 
             Assert.Equal("Ramesh", fields["LifeInsuredFirstName"]);
-            Assert.Equal(Date(1975, 6, 15), fields["LifeInsuredDOB"]);
-            Assert.Equal(Age(1975, 6, 15), fields["Text10"]);
-            Assert.Equal(Date(2025, 5, 10), fields["BOC1Date"]);
+            Assert.Equal(FilledPdf.Date(1975, 6, 15), fields["LifeInsuredDOB"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["Text10"]);
+            Assert.Equal(FilledPdf.Date(2025, 5, 10), fields["BOC1Date"]);
             Assert.Equal("0123456Y", fields["AgentCode"]);
             Assert.Equal("Ramesh Kumar Sharma", fields["NameOfInsurer2"]);
             Assert.Equal("857/0", fields["Policy2Plan"]);
-            Assert.Equal(Date(2023, 7, 1), fields["Policy2CommencementDate"]);
+            Assert.Equal(FilledPdf.Date(2023, 7, 1), fields["Policy2CommencementDate"]);
             Assert.Equal("Brother", fields["FamilyMember3"]);
         }
 
@@ -340,9 +322,9 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = Process(form);
 
             Assert.Equal("951234568", fields["PolicyNo"]);
-            Assert.Equal(Age(1975, 6, 15), fields["ProposerAge"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["ProposerAge"]);
             Assert.Equal("Sunita Sharma", fields["Annuitant2Name"]);
-            Assert.Equal(Age(1978, 9, 2), fields["Annuitant2Age"]);
+            Assert.Equal(FilledPdf.Age(1978, 9, 2), fields["Annuitant2Age"]);
             Assert.Equal("Prakash Joshi", fields["AgentName"]);
             Assert.Equal("951234568", fields["Policy1No"]);
         }
@@ -359,7 +341,7 @@ namespace MagicForms.Tests
             Assert.Equal("ABCPS1234K", fields["PolicyHoldPANNo"]);
             Assert.Equal("123412341234", fields["PolicyHoldAadharNo"]);
             Assert.Equal("Pune City Branch 9A", fields["BranchName"]);
-            Assert.Equal(Date(2015, 3, 10), fields["Policy1CommencementDate"]);
+            Assert.Equal(FilledPdf.Date(2015, 3, 10), fields["Policy1CommencementDate"]);
             Assert.Equal("2", fields["Text52"]);
             Assert.Equal("951234568", fields["Policy2No"]);
         }

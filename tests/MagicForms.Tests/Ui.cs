@@ -57,6 +57,14 @@ namespace MagicForms.Tests
             Press(dialog, button);
         }
 
+        /// <summary>Picks the row of a picker's grid whose column holds the value and presses OK.</summary>
+        public static void Pick(Form dialog, string column, string value)
+        {
+            var grid = Get<Infragistics.Win.UltraWinGrid.UltraGrid>(dialog, "ugridPoli");
+            grid.ActiveRow = grid.Rows.First(r => Convert.ToString(r.Cells[column].Value) == value);
+            Press(dialog, "ubtnOk");
+        }
+
         public static void Press(Form owner, string button)
         {
             ((Button)Get<Control>(owner, button)).PerformClick();
