@@ -101,27 +101,28 @@ namespace Infragistics.Win.Misc
         }
 
         /// <summary>
-        /// Checks every required control; clears the error of a control that now has a value.
+        /// Checks every required control the user can see (a hidden control holds no choice and is skipped);
+        /// clears the error of a control that now has a value or is hidden.
         /// </summary>
-        /// <param name="includeHiddenControls">When false, controls that are not visible are skipped.</param>
+        /// <param name="showErrorImage">When true, the error icon is shown beside each failed control.</param>
         /// <param name="showMessageBox">When true, a message box lists the errors found.</param>
         /// <returns>True when every checked control has a value.</returns>
-        public bool Validate(bool includeHiddenControls, bool showMessageBox)
+        public bool Validate(bool showErrorImage, bool showMessageBox)
         {
             List<string> messages = new List<string>();
             foreach (KeyValuePair<Control, ValidationSettings> pair in settings.ToList())
             {
                 Control control = pair.Key;
                 ValidationSettings controlSettings = pair.Value;
-                bool skipped = control.IsDisposed || (!includeHiddenControls && !control.Visible);
-                if (skipped || !controlSettings.IsRequired || !IsEmpty(control))
+                if (control.IsDisposed || !control.Visible || !controlSettings.IsRequired || !IsEmpty(control))
                 {
                     errorProvider?.SetError(control, string.Empty);
                     continue;
                 }
 
                 string text = controlSettings.NotificationSettings.Text ?? NotificationSettings.Text ?? "A value is required.";
-                ShowError(control, text, controlSettings.NotificationSettings.Image ?? NotificationSettings.Image);
+                if (showErrorImage)
+                    ShowError(control, text, controlSettings.NotificationSettings.Image ?? NotificationSettings.Image);
                 messages.Add(text);
                 ValidationError?.Invoke(this, new ValidationErrorEventArgs(control));
             }
