@@ -120,6 +120,7 @@ namespace MagicForms.Tests
             Assert.Equal("2", fields["Text52"]);
             Assert.Equal("89A", fields["BranchName"]);
             Assert.Contains(@"\<GroupCode>\<<BranchName>>\", Assert.Single(Ui.Messages));
+            Assert.True(form.Enabled);
         }
 
         [Fact]

@@ -2606,7 +2606,7 @@ namespace MagicForms
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            loadingForm.Dispose();
+            loadingForm.Close();
         }
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
