@@ -178,11 +178,11 @@ namespace MagicForms
                                     "\r\n                                LEFT JOIN UCAddrMast bankAdd ON bank.BankAddrID = bankAdd.AddrID)" +
                                     "\r\n                                LEFT JOIN UCAddrMast Ucap1 ON d.ResiAddrID = Ucap1.AddrID)" +
                                     "\r\n                                LEFT JOIN UCAddrMast Uca1 ON d.CommAddrID = Uca1.AddrID)" +
-                                    "\r\n                                LEFT JOIN UCGrouMediHist I ON u.MembID=I.MembID)" +
+                                    "\r\n                                LEFT JOIN UCGrouMediHist I ON d.MembID=I.MembID)" +
                                     "\r\n                                LEFT JOIN vwOccupationType T ON T.OccuTypeID=D.OccuType)" +
                                     "\r\n                                LEFT JOIN vwOccupation N ON N.OccuID=D.OccuCode)" +
                                     "\r\n                                WHERE u.MembId={0} AND d.MembID={1}";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"],parameters["PolicyHolder"]);
+                        sqlQuery = string.Format(sqlQuery, parameters["PolicyHolder"],parameters["Criteria"]);
                         break;
                     case "Health Plan":
 
@@ -215,7 +215,7 @@ namespace MagicForms
                                    "\r\n                                C.FullName AS [LifeInsuredFullName],C.BirtDate AS [LifeInsuredDOB],D.Occupation AS [LifeInsuredOccup]" +
                                    "\r\n                                FROM (((UCGrouDeta A LEFT JOIN UCAddrMast B ON A.CommAddrID = B.AddrID)" +
                                    "\r\n                                LEFT JOIN UCGrouDeta C ON A.GrouID = C.GrouID)" +
-                                   "\r\n                                LEFT JOIN vwOccupation D ON D.OccuID=A.OccuCode)" +
+                                   "\r\n                                LEFT JOIN vwOccupation D ON D.OccuID=C.OccuCode)" +
                                    "\r\n                                WHERE A.MembID = {0} AND C.MembID = {1}";
 
                         sqlQuery = string.Format(sqlQuery, parameters["PolicyHolder"],parameters["Criteria"]);
@@ -293,7 +293,7 @@ namespace MagicForms
                     case "CIRB2":
                         sqlQuery = "SELECT ucd.FullName AS [LifeInsuredFullName], FORMAT(ucd.BirtDate,'dd/MM/yyyy') AS [LifeInsuredDOB], P.PolicyNo as [PolicyNo]," +
                                     "\r\n                                IIF(ISNULL(uca.Addr1),'',uca.Addr1 &',')& IIF(ISNULL(uca.Addr2),'',uca.Addr2 &',')& IIF(ISNULL(uca.Addr3),'',uca.Addr3 &',')& uca.Addr4 AS [LifeInsuredCommuAddress12]" +
-                                    "\r\n                                FROM (Policies P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID) LEFT JOIN UCAddrMast uca ON ucd.CommAddrID = uca.AddrID";
+                                    "\r\n                                FROM (Policies P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID) LEFT JOIN UCAddrMast uca ON ucd.CommAddrID = uca.AddrID WHERE P.PolicyNo = '{0}'";
                         sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
                         break;
 

@@ -119,7 +119,7 @@ namespace MagicForms
                     if (this.FormName == "Form 905-Proposal Form")
                     {
                         query = @"SELECT ProposalNo,UCGrouDeta.FullName FROM ((Proposals INNER JOIN UCGrouDeta ON UCGrouDeta.MembID = Proposals.MembID ) 
-                         LEFT JOIN Agmast ON Agmast.AgencyCd = Proposals.AgencyCd) " + where + " and Proposals.Plan=905";
+                         LEFT JOIN Agmast ON Agmast.AgencyCd = Proposals.AgencyCd) " + (where != string.Empty ? where + " and" : "WHERE") + " Proposals.Plan=905";
                     }
                     else
                     {

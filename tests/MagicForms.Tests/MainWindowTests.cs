@@ -109,6 +109,9 @@ namespace MagicForms.Tests
         public void ProposalPickerOfForm905ListsTheAgentsPlan905Proposals()
         {
             MagicForms form = Ui.Choose("Form 905-Proposal Form");
+            string[] ofAnyAgent = null;
+            Ui.Answer<PopUp>(p => { ofAnyAgent = Column(p, "ProposalNo"); Ui.Press(p, "ubtnCancel"); });
+            Ui.Click(form, "uBtnProposal");
             Box(form, "ucmbAgent").Value = "A001";
             string[] listed = null;
             Ui.Answer<PopUp>(p =>
@@ -121,6 +124,7 @@ namespace MagicForms.Tests
 
             Ui.Click(form, "uBtnProposal");
 
+            Assert.Equal(new[] { "PR2025001", "PR7000002" }, ofAnyAgent.OrderBy(p => p));
             Assert.DoesNotContain("PR7000001", listed);
             Assert.DoesNotContain("PR7000002", listed);
             Assert.Equal("PR2025001", Box(form, "ucmbProposer").Text);

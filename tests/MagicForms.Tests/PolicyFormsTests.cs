@@ -11,6 +11,15 @@ namespace MagicForms.Tests
     /// <summary>Forms filled for one agent and one policy, proposal or member.</summary>
     public class PolicyFormsTests
     {
+        static PolicyFormsTests()
+        {
+            // group G440: Anil Kulkarni, annuitant of a single-life Jeevan Akshay policy (no SpouseMembID)
+            VisualLic.Sql("Vmp", @"INSERT INTO UCGrouMast (GrouID, GrouCode, GrouName, HeadMembID) VALUES (440, 'G440', 'Anil Kulkarni', 440);
+                INSERT INTO UCGrouDeta (MembID, GrouID, FullName, Gender, BirtDate, IsDead) VALUES (440, 440, 'Anil Kulkarni', 'M', '1958-02-20', 0);
+                INSERT INTO Policies (PolicyNo, MembID, FamilyCode, AgencyCd, BranchNo, Plan, Term, PremTerm, Sum, ComDate, Status) VALUES
+                 ('440000001', 440, 'G440', 'A001', '89A', 857, 0, 1, 800000, '2024-02-01', 'I');");
+        }
+
         /// <summary>Ticks the rows of a selection dialog's grid whose column holds one of the values, then presses OK.</summary>
         internal static void Tick(System.Windows.Forms.Form dialog, string grid, string column, params string[] values)
         {
@@ -110,6 +119,21 @@ namespace MagicForms.Tests
         }
 
         [Fact]
+        public void AFormProcessedAfterAnotherWithOtherBoxesIsFilled()
+        {
+            MagicForms form = WithAgent("Form 460-DGH");
+            Pick(form, "uBtnProposal", "ProposalNo", "PR2025001");
+            Process(form);
+            Ui.Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "ucmbPDF").Text = "Form 680-DGH";
+            Pick(form, "uBtnAgentPopup", "AgencyCd", "A001");
+            Pick(form, "ultraButton1", "PolicyNo", "951234567");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Assert.Contains(FilledPdf.Files(), f => f.EndsWith("Form 680-DGH_951234567.Pdf"));
+        }
+
+        [Fact]
         public void Form3179FillsTheProposal()
         {
             MagicForms form = WithAgent("Form 3179-Proposal Form ");
@@ -177,6 +201,8 @@ namespace MagicForms.Tests
             Dictionary<string, string> fields = Process(form);
 
             Assert.Equal("951234572", fields["Policy1No"]);
+            Assert.Equal("951234572", fields["PolicyNo"]);
+            Assert.Equal("Sunita Sharma", fields["LifeInsuredFullName"]);
             Assert.Equal("1000000", fields["Policy1SumAssured"]);
             Assert.Equal(FilledPdf.Date(2020, 8, 20), fields["Policy1CommencementDate"]);
             Assert.Equal("PUN", fields["Division"]);
@@ -210,6 +236,7 @@ namespace MagicForms.Tests
 
             Assert.Equal("Aarav Sharma", fields["LifeInsuredFullName"]);
             Assert.Equal(FilledPdf.Age(2012, 1, 25), fields["LifeInsuredAge"]);
+            Assert.Equal("Student", fields["LifeInsuredOccup"]);
             Assert.Equal("Ramesh Kumar Sharma", fields["ProposerName"]);
             Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["ProposerAge"]);
             Assert.Equal("Father", fields["FamilyMember1"]);
@@ -254,10 +281,11 @@ namespace MagicForms.Tests
 
             Dictionary<string, string> fields = Process(form);
 
-            Assert.Equal("AARAV  SHARMA", fields["ProposerName"]);
-            Assert.Equal(FilledPdf.Age(2012, 1, 25), fields["ProposerAge"]);
-            Assert.Equal("Ramesh Kumar Sharma", fields["LifeInsuredFullName"]);
-            Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["LifeInsuredAge"]);
+            Assert.Equal("RAMESH KUMAR SHARMA", fields["ProposerName"]);
+            Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["ProposerAge"]);
+            Assert.Equal("Aarav Sharma", fields["LifeInsuredFullName"]);
+            Assert.Equal(FilledPdf.Age(2012, 1, 25), fields["LifeInsuredAge"]);
+            Assert.Equal("140", fields["LifeInsuredHeight"]);
             Assert.Equal("LIC/PUN/4455", fields["LicenseNo"]);
             Assert.Equal("951234569", fields["Policy1No"]);
             Assert.Equal("Mother", fields["FamilyMember2"]);
@@ -327,6 +355,18 @@ namespace MagicForms.Tests
             Assert.Equal(FilledPdf.Age(1978, 9, 2), fields["Annuitant2Age"]);
             Assert.Equal("Prakash Joshi", fields["AgentName"]);
             Assert.Equal("951234568", fields["Policy1No"]);
+
+            // a single-life annuity: no second annuitant
+            form = WithAgent("Form 440 - Jeevan Akshay VII Proposal");
+            Pick(form, "uBtnGroupPopup", "GrouCode", "G440");
+            Pick(form, "uBtnLifeAssured", "FullName", "Anil Kulkarni");
+            Existing(form, "PolicyNo", "440000001");
+
+            fields = Process(form);
+
+            Assert.Equal("440000001", fields["PolicyNo"]);
+            Assert.Equal(FilledPdf.Age(1958, 2, 20), fields["ProposerAge"]);
+            Assert.False(fields.ContainsKey("Annuitant2Name"));
         }
 
         [Fact]

@@ -659,6 +659,7 @@ namespace MagicForms
                 else if (category == "Policies" || category == "PolicyAgentDetails"|| category=="CIRB2")
                 {
                     policyNo = ucmbCustPoli.Value;
+                    if (category == "CIRB2" && dtSelectedPolicies != null && dtSelectedPolicies.Rows.Count > 0) policyNo = dtSelectedPolicies.Rows[0]["PolicyNo"];
                 }
                 else if (category == "MemberBankDetails" || category == "MemberAgentDetails" || category == "Form340" || category == "Health Plan" || category == "MHR-A" || category == "Form360" || category == "MHR-B" || category == "JEEVAN RAKSHAK" || category == "A-EC" || category == "AadharPANLink" || category == "AadharPAN" || category == "DeathClaim" || category == "Form60-61" || category == "LoanForm5196" || category == "ClaimForm3816" || category =="SB5180" || category == "DeathClaim3783" || category == "MaturityClaim3825" || category == "AnnuityExistingCert" || category == "Form3762" || category == "JeevanShanti" || category == "Form5194" || category == "Form842" || category == "Form506" || category == "Form507" || category == "Form508" || category == "Form440")
                 {
@@ -1161,7 +1162,7 @@ namespace MagicForms
                             sqlAdap.SelectCommand.Parameters.AddWithValue("@PolicyNo", dtResult.Rows[0]["PolicyNo"]);
                             sqlAdap.Fill(dTbl);
 
-                            if (dTbl.Rows[0]["Annuitant2BirtDate"] != DBNull.Value && dTbl.Rows[0]["Annuitant2BirtDate"] != null && dTbl.Rows[0]["Annuitant2BirtDate"].ToString() != "")
+                            if (dTbl.Rows.Count > 0 && dTbl.Rows[0]["Annuitant2BirtDate"] != DBNull.Value && dTbl.Rows[0]["Annuitant2BirtDate"] != null && dTbl.Rows[0]["Annuitant2BirtDate"].ToString() != "")
                                 age = Bralerio.Shared.DateLibrary.CalculateAge(false, Convert.ToDateTime(dTbl.Rows[0]["Annuitant2BirtDate"]), DateTime.Now);
 
                             strProAge = "Annuitant2Age";
