@@ -144,6 +144,7 @@ namespace Infragistics.Win.Misc
         {
             if (disposing && errorProvider != null)
             {
+                errorProvider.Clear();
                 errorProvider.Dispose();
                 errorProvider = null;
             }
