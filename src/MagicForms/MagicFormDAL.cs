@@ -162,12 +162,11 @@ namespace MagicForms
                     "\r\n                                d.Nationality AS [LifeInsuredNationality], UCASE(d.FirsName) AS [LifeInsuredFirsName], UCASE(d.MiddName) AS [LifeInsuredMiddName], UCASE(d.LastName) AS [LifeInsuredLastName], Ul.EmplPeri as [LifeInsuredLengthOfService], Ul1.EmplPeri as [ProposerLengthOfService]," +
                     "\r\n                                d.ShorName AS [LifeInsuredShortName],FORMAT(d.BirtDate,'dd/MM/yyyy') AS [LifeInsuredDOB], ul.Empl, ul.FName AS [LifeInsuredFatherName],ul.MName AS [LifeInsuredMothName], b.BOCNo, FORMAT(b.BOCDate,'dd/MM/yyyy') AS [BOCDate], d.Gender,bank.BankAccoNumb,bank.MICRNumb,bank.IFSCCode as[IFSCCode],bank.BankName as[BankName],bank.BankAccoType as [AccoType]," +
                     "\r\n                                IIF(ISNULL(bankAdd.Addr1),'',bankAdd.Addr1 &',')& bankAdd.Addr2 AS [BankAdd12], IIF(ISNULL(bankAdd.Addr3),'', bankAdd.Addr3 &',')& bankAdd.Addr4 AS [BankAdd34],bankAdd.PinCode AS [BankAddPIN],ul.Empl as [LifeInsuredEmployerName],ul1.Empl as [ProposerEmployerName]," +
-                    "\r\n                                I.Weight AS [LifeInsuredWeight],I.Height AS[LifeInsuredHeight] ,0 AS [LifeInsuredAge],0 AS [ProposerAge],IIF(ISNULL(uca1.Addr1),'', uca1.Addr1 &',')& uca1.Addr2 AS [LifeInsuredCommuHouseNo],uca1.City AS [LifeInsuredCommuCity],uca.PinCode AS [LifeInsuredCommuPIN],IIF(ISNULL(Ucap1.Addr1),'', Ucap1.Addr1 &',')& Ucap1.Addr2 AS [LifeInsuredPermaHouseNo] ,N.Occupation &','& T.Description AS [LifeInsuredOccup]" +
+                    "\r\n                                I.Weight AS [LifeInsuredWeight],I.Height AS[LifeInsuredHeight] ,0 AS [LifeInsuredAge],0 AS [ProposerAge],IIF(ISNULL(uca1.Addr1),'', uca1.Addr1 &',')& uca1.Addr2 AS [LifeInsuredCommuHouseNo],uca1.City AS [LifeInsuredCommuCity],Uca1.PinCode AS [LifeInsuredCommuPIN],IIF(ISNULL(Ucap1.Addr1),'', Ucap1.Addr1 &',')& Ucap1.Addr2 AS [LifeInsuredPermaHouseNo] ,N.Occupation &','& T.Description AS [LifeInsuredOccup]" +
                     "\r\n                                FROM ((((((((((((((((((UCGrouDeta u LEFT JOIN UCAddrMast uca ON u.CommAddrID = uca.AddrID)" +
                                     "\r\n                                LEFT JOIN ULGrouDeta ul1 ON  u.MembID = ul1.MembID)"+
                                     "\r\n                                LEFT JOIN UCAddrMast a ON u.ResiAddrID = a.AddrID) " +
                                     "\r\n                                LEFT JOIN vwStates G ON  G.StatID = a.StatID) " +
-                                    "\r\n                                LEFT JOIN vwStates G1 ON  G1.StatID = uca.StatID) " +
                                     "\r\n                                LEFT JOIN vwOccupation o ON o.OccuID=u.OccuCode) " +
                                     "\r\n                                LEFT JOIN SCCombDeta e ON (e.BounColuText=u.EducCode & '' AND e.CombID=73))                                " +
                                     "\r\n                                LEFT JOIN ULNBBOCDeta b ON b.MembID=u.MembID) " +
@@ -178,6 +177,7 @@ namespace MagicForms
                                     "\r\n                                LEFT JOIN UCAddrMast bankAdd ON bank.BankAddrID = bankAdd.AddrID)" +
                                     "\r\n                                LEFT JOIN UCAddrMast Ucap1 ON d.ResiAddrID = Ucap1.AddrID)" +
                                     "\r\n                                LEFT JOIN UCAddrMast Uca1 ON d.CommAddrID = Uca1.AddrID)" +
+                                    "\r\n                                LEFT JOIN vwStates G1 ON  G1.StatID = Uca1.StatID) " +
                                     "\r\n                                LEFT JOIN UCGrouMediHist I ON d.MembID=I.MembID)" +
                                     "\r\n                                LEFT JOIN vwOccupationType T ON T.OccuTypeID=D.OccuType)" +
                                     "\r\n                                LEFT JOIN vwOccupation N ON N.OccuID=D.OccuCode)" +

@@ -14,6 +14,11 @@ namespace MagicForms.Tests
     {
         static GroupFormsTests()
         {
+            // the other classes' policies first: a bulk run ends on the last member holding policies, Asha Patil
+            foreach (Type other in new[] { typeof(PolicyFormsTests), typeof(MemberFormsTests), typeof(MainWindowTests) })
+            {
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(other.TypeHandle);
+            }
             var sql = new System.Text.StringBuilder(
                 "INSERT INTO BrnMast (BranchNo, BranName, Division) VALUES ('90B', 'Nashik Branch 90B', 'PUN');"
                 + "INSERT INTO UCGrouMast (GrouID, GrouCode, GrouName, HeadMembID) VALUES (900, 'G900', 'Vijay Rao', 900), (901, 'G901', 'Kiran Patil', 902);"
@@ -101,6 +106,15 @@ namespace MagicForms.Tests
             Assert.Equal("951234568", fields["Policy2No"]);
             Assert.Equal(FilledPdf.Date(1975, 6, 15), fields["LifeInsuredDOB"]);
             Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["LifeInsuredAge"]);
+
+            // in the same window, a form of a life assured: the member ticked for NEFT is not carried into it
+            Ui.Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "ucmbPDF").Text = "MHR Form-Annexture A";
+            PolicyFormsTests.Members(form, "Aarav Sharma", "Ramesh Kumar Sharma");
+
+            Ui.Click(form, "ubtnProcess");
+
+            fields = FilledPdf.Read(FilledPdf.Files().Single(f => f.Contains("MHR")));
+            Assert.Equal("Aarav Sharma", fields["LifeInsuredFullName"]);
         }
 
         [Fact]
@@ -285,6 +299,15 @@ namespace MagicForms.Tests
             Ui.Click(form, "ubtnProcess");
 
             Assert.Equal(new[] { Bulk("NEFT", "G001", "89A", "951234570_1.Pdf"), Bulk("NEFT", "G901", "90B", "901000016_1.Pdf") }, FilledPdf.Files());
+
+            // in the same window, a form of a proposal: the bulk selection is not carried into it
+            Ui.Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "ucmbPDF").Text = "Form 905-Proposal Form";
+            PolicyFormsTests.Pick(form, "uBtnAgentPopup", "AgencyCd", "A001");
+            PolicyFormsTests.Pick(form, "uBtnProposal", "ProposalNo", "PR2025001");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Assert.Contains(FilledPdf.Files(), f => Path.GetFileName(f).StartsWith("Form 905") && new FileInfo(f).Length > 0);
         }
     }
 }

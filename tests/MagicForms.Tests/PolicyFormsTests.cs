@@ -13,9 +13,11 @@ namespace MagicForms.Tests
     {
         static PolicyFormsTests()
         {
-            // group G440: Anil Kulkarni, annuitant of a single-life Jeevan Akshay policy (no SpouseMembID)
+            // group G440: Anil Kulkarni in Pune, annuitant of a single-life Jeevan Akshay policy (no SpouseMembID); his daughter Priya in Bengaluru
             VisualLic.Sql("Vmp", @"INSERT INTO UCGrouMast (GrouID, GrouCode, GrouName, HeadMembID) VALUES (440, 'G440', 'Anil Kulkarni', 440);
-                INSERT INTO UCGrouDeta (MembID, GrouID, FullName, Gender, BirtDate, IsDead) VALUES (440, 440, 'Anil Kulkarni', 'M', '1958-02-20', 0);
+                INSERT INTO UCAddrMast (AddrID, Addr1, City, PinCode, StatID) VALUES (440, '5 MG Road', 'Bengaluru', '560001', 11);
+                INSERT INTO UCGrouDeta (MembID, GrouID, FullName, Gender, BirtDate, CommAddrID, IsDead) VALUES (440, 440, 'Anil Kulkarni', 'M', '1958-02-20', 1, 0),
+                 (441, 440, 'Priya Kulkarni', 'F', '1990-08-12', 440, 0);
                 INSERT INTO Policies (PolicyNo, MembID, FamilyCode, AgencyCd, BranchNo, Plan, Term, PremTerm, Sum, ComDate, Status) VALUES
                  ('440000001', 440, 'G440', 'A001', '89A', 857, 0, 1, 800000, '2024-02-01', 'I');");
         }
@@ -34,7 +36,7 @@ namespace MagicForms.Tests
         }
 
         /// <summary>Opens a picker with the button and chooses the row whose column holds the value.</summary>
-        private static void Pick(MagicForms form, string button, string column, string value)
+        internal static void Pick(MagicForms form, string button, string column, string value)
         {
             Ui.Answer<PopUp>(p => Ui.Pick(p, column, value));
             Ui.Click(form, button);
@@ -49,7 +51,7 @@ namespace MagicForms.Tests
         }
 
         /// <summary>Picks group G001 and the life assured (and the policy holder) by name.</summary>
-        private static MagicForms Members(MagicForms form, string lifeAssured, string policyHolder = null)
+        internal static MagicForms Members(MagicForms form, string lifeAssured, string policyHolder = null)
         {
             Pick(form, "uBtnGroupPopup", "GrouCode", "G001");
             Pick(form, "uBtnLifeAssured", "FullName", lifeAssured);
@@ -291,6 +293,17 @@ namespace MagicForms.Tests
             Assert.Equal("Mother", fields["FamilyMember2"]);
             Assert.False(fields.ContainsKey("FamilyMember3"));
             Assert.Equal("Living", fields["FamilyMember3LivDead"]);
+
+            // the life assured lives elsewhere than the policy holder
+            form = WithAgent("Form 340-Proposal For Insurance of Another Person");
+            Pick(form, "uBtnGroupPopup", "GrouCode", "G440");
+            Pick(form, "uBtnLifeAssured", "FullName", "Priya Kulkarni");
+            Pick(form, "uBtnPolicyHolder", "FullName", "Anil Kulkarni");
+
+            fields = Process(form);
+
+            Assert.Equal("560001", fields["LifeInsuredCommuPIN"]);
+            Assert.Equal("Karnataka", fields["LifeInsuredCommuState"]);
         }
 
         [Fact]
@@ -367,6 +380,7 @@ namespace MagicForms.Tests
             Assert.Equal("440000001", fields["PolicyNo"]);
             Assert.Equal(FilledPdf.Age(1958, 2, 20), fields["ProposerAge"]);
             Assert.False(fields.ContainsKey("Annuitant2Name"));
+            Assert.False(fields.ContainsKey("Annuitant2Age"));
         }
 
         [Fact]

@@ -1163,12 +1163,14 @@ namespace MagicForms
                             sqlAdap.Fill(dTbl);
 
                             if (dTbl.Rows.Count > 0 && dTbl.Rows[0]["Annuitant2BirtDate"] != DBNull.Value && dTbl.Rows[0]["Annuitant2BirtDate"] != null && dTbl.Rows[0]["Annuitant2BirtDate"].ToString() != "")
+                            {
                                 age = Bralerio.Shared.DateLibrary.CalculateAge(false, Convert.ToDateTime(dTbl.Rows[0]["Annuitant2BirtDate"]), DateTime.Now);
 
                             strProAge = "Annuitant2Age";
                             if (stamper.AcroFields.Fields.ContainsKey(strProAge))
                             {
                                 stamper.AcroFields.SetField(strProAge, age.ToString());
+                            }
                             }
                     }
                     
@@ -2016,6 +2018,8 @@ namespace MagicForms
         private void ucmbPDF_ValueChanged(object sender, EventArgs e)
         {
             RefreshControls();
+            dtSelectedPolicies = new DataTable();
+            dtMembers = new DataTable();
             SetFlowLayoutProperty();
         }
         
