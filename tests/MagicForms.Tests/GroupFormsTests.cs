@@ -14,7 +14,7 @@ namespace MagicForms.Tests
     {
         static GroupFormsTests()
         {
-            // the other classes' policies first: a bulk run ends on the last member holding policies, Asha Patil
+            // the other classes' records first, so that Asha Patil is the last member to hold a policy: a bulk run ends on her
             foreach (Type other in new[] { typeof(PolicyFormsTests), typeof(MemberFormsTests), typeof(MainWindowTests) })
             {
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(other.TypeHandle);
