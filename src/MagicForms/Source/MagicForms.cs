@@ -1166,11 +1166,11 @@ namespace MagicForms
                             {
                                 age = Bralerio.Shared.DateLibrary.CalculateAge(false, Convert.ToDateTime(dTbl.Rows[0]["Annuitant2BirtDate"]), DateTime.Now);
 
-                            strProAge = "Annuitant2Age";
-                            if (stamper.AcroFields.Fields.ContainsKey(strProAge))
-                            {
-                                stamper.AcroFields.SetField(strProAge, age.ToString());
-                            }
+                                strProAge = "Annuitant2Age";
+                                if (stamper.AcroFields.Fields.ContainsKey(strProAge))
+                                {
+                                    stamper.AcroFields.SetField(strProAge, age.ToString());
+                                }
                             }
                     }
                     
