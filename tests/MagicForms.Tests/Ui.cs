@@ -33,6 +33,7 @@ namespace MagicForms.Tests
             {
                 open.Dispose();
             }
+            FreeClosedWindows();
             // as under Application.Run: the background worker of the bulk forms reports back to this thread
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var form = new MagicForms();
@@ -93,8 +94,19 @@ namespace MagicForms.Tests
             failure = null;
             Press(owner, button);
             Application.DoEvents();
+            FreeClosedWindows();
             if (failure != null) throw new Exception("in a dialog: " + failure.Message, failure);
             Assert.Empty(answers);
+        }
+
+        /// <summary>
+        /// Frees the fonts of the windows and dialogs closed so far while none draws: left to Mono's finalizer thread,
+        /// libgdiplus frees them amid this thread's drawing, corrupts the heap, and the test run hangs in Mono's crash report.
+        /// </summary>
+        private static void FreeClosedWindows()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         /// <summary>Queues the answer to the next dialog of type T.</summary>
