@@ -108,7 +108,7 @@ namespace MagicForms.Tests
             Assert.Equal(FilledPdf.Age(1975, 6, 15), fields["LifeInsuredAge"]);
 
             // in the same window, a form of a life assured: the member ticked for NEFT is not carried into it
-            Ui.Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "ucmbPDF").Text = "MHR Form-Annexture A";
+            Ui.Choose(form, "MHR Form-Annexture A");
             PolicyFormsTests.Members(form, "Aarav Sharma", "Ramesh Kumar Sharma");
 
             Ui.Click(form, "ubtnProcess");
@@ -301,7 +301,7 @@ namespace MagicForms.Tests
             Assert.Equal(new[] { Bulk("NEFT", "G001", "89A", "951234570_1.Pdf"), Bulk("NEFT", "G901", "90B", "901000016_1.Pdf") }, FilledPdf.Files());
 
             // in the same window, a form of a proposal: the bulk selection is not carried into it
-            Ui.Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "ucmbPDF").Text = "Form 905-Proposal Form";
+            Ui.Choose(form, "Form 905-Proposal Form");
             PolicyFormsTests.Pick(form, "uBtnAgentPopup", "AgencyCd", "A001");
             PolicyFormsTests.Pick(form, "uBtnProposal", "ProposalNo", "PR2025001");
 

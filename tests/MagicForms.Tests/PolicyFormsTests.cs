@@ -126,7 +126,7 @@ namespace MagicForms.Tests
             MagicForms form = WithAgent("Form 460-DGH");
             Pick(form, "uBtnProposal", "ProposalNo", "PR2025001");
             Process(form);
-            Ui.Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "ucmbPDF").Text = "Form 680-DGH";
+            Ui.Choose(form, "Form 680-DGH");
             Pick(form, "uBtnAgentPopup", "AgencyCd", "A001");
             Pick(form, "ultraButton1", "PolicyNo", "951234567");
 

@@ -45,7 +45,12 @@ namespace MagicForms.Tests
         /// <summary>Starts the main window and chooses a form by its description, as the user does in Select PDF.</summary>
         public static MagicForms Choose(string description)
         {
-            MagicForms form = Start();
+            return Choose(Start(), description);
+        }
+
+        /// <summary>Chooses another form in Select PDF of a running window.</summary>
+        public static MagicForms Choose(MagicForms form, string description)
+        {
             Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "ucmbPDF").Text = description;
             return form;
         }
