@@ -158,6 +158,17 @@ namespace MagicForms.Tests
         }
 
         [Fact]
+        public void AadhaarPanLinkBulkWithNoPolicySelectedAsksForOneAndWritesNothing()
+        {
+            MagicForms form = ChooseGroups("Aadhaar-PAN Link (Bulk)", "G001");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Assert.Equal(new[] { "Please select atleast one policy." }, Ui.Messages);
+            Assert.Empty(FilledPdf.Files());
+        }
+
+        [Fact]
         public void DeathClaim3801FillsTheDeceasedAndHisPolicies()
         {
             MagicForms form = ChooseGroups("Form 3801 - Discharge form Death Claim", "G900");

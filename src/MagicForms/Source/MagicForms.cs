@@ -704,7 +704,7 @@ namespace MagicForms
                 if (category == "AadharPANLink" || ((ucmbPDF.Text == "NEFT (Bulk)") && (category == "MemberBankDetails")))
                 {
                     setControlsSize(260,300);
-                    if (dtSelectedPolicies == null) 
+                    if ((dtSelectedPolicies == null) || (dtSelectedPolicies.Rows.Count == 0))
                     {
                         MessageBox.Show("Please select atleast one policy.", ConfigurationManager.AppSettings["ApplicationMsg"], MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
