@@ -269,7 +269,7 @@ namespace MagicForms
                     if (dtResult.Rows[0]["PolicyHolderDOB"] != DBNull.Value)
                         dtResult.Rows[0]["PolicyHolderAge"] = DateLibrary.CalculateAge(false, Convert.ToDateTime(dtResult.Rows[0]["PolicyHolderDOB"]), DateTime.Now).ToString();
 
-                    if (dtResult.Rows[0]["DateOfDeath"] != DBNull.Value)
+                    if (dtResult.Rows[0]["DateOfDeath"] != DBNull.Value && dtResult.Rows[0]["PolicyHolderDOB"] != DBNull.Value)
                         dtResult.Rows[0]["AgeAtDeath"] = DateLibrary.CalculateAge(false, Convert.ToDateTime(dtResult.Rows[0]["PolicyHolderDOB"]), Convert.ToDateTime(dtResult.Rows[0]["DateOfDeath"])).ToString();
                     break;
                 case "MaturityClaim3825":

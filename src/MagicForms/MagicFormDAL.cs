@@ -29,6 +29,8 @@ namespace MagicForms
         internal DataSet GetData(object Parameters)
         {
             string sqlQuery = string.Empty;
+            string vmpsysPath = string.Empty;
+            List<object> values = new List<object>();
 
             Dictionary<string, object> parameters = null;
             DataTable dt = null;
@@ -63,8 +65,8 @@ namespace MagicForms
                                     "\r\n                                FROM ((((((Policies P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID) LEFT JOIN BrnMast B ON P.BranchNo = B.BranchNo) " +
                                     "\r\n                                LEFT JOIN UCAddrMast uca ON ucd.CommAddrID = uca.AddrID)LEFT JOIN AgMast a ON a.AgencyCd = P.AgencyCd)LEFT JOIN vwOccupation o ON o.OccuID=ucd.OccuCode)" +
                                     "\r\n                                LEFT JOIN ULGrouDeta ul ON  P.MembID = ul.MembID)" +
-                                    "\r\n                                WHERE P.PolicyNo = {0} AND a.AgencyCd='{1}'";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"], parameters["AgentCode"]);
+                                    "\r\n                                WHERE P.PolicyNo = ? AND a.AgencyCd=?";
+                        values.AddRange(new[] { parameters["Criteria"], parameters["AgentCode"] });
                         break;
 
                     case "ProposalAgentDetails":
@@ -73,21 +75,17 @@ namespace MagicForms
                                     "\r\n                                uca.Addr1 &','& uca.Addr2 AS Addr12, uca.Addr3 &','& uca.Addr4 AS Addr34, B.BranName,a.AgencyCd,a.ActualCd,a.Name,a.AgentSince,a.LicenceNo,o.Occupation" +
                                     "\r\n                                FROM (((((Proposals P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID) LEFT JOIN BrnMast B ON P.BranchNo = B.BranchNo) " +
                                     "\r\n                                LEFT JOIN UCAddrMast uca ON ucd.CommAddrID = uca.AddrID)LEFT JOIN AgMast a ON a.AgencyCd = P.AgencyCd)LEFT JOIN vwOccupation o ON o.OccuID=ucd.OccuCode)" +
-                                    "\r\n                                WHERE P.ProposalNo = '{0}' AND a.AgencyCd='{1}'";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"], parameters["AgentCode"]);
+                                    "\r\n                                WHERE P.ProposalNo = ? AND a.AgencyCd=?";
+                        values.AddRange(new[] { parameters["Criteria"], parameters["AgentCode"] });
                         break;
 
                     case "MemberBankDetails":
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
                         sqlQuery = "SELECT DISTINCT false As[Select],p.policyno AS[PolicyNo],UC.GrouCode as FamilyCode,m.MembId,m.FullName,Right(m.PersMobi,10)  AS [PersMobi],m.PersEmai,b.BankBran,b.BankName,b.BankAccoType,b.BankAccoNumb,b.MICRNumb,b.NEFTNumb,\r\n                                b.AcctHoldName,b.NEFTNumb AS[IFSCCode],IIF(ISNULL(a.Addr1),'',a.Addr1 &',')& IIF(ISNULL(a.Addr2),'',a.Addr2 &',')& IIF(ISNULL(a.Addr3),'',a.Addr3 &',')& a.Addr4 AS [Address],m.PAN,UL.AdhaarCardNo " +
                                     "\r\n                                FROM ((((((Policies P LEFT JOIN UCGrouDeta m ON P.MembID = m.MembID)\r\n                                LEFT JOIN UCMembBankAcco b ON m.MembId=b.MembID)" +
                                     "\r\n                                LEFT JOIN UCAddrMast a ON b.BankAddrID=a.AddrID)\r\n                                LEFT JOIN ULGrouDeta ul ON  m.MembID = ul.MembID) " +
                                     "\r\n                                LEFT JOIN UCGROUMAST UC ON m.GrouID =UC.GrouID)  " +
                                     "\r\n                                LEFT JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)" +
-                                    "\r\n                                Where p.status<>'M' And p.status<>'D' And p.status<>'L' And P.FamilyCode in  ('" + parameters["SelectedGroupCode"].ToString() + "')AND P.AgencyCd in ('" + parameters["AgentCode"].ToString() + "')";
+                                    "\r\n                                Where p.status<>'M' And p.status<>'D' And p.status<>'L' And P.FamilyCode in  (" + InList(parameters["SelectedGroupCode"], values) + ")AND P.AgencyCd in (" + InList(parameters["AgentCode"], values) + ")";
                         sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
                         break;
 
@@ -111,8 +109,8 @@ namespace MagicForms
                                 "\r\n                                LEFT JOIN vwOccupation N ON N.OccuID=A.OccuCode)" +
                                 "\r\n                                LEFT JOIN vwOccupationType T ON T.OccuTypeID=A.OccuType)" +
                                 "\r\n                                LEFT JOIN SCCombDeta sdc ON (sdc.BounColuText=E.AgeProo & '' AND sdc.CombID=74))" +
-                                "\r\n                                WHERE A.MembId= {0} ";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
+                                "\r\n                                WHERE A.MembId= ? ";
+                        values.Add(parameters["Criteria"]);
                         break;
 
                     case "Form440":
@@ -147,10 +145,10 @@ namespace MagicForms
                                 "\r\n                                LEFT JOIN vwRelations CRelate1 ON CRelate1.RelaID=U1.RelaCode)" +
                                 "\r\n                                LEFT JOIN UCAddrMast addr2 ON Ucgroudeta.ResiAddrID = addr2.AddrID)" +
                                 "\r\n                                LEFT JOIN UCAddrMast addr4 ON U1.ResiAddrID = addr4.AddrID)" +
-                                "\r\n                                Left Join Client1 cN On cN.Name = P.Nominee)s" +
+                                "\r\n                                Left Join Client1 cN On cN.Name = P.Nominee)" +
                                 "\r\n                                LEFT JOIN SCCombDeta sdc ON (sdc.BounColuText=E.AgeProo & '' AND sdc.CombID=74))" +
                                 "\r\n                                LEFT JOIN SCCombDeta sdc1 ON (sdc1.BounColuText=E1.AgeProo & '' AND sdc1.CombID=74))" +
-                                "\r\n                                LEFT JOIN [" + appPath + cnnVmpsys.DataSource + "; Pwd=" + Vmppass[1] + "].SLPlanMast SLPlan ON SLPlan.PlanNumb = Cstr(P.Plan)) WHERE SLPlan.PlanCate='A' And p.FamilyCode in ('" + parameters["SelectedGroupCode"].ToString() + "') AND p.AgencyCd =('" + parameters["AgentCode"].ToString() + "') Order by P.MembID";
+                                "\r\n                                LEFT JOIN [" + appPath + cnnVmpsys.DataSource + "; Pwd=" + Vmppass[1] + "].SLPlanMast SLPlan ON SLPlan.PlanNumb = Cstr(P.Plan)) WHERE SLPlan.PlanCate='A' And p.FamilyCode in (" + InList(parameters["SelectedGroupCode"], values) + ") AND p.AgencyCd =(" + InList(parameters["AgentCode"], values) + ") Order by P.MembID";
 
                         break;
 
@@ -181,8 +179,8 @@ namespace MagicForms
                                     "\r\n                                LEFT JOIN UCGrouMediHist I ON d.MembID=I.MembID)" +
                                     "\r\n                                LEFT JOIN vwOccupationType T ON T.OccuTypeID=D.OccuType)" +
                                     "\r\n                                LEFT JOIN vwOccupation N ON N.OccuID=D.OccuCode)" +
-                                    "\r\n                                WHERE u.MembId={0} AND d.MembID={1}";
-                        sqlQuery = string.Format(sqlQuery, parameters["PolicyHolder"],parameters["Criteria"]);
+                                    "\r\n                                WHERE u.MembId=? AND d.MembID=?";
+                        values.AddRange(new[] { parameters["PolicyHolder"], parameters["Criteria"] });
                         break;
                     case "Health Plan":
 
@@ -203,9 +201,9 @@ namespace MagicForms
                                     "\r\n                                LEFT JOIN UCMembBankAcco AS H ON  H.MembID=A.MembID)" +
                                     "\r\n                                LEFT JOIN UCAddrMast I ON H.BankAddrID = I.AddrID)" +
                                     "\r\n                                LEFT JOIN ULNBBOCDeta J ON J.MembID=A.MembID)" +
-                                    "\r\n                                WHERE A.MembId={0}";
+                                    "\r\n                                WHERE A.MembId=?";
 
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
+                        values.Add(parameters["Criteria"]);
 
                         break;
 
@@ -216,9 +214,9 @@ namespace MagicForms
                                    "\r\n                                FROM (((UCGrouDeta A LEFT JOIN UCAddrMast B ON A.CommAddrID = B.AddrID)" +
                                    "\r\n                                LEFT JOIN UCGrouDeta C ON A.GrouID = C.GrouID)" +
                                    "\r\n                                LEFT JOIN vwOccupation D ON D.OccuID=C.OccuCode)" +
-                                   "\r\n                                WHERE A.MembID = {0} AND C.MembID = {1}";
+                                   "\r\n                                WHERE A.MembID = ? AND C.MembID = ?";
 
-                        sqlQuery = string.Format(sqlQuery, parameters["PolicyHolder"],parameters["Criteria"]);
+                        values.AddRange(new[] { parameters["PolicyHolder"], parameters["Criteria"] });
                         break;
 
                     case "Form360":
@@ -255,15 +253,15 @@ namespace MagicForms
                                     "\r\n                                LEFT JOIN UCAddrMast K ON G.ResiAddrID = K.AddrID) " +
                                     "\r\n                                LEFT JOIN UCMembBankAcco AS L ON  L.MembID=A.MembID)" +
                                     "\r\n                                LEFT JOIN SCCombDeta sdc ON (sdc.BounColuText=B.AgeProo & '' AND sdc.CombID=74))                               " +
-                                    "\r\n                                WHERE A.MembId={0} AND G.MembID={1}";
-                        sqlQuery = string.Format(sqlQuery, parameters["PolicyHolder"], parameters["Criteria"]);
+                                    "\r\n                                WHERE A.MembId=? AND G.MembID=?";
+                        values.AddRange(new[] { parameters["PolicyHolder"], parameters["Criteria"] });
                         break;
 
                     case "MHR-B":
                         sqlQuery = "SELECT A.FullName AS [LifeInsuredFullName],A.AnnuInco AS [LifeInsuredAnnuInc],A.PAN AS [LifeInsuredPANNo], B.Addr1 &','& B.Addr2 &','& B.Addr3 &','& B.Addr4 AS [LifeInsuredCommuAddress1234] " +
                                     "\r\n                                FROM UCGrouDeta A LEFT JOIN UCAddrMast B ON A.CommAddrID = B.AddrID" +
-                                    "\r\n                                WHERE A.MembID = {0}";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
+                                    "\r\n                                WHERE A.MembID = ?";
+                        values.Add(parameters["Criteria"]);
                         break;
                     case "JEEVAN RAKSHAK":
                         sqlQuery = "SELECT UCASE(A.FullName) AS [ProposerName], FORMAT(A.BirtDate,'dd/MM/yyyy') AS [ProposerDOB], A.BusiMobi AS [ProposerOffiTelephoneNo], " +
@@ -286,22 +284,22 @@ namespace MagicForms
                                     "\r\n                                LEFT JOIN UCTeleMast uct ON uct.TeleID=uat.TeleID) " +
                                     "\r\n                                LEFT JOIN UCMembBankAcco AS G ON  G.MembID=A.MembID)" +
                                     "\r\n                                LEFT JOIN UCGrouMediHist H ON A.MembID=H.MembID)" +
-                                    "\r\n                                WHERE A.MembId={0}";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
+                                    "\r\n                                WHERE A.MembId=?";
+                        values.Add(parameters["Criteria"]);
                         break;
 
                     case "CIRB2":
                         sqlQuery = "SELECT ucd.FullName AS [LifeInsuredFullName], FORMAT(ucd.BirtDate,'dd/MM/yyyy') AS [LifeInsuredDOB], P.PolicyNo as [PolicyNo]," +
                                     "\r\n                                IIF(ISNULL(uca.Addr1),'',uca.Addr1 &',')& IIF(ISNULL(uca.Addr2),'',uca.Addr2 &',')& IIF(ISNULL(uca.Addr3),'',uca.Addr3 &',')& uca.Addr4 AS [LifeInsuredCommuAddress12]" +
-                                    "\r\n                                FROM (Policies P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID) LEFT JOIN UCAddrMast uca ON ucd.CommAddrID = uca.AddrID WHERE P.PolicyNo = '{0}'";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
+                                    "\r\n                                FROM (Policies P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID) LEFT JOIN UCAddrMast uca ON ucd.CommAddrID = uca.AddrID WHERE P.PolicyNo = ?";
+                        values.Add(parameters["Criteria"]);
                         break;
 
                     case "A-EC":
                         sqlQuery = "SELECT ucd.FullName AS [PolicyHoldName], uca.Addr1 +' '+  uca.Addr2 as [PolicyHoldAddress12], uca.Addr3 +' '+ uca.Addr4 AS [PolicyHoldAddress34],ucd.PersMobi AS [MobileNo],ucd.PersEmai as [E-Mail],uct.TeleNo as [TeleResi]" +
                                     "\r\n                                FROM (((UCGrouDeta as ucd LEFT JOIN UCAddrMast uca ON ucd.ResiAddrID = uca.AddrID)LEFT JOIN UCAddrTeleMapp uat ON uat.AddrID=uca.AddrID) LEFT JOIN UCTeleMast uct ON uct.TeleID=uat.TeleID) " +
-                                    "\r\n                                WHERE ucd.MembId= {0} ";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
+                                    "\r\n                                WHERE ucd.MembId= ? ";
+                        values.Add(parameters["Criteria"]);
                         break;
 
                     case "Form3179":
@@ -309,8 +307,8 @@ namespace MagicForms
                         sqlQuery = "SELECT FORMAT(P.ComDate,'dd/MM/yyyy') AS CommDate, P.Sum as SumAssured,P.ProposalNo,FORMAT(P.RegDate,'dd/MM/yyyy') AS ProposalDate,P.Plan as PlanName,P.Term as PolyTerm,B.BranName" +
                                     "\r\n                                FROM (((((Proposals P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID) LEFT JOIN BrnMast B ON P.BranchNo = B.BranchNo) " +
                                     "\r\n                                LEFT JOIN UCAddrMast uca ON ucd.CommAddrID = uca.AddrID)LEFT JOIN AgMast a ON a.AgencyCd = P.AgencyCd)LEFT JOIN vwOccupation o ON o.OccuID=ucd.OccuCode)" +
-                                    "\r\n                                WHERE P.ProposalNo = '{0}' AND a.AgencyCd='{1}'";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"], parameters["AgentCode"]);
+                                    "\r\n                                WHERE P.ProposalNo = ? AND a.AgencyCd=?";
+                        values.AddRange(new[] { parameters["Criteria"], parameters["AgentCode"] });
                         break;
 
                     case "Form905":
@@ -336,8 +334,8 @@ namespace MagicForms
                                     "\r\n                                LEFT JOIN SDCombDet sta ON (sta.BounCoTe=uca.StatID & '' AND sta.CombID=5))" +
                                     "\r\n                                LEFT JOIN SDCombDet sta1 ON (sta1.BounCoTe=uca1.StatID & '' AND sta1.CombID=5))" +
                                     "\r\n                                LEFT JOIN SDCombDet Qual ON (Qual.BounCoTe=ucd.EducCode & '' AND Qual.CombID=73)) " +
-                                    "\r\n                                WHERE P.ProposalNo = '{0}' AND a.AgencyCd='{1}'";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"], parameters["AgentCode"]);
+                                    "\r\n                                WHERE P.ProposalNo = ? AND a.AgencyCd=?";
+                        values.AddRange(new[] { parameters["Criteria"], parameters["AgentCode"] });
                         break;
 
                     case "AadharPANLink":
@@ -346,12 +344,8 @@ namespace MagicForms
                                     "\r\n                                FROM ((((Policies P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID)" +
                                     "\r\n                                LEFT JOIN AgMast a ON a.AgencyCd = P.AgencyCd) LEFT JOIN BrnMast AS b ON b.BranchNo=P.BranchNo)" +
                                     "\r\n                                LEFT JOIN ULGrouDeta ul ON  P.MembID = ul.MembID)" +
-                                    "\r\n                                WHERE P.FamilyCode in ('{0}') AND P.Status Not in('S','D','M','R') AND P.AgencyCd in ('{1}') Order by P.MembID";
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
-                        sqlQuery = string.Format(sqlQuery, parameters["SelectedGroupCode"], parameters["AgentCode"]);
+                                    "\r\n                                WHERE P.FamilyCode in ({0}) AND P.Status Not in('S','D','M','R') AND P.AgencyCd in ({1}) Order by P.MembID";
+                        sqlQuery = string.Format(sqlQuery, InList(parameters["SelectedGroupCode"], values), InList(parameters["AgentCode"], values));
                         break;
 
                     case "AadharPAN":
@@ -362,8 +356,8 @@ namespace MagicForms
                                     "                                FROM ((((Policies P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID)" +
                                     "\r\n                                LEFT JOIN AgMast a ON a.AgencyCd = P.AgencyCd) LEFT JOIN BrnMast AS b ON b.BranchNo=P.BranchNo)" +
                                     "\r\n                                LEFT JOIN ULGrouDeta ul ON  P.MembID = ul.MembID)" +
-                                    "\r\n                                WHERE ucd.MembId= {0}";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
+                                    "\r\n                                WHERE ucd.MembId= ?";
+                        values.Add(parameters["Criteria"]);
                         break;
 
                     case "Revised_300":
@@ -374,8 +368,8 @@ namespace MagicForms
                                     "\r\n                                      LEFT JOIN UCAddrMast uca1 ON ucd.ResiAddrID = uca1.AddrID)" +
                                     "\r\n                                      LEFT JOIN UCAddrMast uca ON ucd.OffiAddrID = uca.AddrID) " +
                                     "\r\n                                      LEFT JOIN AgMast a ON a.AgencyCd = P.AgencyCd)" +
-                                    "\r\n                                WHERE P.ProposalNo = '{0}' AND a.AgencyCd='{1}'";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"], parameters["AgentCode"]);
+                                    "\r\n                                WHERE P.ProposalNo = ? AND a.AgencyCd=?";
+                        values.AddRange(new[] { parameters["Criteria"], parameters["AgentCode"] });
                         break;
 
                     case "Revised_340":
@@ -385,8 +379,8 @@ namespace MagicForms
                                     "\r\n\t                                LEFT JOIN vwOccupation C ON C.OccuID=ucd.OccuCode)" +
                                     "\r\n                                    LEFT JOIN AgMast a ON a.AgencyCd = P.AgencyCd)" +
                                     "\r\n                                    LEFT JOIN SDCombDet Qual ON (Qual.BounCoTe=ucd.EducCode & '' AND Qual.CombID=73)) " +
-                                    "\r\n                                    WHERE P.ProposalNo = '{0}' AND a.AgencyCd='{1}'";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"], parameters["AgentCode"]);
+                                    "\r\n                                    WHERE P.ProposalNo = ? AND a.AgencyCd=?";
+                        values.AddRange(new[] { parameters["Criteria"], parameters["AgentCode"] });
                         break;
 
                     case "DeathClaim":
@@ -396,19 +390,15 @@ namespace MagicForms
                                     "\r\n                                left join BrnMast c on c.BranchNo = a.BranchNo)" +
                                     "\r\n                                left join ULDiviMast Div on Div.Dvno = C.division)" +
                                     "\r\n                                left join UCAddrMast d on d.AddrID=b.ResiAddrID)" +
-                                    "\r\n                                where a.Status = 'D' and b.IsDead = True and a.FamilyCode in ('{0}')";
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
-                        sqlQuery = string.Format(sqlQuery, parameters["SelectedGroupCode"], parameters["AgentCode"]);
+                                    "\r\n                                where a.Status = 'D' and b.IsDead = True and a.FamilyCode in ({0}) and a.AgencyCd in ({1})";
+                        sqlQuery = string.Format(sqlQuery, InList(parameters["SelectedGroupCode"], values), InList(parameters["AgentCode"], values));
 
                         break;
                     case "Form60-61":
                         sqlQuery = "SELECT A.FullName AS [LifeInsuredFullName],A.AnnuInco AS [LifeInsuredAnnuInc],A.PAN AS [LifeInsuredPANNo], B.Addr1 &','& B.Addr2 &','& B.Addr3 &','& B.Addr4 AS [LifeInsuredCommuAddress1234],B.city as [Place]" +
                                     "\r\n                                FROM UCGrouDeta A LEFT JOIN UCAddrMast B ON A.ResiAddrID = B.AddrID" +
-                                    "\r\n                                WHERE A.MembID = {0}";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
+                                    "\r\n                                WHERE A.MembID = ?";
+                        values.Add(parameters["Criteria"]);
                         break;
 
                     case "LoanForm5196":
@@ -420,36 +410,31 @@ namespace MagicForms
                                     "\r\n                               LEFT JOIN BrnMast AS b ON b.BranchNo = Agmast.BranchNo)" +
                                     "\r\n                               LEFT join UCAddrMast d on d.AddrID = UCGrouDeta.ResiAddrID)" +
                                     "\r\n                               LEFT JOIN vwPolicyRiders r ON p.PolicyNo=r.PolicyNo)" +
-                                    "\r\n                               WHERE p.MembID ={0}";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
+                                    "\r\n                               WHERE p.MembID =?";
+                        values.Add(parameters["Criteria"]);
                         break;
 
                     case "ClaimForm3816":
-                        appPath = appPath + cnnVmpsys.DataSource;
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
+                        vmpsysPath = appPath + cnnVmpsys.DataSource;
                         sqlQuery = "SELECT DISTINCT false As [Select],p.PolicyNo AS [PolicyNo],UCGrouDeta.FullName AS [LifeInsuredFullName],Agmast.ActualCd AS [Actual Code],Agmast.Name,b.BranchNo As [Text4],b.BranName as [BranchName],p.Plan,p.Term,p.Sum," +
                                     "\r\n                                YEAR(P.ComDate) AS [ComYear],p.ComDate AS [Comm Date] ,UCGrouDeta.MembID,UCGrouMast.GrouCode as FamilyCode,hist.IdenMark as [LifeInsuredIdentificationMark],d.Cadd1 As [LifeInsuredAddress12],d.Cadd2 As [LifeInsuredAddress3],d.Cadd3 as [LifeInsuredAddress4],d.CPin As [LifeInsuredPin],FORMAT(UCGrouDeta.BirtDate,'dd/MM/yyyy') AS [LifeInsuredDOB],0 AS [LifeInsuredAge],N.Occupation &','& T.Description AS [LifeInsuredOccup]" +
                                     "\r\n                                From (((((((((Policies P Left Join UCGrouDeta  On P.MembID = UCGrouDeta.MembID)Left Join UCGrouMast On UCGrouMast.GrouID = UCGrouDeta.GrouId)" +
                                     "\r\n                                Left Join Client1 d On d.MembId  = UCGrouDeta.MembId)Inner Join BrnMast b On B.BranchNo = P.BranchNo)" +
                                     "\r\n                                Left JOIN vwOccupation N ON N.OccuID=UCGrouDeta.OccuCode)" +
                                     "\r\n                                Left JOIN vwOccupationType T ON T.OccuTypeID=UCGrouDeta.OccuType)" +
-                                    "\r\n                                Left JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)Left JOIN [" + appPath + "; Pwd=" + Vmppass[1] + "].SLPlanMast S ON S.PlanNumb = Cstr(P.Plan))Left JOIN UCGrouMediHist hist ON p.MembID = hist.MembID) Where S.PlanType in ('H','UH') And P.status = 'I' And P.FamilyCode in  ('" + parameters["SelectedGroupCode"].ToString() + "') AND P.Status='I' AND P.AgencyCd in ('" + parameters["AgentCode"].ToString() + "')";
+                                    "\r\n                                Left JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)Left JOIN [" + vmpsysPath + "; Pwd=" + Vmppass[1] + "].SLPlanMast S ON S.PlanNumb = Cstr(P.Plan))Left JOIN UCGrouMediHist hist ON p.MembID = hist.MembID) Where S.PlanType in ('H','UH') And P.status = 'I' And P.FamilyCode in  (" + InList(parameters["SelectedGroupCode"], values) + ") AND P.Status='I' AND P.AgencyCd in (" + InList(parameters["AgentCode"], values) + ")";
                         break;
 
                     case "SB5180":
-                        appPath = appPath + cnnVmpsys.DataSource;
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
+                        vmpsysPath = appPath + cnnVmpsys.DataSource;
+                        values.Add(parameters["Criteria"]);
                         sqlQuery = "SELECT DISTINCT false As [Select],p.PolicyNo AS [PolicyNo],C.FullName AS [LifeInsuredFullName],C.FullName As [ProposerName],Agmast.ActualCd AS [Actual Code],Agmast.Name,b.BranchNo As [Branch No],B.BranName as [BranchName],P.Plan,P.Term,P.Sum As [SumAssured]," +
                                     "\r\n                            YEAR(P.ComDate) AS [ComYear],p.ComDate AS [Comm Date] ,C.MembID,U.GrouCode as FamilyCode,hist.IdenMark as histIdenMark,A.Cadd1,A.Cadd2,A.Cadd3,A.CPin,bk.BankName,addr.city as [Place],p.sum as [SumAmount]" +
                                     "\r\n                            From (((((((((Policies P Left Join UCGrouDeta C On P.MembID = C.MembID)Left Join UCGrouMast U On U.GrouID = C.GrouId)" +
                                     "\r\n                            Left Join Client1 A On A.MembId  = C.MembId)Inner Join BrnMast B On B.BranchNo = P.BranchNo)" +
                                     "\r\n                            Left Join UCMembBankAcco Bk On Bk.MembID=C.MembId)" +
                                     "\r\n                            Left join UCAddrMast addr on addr.AddrID=C.ResiAddrID)" +
-                                    "\r\n                            Left JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)Left JOIN [" + appPath + "; Pwd=" + Vmppass[1] + "].SLPlanMast S ON S.PlanNumb = Cstr(P.Plan))Left JOIN UCGrouMediHist hist ON p.MembID = hist.MembID) Where S.SBRateTabl<>0 And P.status In ('I','F') And p.MembId =" + parameters["Criteria"].ToString() + " AND Agmast.AgencyCd= ('" + parameters["AgentCode"].ToString() + "')";
+                                    "\r\n                            Left JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)Left JOIN [" + vmpsysPath + "; Pwd=" + Vmppass[1] + "].SLPlanMast S ON S.PlanNumb = Cstr(P.Plan))Left JOIN UCGrouMediHist hist ON p.MembID = hist.MembID) Where S.SBRateTabl<>0 And P.status In ('I','F') And p.MembId =? AND Agmast.AgencyCd= (" + InList(parameters["AgentCode"], values) + ")";
                         break;
 
                     case "DeathClaim3783":
@@ -472,10 +457,9 @@ namespace MagicForms
                                     "\r\n                                 LEFT JOIN UCAddrMast F1 ON b.OffiAddrID = F1.AddrID)" +
                                     "\r\n                                LEFT JOIN UCAddrTeleMapp uat1 ON uat1.AddrID=F1.AddrID) " +
                                     "\r\n                                LEFT JOIN UCTeleMast uct1 ON uct1.TeleID=uat1.TeleID)" +
-                                    "\r\n                                where P.Status = 'D' and b.IsDead = True and sd.CombID = 16 and P.MembID = {0} AND P.AgencyCd in ('{1}')";
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"], parameters["AgentCode"]);
+                                    "\r\n                                where P.Status = 'D' and b.IsDead = True and sd.CombID = 16 and P.MembID = ? AND P.AgencyCd in ({0})";
+                        values.Add(parameters["Criteria"]);
+                        sqlQuery = string.Format(sqlQuery, InList(parameters["AgentCode"], values));
                         break;
                         case "MaturityClaim3825":
 
@@ -490,20 +474,14 @@ namespace MagicForms
                                     "\r\n                                Left join ULZoneMast Z on Z.Zoneno = div.Zoneno)" +
                                     "\r\n                                Left JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)" +
                                     "\r\n                                Left join UCAddrMast d on d.AddrID=b.ResiAddrID)" +
-                                    "\r\n                                where p.status = 'M' and p.MembID = {0} AND p.AgencyCd ='{1}'";
-                                    parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"], parameters["AgentCode"]);
+                                    "\r\n                                where p.status = 'M' and p.MembID = ? AND p.AgencyCd =?";
+                        values.AddRange(new[] { parameters["Criteria"], parameters["AgentCode"] });
 
                         break;
 
                     case "AnnuityExistingCert":
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
-                        appPath = appPath + cnnVmpsys.DataSource;
-                        sqlQuery = "SELECT DISTINCT false As[Select],p.PolicyNo, UCGrouDeta.FullName AS[PolicyHolderName], Agmast.ActualCd AS ActualCode,Agmast.Name,b.BranchNo As BranchNo,b.BranName,p.Plan,p.Term,p.Sum,r.TermRider,r.DAB,\r\n                        r.CI,YEAR(p.ComDate) AS[ComYear],p.ComDate AS[CommDate], UCGrouDeta.MembID,UCGrouMast.GrouCode as FamilyCode,b.BranName,FORMAT(s.RenewalDate,'dd/MM/yyyy') as [PolicyDueDate],P.MembID,\r\n                        d.Cadd1 &','& d.Cadd2 As [LifeInsuredCommuAddress12],d.Cadd3 &','& d.Cadd4 As [LifeInsuredCommuAddress34],addr.city as [Place],UCGrouDeta.PersEmai AS [LifeInsuredEmail],\r\n                        UCGrouDeta.BusiMobi as [LifeInsuredMobileNo],UCGrouDeta.PersMobi as [LifeInsuredResiTele]\r\n                        FROM(((((((((UCGrouMast RIGHT JOIN(UCGrouDeta RIGHT JOIN policies p ON UCGrouDeta.MembID = p.MembID) ON UCGrouMast.GrouID = UCGrouDeta.GrouID)\r\n                        LEFT JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)LEFT JOIN BrnMast AS b ON b.BranchNo = Agmast.BranchNo) LEFT JOIN POLICIES P1 ON b.BranchNo = P1.BranchNo)\r\n                        LEFT JOIN vwPolicyRiders r ON p.PolicyNo = r.PolicyNo)\r\n                        LEFT JOIN SLPoliExistCert s ON p.PolicyNo = s.PolicyNo)\r\n                        LEFT Join Client1 d On d.MembId  = UCGrouDeta.MembId)\r\n                        LEFT JOIN UCAddrMast addr ON addr.AddrID=UCGrouDeta.CommAddrID)\r\n                        LEFT JOIN [" + appPath + "; Pwd=" + Vmppass[1] + "].SLPlanMast SLPlan ON SLPlan.PlanNumb = Cstr(P.Plan)) WHERE SLPlan.PlanType='A' And p.FamilyCode in ('" + parameters["SelectedGroupCode"].ToString() + "') AND p.AgencyCd =('" + parameters["AgentCode"].ToString() + "') Order by P.MembID";
+                        vmpsysPath = appPath + cnnVmpsys.DataSource;
+                        sqlQuery = "SELECT DISTINCT false As[Select],p.PolicyNo, UCGrouDeta.FullName AS[PolicyHolderName], Agmast.ActualCd AS ActualCode,Agmast.Name,b.BranchNo As BranchNo,b.BranName,p.Plan,p.Term,p.Sum,r.TermRider,r.DAB,\r\n                        r.CI,YEAR(p.ComDate) AS[ComYear],p.ComDate AS[CommDate], UCGrouDeta.MembID,UCGrouMast.GrouCode as FamilyCode,b.BranName,FORMAT(s.RenewalDate,'dd/MM/yyyy') as [PolicyDueDate],P.MembID,\r\n                        d.Cadd1 &','& d.Cadd2 As [LifeInsuredCommuAddress12],d.Cadd3 &','& d.Cadd4 As [LifeInsuredCommuAddress34],addr.city as [Place],UCGrouDeta.PersEmai AS [LifeInsuredEmail],\r\n                        UCGrouDeta.BusiMobi as [LifeInsuredMobileNo],UCGrouDeta.PersMobi as [LifeInsuredResiTele]\r\n                        FROM(((((((((UCGrouMast RIGHT JOIN(UCGrouDeta RIGHT JOIN policies p ON UCGrouDeta.MembID = p.MembID) ON UCGrouMast.GrouID = UCGrouDeta.GrouID)\r\n                        LEFT JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)LEFT JOIN BrnMast AS b ON b.BranchNo = Agmast.BranchNo) LEFT JOIN POLICIES P1 ON b.BranchNo = P1.BranchNo)\r\n                        LEFT JOIN vwPolicyRiders r ON p.PolicyNo = r.PolicyNo)\r\n                        LEFT JOIN SLPoliExistCert s ON p.PolicyNo = s.PolicyNo)\r\n                        LEFT Join Client1 d On d.MembId  = UCGrouDeta.MembId)\r\n                        LEFT JOIN UCAddrMast addr ON addr.AddrID=UCGrouDeta.CommAddrID)\r\n                        LEFT JOIN [" + vmpsysPath + "; Pwd=" + Vmppass[1] + "].SLPlanMast SLPlan ON SLPlan.PlanNumb = Cstr(P.Plan)) WHERE SLPlan.PlanType='A' And p.FamilyCode in (" + InList(parameters["SelectedGroupCode"], values) + ") AND p.AgencyCd =(" + InList(parameters["AgentCode"], values) + ") Order by P.MembID";
                         break;
 
                     case "Form3762":
@@ -520,30 +498,20 @@ namespace MagicForms
                                     "\r\n                                Left JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)" +
                                     "\r\n                                Left join UCAddrMast d on d.AddrID=b.ResiAddrID)" +
                                     "\r\n                                Left Join Client1 cP On cP.MembID = P.MembID)" +
-                                    "\r\n                                where p.status in ('F','I','L','P','R','C') and p.MembID = {0} AND p.AgencyCd ='{1}'";
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"], parameters["AgentCode"]);
+                                    "\r\n                                where p.status in ('F','I','L','P','R','C') and p.MembID = ? AND p.AgencyCd =?";
+                        values.AddRange(new[] { parameters["Criteria"], parameters["AgentCode"] });
                         break;
 
                     case "JeevanShanti":
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
-                        appPath = appPath + cnnVmpsys.DataSource;
+                        vmpsysPath = appPath + cnnVmpsys.DataSource;
 
                         sqlQuery = "SELECT DISTINCT false As[Select],UCGrouDeta.PersEmai AS [E-Mail],UCGrouDeta.PersEmai As [ProposerEmail],UCGrouDeta.PersEmai As [Annuitant1Email],b.BranName as [BranchName],div.Dvno as [Division],UCGrouDeta.FullName AS[ProposerName],UCGrouDeta.FullName AS[Annuitant1Name],E.FName AS [ProposersFathName],E.FName AS [Annuitant1sFathName],p.PolicyNo, Agmast.ActualCd AS ActualCode,Agmast.Name,b.BranchNo As BranchNo,b.BranName,p.Plan,p.Term,p.Sum,r.TermRider,r.DAB,\r\n                                r.CI,YEAR(p.ComDate) AS[ComYear],p.ComDate AS[CommDate],p.Annuity AS[Annuity], UCGrouDeta.MembID,UCGrouMast.GrouCode as FamilyCode,b.BranName,FORMAT(s.RenewalDate,'dd/MM/yyyy') as [PolicyDueDate],P.MembID,\r\n                                d.Cadd1 &','& d.Cadd2 As [LifeInsuredCommuAddress12],d.Cadd3 &','& d.Cadd4 As [LifeInsuredCommuAddress34],addr.city as [Place],\r\n                                UCGrouDeta.BusiMobi as [LifeInsuredMobileNo],UCGrouDeta.BusiMobi as [Annuitant1MobileNo],UCGrouDeta.PersMobi as [LifeInsuredResiTele],UCGrouDeta.PersMobi as [Annuitant1TelephoneNo],E.FName as [FatherName],\r\n                                UCGrouDeta.Salutation,UcGrouDeta.Nationality As [ProposerNationality],UcGrouDeta.Nationality As [Annutant1Nationality],addr.Addr1 &','& addr.Addr2 AS [ProposerCommuAddress12], addr.Addr3 &','& addr.Addr4 AS [ProposerCommuAddress34],addr.PinCode AS [Pincode1],addr.Addr1&','& addr.Addr2&','& addr.Addr3&','& addr.Addr4 As [AnnutantAdress],UCGrouDeta.PersMobi as [ProposerTelephoneNo],\r\n                                UCGrouDeta.BusiMobi as [ProposerOffiTelephoneNo],UCGrouDeta.BusiMobi as [Annuitant1OffiTelephoneNo],UCGrouDeta.PersMobi as [ProposerMobileNo],UCGrouDeta.PersMobi as [Text156],FORMAT(UcGrouDeta.BirtDate,'dd/MM/yyyy') AS [ProposerDOB],FORMAT(UcGrouDeta.BirtDate,'dd/MM/yyyy') AS [Annuitant1DOB],N.Occupation &','& T.Description AS [ProposerOccup],N.Occupation &','& T.Description AS [Annuitant1Occup],UCGrouDeta.AnnuInco As [ProposerAnnuInc],UCGrouDeta.AnnuInco As [Annuitant1Annuinc],UCGrouDeta.Pan As [ProposerPANNo],UCGrouDeta.Pan As [Annuitant1PANNo],UCGrouDeta.Pan As [Text157],E.AdhaarCardNo As [ProposeAADHARNo],E.AdhaarCardNo As [Annuitant1AADHARNo],E.AdhaarCardNo As [Text159],U1.FullName as [Annuitant2Name]," +
-                                    "\r\n                                E.FName As [PrimaryAnnuitantFatherNam],E1.FName As [Annuitant2sFathName],u1.Nationality As [Annuitant2Nationality],addr1.Addr1 &','& addr1.Addr2 &','& addr1.Addr3 &','& addr1.Addr4 AS [Annuitant2Adress],addr1.PinCode AS [SecondaryPincode],\r\n                                U1.PersMobi as [Annuitant2TelephoneNo],U1.PersMobi as [Annuitant2MobileNo],U1.BusiMobi as [Annuitant2OffiTelephoneNo],U1.PersEmai AS [Annuitant2Email],FORMAT(U1.BirtDate,'dd/MM/yyyy') AS [Annuitant2DOB],N1.Occupation &','& T1.Description AS [Annuitant2Occup],U1.AnnuInco As [Annuitant2Annuinc],\r\n                                U1.Pan As [Annuitant2PANNo],E1.AdhaarCardNo As [Annuitant2AADHARNo],iif(p.term > 0, 'Deferred Annuity','Immediate Annuity') As[Text69],p.AnnuOpti as [AnnuityOption],p.AnnuMode as [AnnuityMde],p.NCO as [Purchaseprice],p.Term as [DefermentPeriod],P.Nominee as [Nomi1Name],I.Weight AS [Annuitant1Weight],I.Height AS[Annuitant1Height], \r\n                                I1.Weight AS [Annuitant2Weight],I1.Height AS[Annuitant2Height],bnk.BankBran As [BankBranch],bnk.BankName,bnk.BankAccoType As [AccoType],bnk.BankAccoNumb As [AccountNo],bnk.MICRNumb,bnk.NEFTNumb,\r\n                                bnk.AcctHoldName,bnk.NEFTNumb AS[IFSCCode],IIF(ISNULL(addr3.Addr1),'',addr3.Addr1 &',')& IIF(ISNULL(addr3.Addr2),'',addr3.Addr2 &',') AS [BankBranAddress],IIF(ISNULL(addr3.Addr3),'',addr3.Addr3 &',')& addr3.Addr4 AS [Text140],E.Duti as [ProposerNatureOfDuty],E.Duti as [Annuitant1NatureOfDuty],E1.Duti as [Annuitant2NatureOfDuty],\r\n                                iif(IsNull(UCGrouDeta.MarrDate),'Single','Married') As[ProposerMaritalStatus],iif(IsNull(UCGrouDeta.MarrDate),'Single','Married') As[Text49],iif(IsNull(U1.MarrDate),'Single','Married') As[Text50],E.Sour as [ProposerSourceOfIncome],E.Sour as [Annuitant1SourceOfIncome],E1.Sour as [Annuitant2SourceOfIncome],CRelate.Relation As [RelaWith2ndAnnui],CRelate1.Relation As [RelaWith1stAnnui],CRelate.Relation As [ProposerrelaWithAnnu1],CRelate1.Relation As [ProposerrelaWithAnnu2],addr2.Addr1 &','& addr2.Addr2 AS [ProposerPermaAddress12], addr2.Addr3 &','& addr2.Addr4 AS [ProposerPermaAddress34],\r\n                                addr4.Addr1 &','& addr4.Addr2 &','& addr4.Addr3 &','& addr4.Addr4 AS [Annuitant2CommuAddress],addr2.Addr1 &','& addr2.Addr2 &','& addr2.Addr3 &','& addr2.Addr4 AS [Annuitant1CommuAddress],Format(cN.DOBR,'dd/mm/yyyy') As [NomineeDOB],cN.CAdd1 & ',' & cN.CAdd2 & ',' & cN.CAdd3 & ',' & cN.CAdd4 As[Nomi1Addr],E.PlacBirt AS [ProposerPOB],E.PlacBirt AS [Annutant1POB],E1.PlacBirt AS [Annutant2POB],sdc.ListFielText AS [Text26],sdc.ListFielText AS [Text45],sdc1.ListFielText AS [fdsd]\r\n                                FROM(((((((((((((((((((((((((((((UCGrouMast RIGHT JOIN(UCGrouDeta RIGHT JOIN policies p ON UCGrouDeta.MembID = p.MembID) ON UCGrouMast.GrouID = UCGrouDeta.GrouID)\r\n                                LEFT JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)\r\n                                LEFT JOIN BrnMast AS b ON b.BranchNo = P.BranchNo)\r\n                                LEFT JOIN POLICIES P1 ON b.BranchNo = P1.BranchNo)\r\n                                LEFT JOIN vwPolicyRiders r ON p.PolicyNo = r.PolicyNo)\r\n                                LEFT JOIN SLPoliExistCert s ON p.PolicyNo = s.PolicyNo)\r\n                                LEFT Join Client1 d On d.MembId  = UCGrouDeta.MembId)\r\n                                LEFT JOIN UCAddrMast addr ON addr.AddrID=UCGrouDeta.CommAddrID)\r\n                                LEFT join ULDiviMast Div on Div.Dvno = b.division)\r\n                                LEFT JOIN ULGrouDeta E ON  UcGrouDeta.MembID = E.MembID) \r\n                                LEFT JOIN vwOccupation N ON N.OccuID=UCGrouDeta.OccuCode)\r\n                                LEFT JOIN vwOccupationType T ON T.OccuTypeID=UCGrouDeta.OccuType)\r\n                                LEFT JOIN UCGrouDeta U1 ON U1.MembID=p.SpouseMembID)\r\n                                LEFT JOIN ULGrouDeta E1 ON U1.MembID=E1.MembID)\r\n                                LEFT JOIN UCAddrMast addr1 ON addr1.AddrID=U1.CommAddrID)\r\n                                LEFT JOIN vwOccupation N1 ON N1.OccuID=U1.OccuCode)\r\n                                LEFT JOIN vwOccupationType T1 ON T1.OccuTypeID=U1.OccuType)\r\n                                LEFT JOIN UCGrouMediHist I ON UCGrouDeta.MembID=I.MembID)\r\n                                LEFT JOIN UCGrouMediHist I1 ON U1.MembID=I1.MembID)\r\n                                Left Join UCMembBankAcco bnk ON UCGrouDeta.MembId=bnk.MembId)\r\n                                LEFT JOIN UCAddrMast addr3 ON bnk.BankAddrID=addr3.AddrID)\r\n                                LEFT JOIN vwRelations CRelate ON CRelate.RelaID=UCGrouDeta.RelaCode)\r\n                                LEFT JOIN vwRelations CRelate1 ON CRelate1.RelaID=U1.RelaCode)\r\n                                LEFT JOIN UCAddrMast addr2 ON Ucgroudeta.ResiAddrID = addr2.AddrID)\r\n                                LEFT JOIN UCAddrMast addr4 ON U1.ResiAddrID = addr4.AddrID)\r\n                                Left Join Client1 cN On cN.Name = P.Nominee)\r\n                                LEFT JOIN SCCombDeta sdc ON (sdc.BounColuText=E.AgeProo & '' AND sdc.CombID=74))\r\n                                LEFT JOIN SCCombDeta sdc1 ON (sdc1.BounColuText=E1.AgeProo & '' AND sdc1.CombID=74))\r\n                                LEFT JOIN [" + appPath + "; Pwd=" + Vmppass[1] + "].SLPlanMast SLPlan ON SLPlan.PlanNumb = Cstr(P.Plan)) WHERE SLPlan.PlanCate='A' And p.FamilyCode in ('" + parameters["SelectedGroupCode"].ToString() + "') AND p.AgencyCd =('" + parameters["AgentCode"].ToString() + "') Order by P.MembID";
+                                    "\r\n                                E.FName As [PrimaryAnnuitantFatherNam],E1.FName As [Annuitant2sFathName],u1.Nationality As [Annuitant2Nationality],addr1.Addr1 &','& addr1.Addr2 &','& addr1.Addr3 &','& addr1.Addr4 AS [Annuitant2Adress],addr1.PinCode AS [SecondaryPincode],\r\n                                U1.PersMobi as [Annuitant2TelephoneNo],U1.PersMobi as [Annuitant2MobileNo],U1.BusiMobi as [Annuitant2OffiTelephoneNo],U1.PersEmai AS [Annuitant2Email],FORMAT(U1.BirtDate,'dd/MM/yyyy') AS [Annuitant2DOB],N1.Occupation &','& T1.Description AS [Annuitant2Occup],U1.AnnuInco As [Annuitant2Annuinc],\r\n                                U1.Pan As [Annuitant2PANNo],E1.AdhaarCardNo As [Annuitant2AADHARNo],iif(p.term > 0, 'Deferred Annuity','Immediate Annuity') As[Text69],p.AnnuOpti as [AnnuityOption],p.AnnuMode as [AnnuityMde],p.NCO as [Purchaseprice],p.Term as [DefermentPeriod],P.Nominee as [Nomi1Name],I.Weight AS [Annuitant1Weight],I.Height AS[Annuitant1Height], \r\n                                I1.Weight AS [Annuitant2Weight],I1.Height AS[Annuitant2Height],bnk.BankBran As [BankBranch],bnk.BankName,bnk.BankAccoType As [AccoType],bnk.BankAccoNumb As [AccountNo],bnk.MICRNumb,bnk.NEFTNumb,\r\n                                bnk.AcctHoldName,bnk.NEFTNumb AS[IFSCCode],IIF(ISNULL(addr3.Addr1),'',addr3.Addr1 &',')& IIF(ISNULL(addr3.Addr2),'',addr3.Addr2 &',') AS [BankBranAddress],IIF(ISNULL(addr3.Addr3),'',addr3.Addr3 &',')& addr3.Addr4 AS [Text140],E.Duti as [ProposerNatureOfDuty],E.Duti as [Annuitant1NatureOfDuty],E1.Duti as [Annuitant2NatureOfDuty],\r\n                                iif(IsNull(UCGrouDeta.MarrDate),'Single','Married') As[ProposerMaritalStatus],iif(IsNull(UCGrouDeta.MarrDate),'Single','Married') As[Text49],iif(IsNull(U1.MarrDate),'Single','Married') As[Text50],E.Sour as [ProposerSourceOfIncome],E.Sour as [Annuitant1SourceOfIncome],E1.Sour as [Annuitant2SourceOfIncome],CRelate.Relation As [RelaWith2ndAnnui],CRelate1.Relation As [RelaWith1stAnnui],CRelate.Relation As [ProposerrelaWithAnnu1],CRelate1.Relation As [ProposerrelaWithAnnu2],addr2.Addr1 &','& addr2.Addr2 AS [ProposerPermaAddress12], addr2.Addr3 &','& addr2.Addr4 AS [ProposerPermaAddress34],\r\n                                addr4.Addr1 &','& addr4.Addr2 &','& addr4.Addr3 &','& addr4.Addr4 AS [Annuitant2CommuAddress],addr2.Addr1 &','& addr2.Addr2 &','& addr2.Addr3 &','& addr2.Addr4 AS [Annuitant1CommuAddress],Format(cN.DOBR,'dd/mm/yyyy') As [NomineeDOB],cN.CAdd1 & ',' & cN.CAdd2 & ',' & cN.CAdd3 & ',' & cN.CAdd4 As[Nomi1Addr],E.PlacBirt AS [ProposerPOB],E.PlacBirt AS [Annutant1POB],E1.PlacBirt AS [Annutant2POB],sdc.ListFielText AS [Text26],sdc.ListFielText AS [Text45],sdc1.ListFielText AS [fdsd]\r\n                                FROM(((((((((((((((((((((((((((((UCGrouMast RIGHT JOIN(UCGrouDeta RIGHT JOIN policies p ON UCGrouDeta.MembID = p.MembID) ON UCGrouMast.GrouID = UCGrouDeta.GrouID)\r\n                                LEFT JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)\r\n                                LEFT JOIN BrnMast AS b ON b.BranchNo = P.BranchNo)\r\n                                LEFT JOIN POLICIES P1 ON b.BranchNo = P1.BranchNo)\r\n                                LEFT JOIN vwPolicyRiders r ON p.PolicyNo = r.PolicyNo)\r\n                                LEFT JOIN SLPoliExistCert s ON p.PolicyNo = s.PolicyNo)\r\n                                LEFT Join Client1 d On d.MembId  = UCGrouDeta.MembId)\r\n                                LEFT JOIN UCAddrMast addr ON addr.AddrID=UCGrouDeta.CommAddrID)\r\n                                LEFT join ULDiviMast Div on Div.Dvno = b.division)\r\n                                LEFT JOIN ULGrouDeta E ON  UcGrouDeta.MembID = E.MembID) \r\n                                LEFT JOIN vwOccupation N ON N.OccuID=UCGrouDeta.OccuCode)\r\n                                LEFT JOIN vwOccupationType T ON T.OccuTypeID=UCGrouDeta.OccuType)\r\n                                LEFT JOIN UCGrouDeta U1 ON U1.MembID=p.SpouseMembID)\r\n                                LEFT JOIN ULGrouDeta E1 ON U1.MembID=E1.MembID)\r\n                                LEFT JOIN UCAddrMast addr1 ON addr1.AddrID=U1.CommAddrID)\r\n                                LEFT JOIN vwOccupation N1 ON N1.OccuID=U1.OccuCode)\r\n                                LEFT JOIN vwOccupationType T1 ON T1.OccuTypeID=U1.OccuType)\r\n                                LEFT JOIN UCGrouMediHist I ON UCGrouDeta.MembID=I.MembID)\r\n                                LEFT JOIN UCGrouMediHist I1 ON U1.MembID=I1.MembID)\r\n                                Left Join UCMembBankAcco bnk ON UCGrouDeta.MembId=bnk.MembId)\r\n                                LEFT JOIN UCAddrMast addr3 ON bnk.BankAddrID=addr3.AddrID)\r\n                                LEFT JOIN vwRelations CRelate ON CRelate.RelaID=UCGrouDeta.RelaCode)\r\n                                LEFT JOIN vwRelations CRelate1 ON CRelate1.RelaID=U1.RelaCode)\r\n                                LEFT JOIN UCAddrMast addr2 ON Ucgroudeta.ResiAddrID = addr2.AddrID)\r\n                                LEFT JOIN UCAddrMast addr4 ON U1.ResiAddrID = addr4.AddrID)\r\n                                Left Join Client1 cN On cN.Name = P.Nominee)\r\n                                LEFT JOIN SCCombDeta sdc ON (sdc.BounColuText=E.AgeProo & '' AND sdc.CombID=74))\r\n                                LEFT JOIN SCCombDeta sdc1 ON (sdc1.BounColuText=E1.AgeProo & '' AND sdc1.CombID=74))\r\n                                LEFT JOIN [" + vmpsysPath + "; Pwd=" + Vmppass[1] + "].SLPlanMast SLPlan ON SLPlan.PlanNumb = Cstr(P.Plan)) WHERE SLPlan.PlanCate='A' And p.FamilyCode in (" + InList(parameters["SelectedGroupCode"], values) + ") AND p.AgencyCd =(" + InList(parameters["AgentCode"], values) + ") Order by P.MembID";
 
                         break;
 
                     case "Form5194":
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
-                        appPath = appPath + cnnVmpsys.DataSource;
+                        vmpsysPath = appPath + cnnVmpsys.DataSource;
                         sqlQuery = "SELECT DISTINCT false As[Select],b.MembID,P.policyno AS[PolicyNo], b.FullName as [PolicyHolderName],iif(P.status = 'D', 'Death Claim') As [Status],(P.Plan & '/' & P.Term & '/' & P.PremTerm) AS PPT, P.ComDate as [Comm Date],P.FUPDate as [FUP Date],b.DeatDate,c.BranName as [Branch Office],\r\n                                P.Nominee as [NomiName],cN.DOBR As[NomineeDOB], cN.CAdd1 & ',' & cN.CAdd2 & ',' & cN.CAdd3 & ',' & cN.CAdd4 As[NomiAddr],sd.ListFiTe As[Text10], b.BirtDate as [PolicyHolderDOB],\r\n                                cP.CAdd1 & ',' & cP.CAdd2 & ',' & cP.CAdd3 & ',' & cP.CAdd4 As[DeceasedAddress],P.Sum As [SumAssured],uct.TeleNo  & ',' & uct1.TeleNo as [ClaimantTelephoneNo],Div.Dvno as [Division],C.BranchNo as [BranchNo]" +
                                     "\r\n                                from(((((((((((((((policies P  Left join ucgroudeta b on  P.MembID = b.MembID)" +
                                     "\r\n                                Left join BrnMast c on c.BranchNo = P.BranchNo)" +
@@ -560,16 +528,10 @@ namespace MagicForms
                                     "\r\n                                 LEFT JOIN UCAddrMast F1 ON b.OffiAddrID = F1.AddrID)" +
                                     "\r\n                                LEFT JOIN UCAddrTeleMapp uat1 ON uat1.AddrID=F1.AddrID) " +
                                     "\r\n                                LEFT JOIN UCTeleMast uct1 ON uct1.TeleID=uat1.TeleID)" +
-                                    "\r\n                                LEFT JOIN [" + appPath + "; Pwd=" + Vmppass[1] + "].SLPlanMast SLPlan ON SLPlan.PlanNumb = Cstr(P.Plan) WHERE SLPlan.PlanType<>'J' And p.FamilyCode in ('" + parameters["SelectedGroupCode"].ToString() + "') AND p.AgencyCd in('" + parameters["AgentCode"].ToString() + "') Order by b.MembID";
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
+                                    "\r\n                                LEFT JOIN [" + vmpsysPath + "; Pwd=" + Vmppass[1] + "].SLPlanMast SLPlan ON SLPlan.PlanNumb = Cstr(P.Plan) WHERE SLPlan.PlanType<>'J' And p.FamilyCode in (" + InList(parameters["SelectedGroupCode"], values) + ") AND p.AgencyCd in(" + InList(parameters["AgentCode"], values) + ") Order by b.MembID";
                         break;
 
                     case "Form842":
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
                         sqlQuery = "SELECT P.Annuity,P.PolicyNo,P.MembID,UCASE(u.FirsName)& ' '& UCASE(u.MiddName) & ' ' & UCASE(u.LastName) AS [ProposerName], FORMAT(u.BirtDate,'dd/MM/yyyy') AS [ProposerDOB], u.BusiMobi, u.PersMobi as [ProposerMobileNo], u.ShorName AS [ProposerShortName], u.PersEmai as [ProposerEmail], u.AnnuInco,u.Salutation AS [ipr_L_name_title],\r\n                                e.ListFielText AS[Description], u.Nationality AS [ProposerNationality], o.Occupation AS [ProposerOccup],IIF(ISNULL(uca.Addr1),'', uca.Addr1 &',')& uca.Addr2 AS [ProposerCommuAddress12], " +
                                     "\r\n                                IIF(ISNULL(uca.Addr3),'',uca.Addr3 &',') & uca.Addr4 AS [ProposerCommuAddress34],uca.PinCode AS [ProposerCommuPIN] ,IIF(ISNULL(a.Addr1),'', a.Addr1 &',')& a.Addr2 AS [ProposerPermaAddress12], " +
                                     "\r\n                                IIF(ISNULL(a.Addr3),'', a.Addr3 &',') & a.Addr4 AS [ProposerPermaAddress34], a.PinCode AS [ProposerPermaPIN]," +
@@ -596,19 +558,11 @@ namespace MagicForms
                                     "\r\n                                Left Join Client1 cN On cN.Name = P.Nominee)" +
                                     "\r\n                                LEFT JOIN SCCombDeta sdc ON (sdc.BounColuText=ul.AgeProo & '' AND sdc.CombID=74))" +
                                     "\r\n                                LEFT JOIN UCBankMast bankFN On bankFN.BankShorName = bank.BankShorName)" +
-                                    "\r\n                                Where p.plan= 842 And p.FamilyCode in ('" + parameters["SelectedGroupCode"].ToString() + "') AND p.AgencyCd in('" + parameters["AgentCode"].ToString() + "') Order by b.MembID";
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
+                                    "\r\n                                Where p.plan= 842 And p.FamilyCode in (" + InList(parameters["SelectedGroupCode"], values) + ") AND p.AgencyCd in(" + InList(parameters["AgentCode"], values) + ") Order by b.MembID";
                         break;
 
                     case "Form506":
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
-                        appPath = appPath + cnnVmpsys.DataSource;
+                        vmpsysPath = appPath + cnnVmpsys.DataSource;
                         sqlQuery = "SELECT P.Annuity,P.PolicyNo,P.MembID,UCASE(u.FirsName)& ' '& UCASE(u.MiddName) & ' ' & UCASE(u.LastName) AS [LifeInsuredName], FORMAT(u.BirtDate,'dd/MM/yyyy') AS [LifeInsuredDOB],FORMAT(u.BirtDate,'dd/MM/yyyy') AS [BirtDate], u.BusiMobi, u.PersMobi as [LifeInsuredMobileNo], u.ShorName AS [LifeInsuredShortName], u.PersEmai as [LifeInsuredEmail], u.AnnuInco,u.Salutation AS [ipr_L_name_title]," +
                                     "\r\n                                e.ListFielText AS[Description], u.Nationality AS [LifeInsuredNationality], o.Occupation AS [Text49],IIF(ISNULL(uca.Addr1),'', uca.Addr1 &',')& uca.Addr2 & ' ' & IIF(ISNULL(uca.Addr3),'',uca.Addr3 &',') & uca.Addr4 AS [LifeInsuredCommuAddress],uca.PinCode AS [LifeInsuredCommuPIN] ," +
                                     "\r\n                                IIF(ISNULL(a.Addr1),'', a.Addr1 &',')& a.Addr2 & ' ' & IIF(ISNULL(a.Addr3),'', a.Addr3 &',') & a.Addr4 AS [LifeInsuredResidentialAddress], a.PinCode AS [LifeInsuredResidentialPIN]," +
@@ -636,19 +590,11 @@ namespace MagicForms
                                     "\r\n                                Left Join Client1 cN On cN.Name = P.Nominee)" +
                                     "\r\n                                LEFT JOIN SCCombDeta sdc ON (sdc.BounColuText=ul.AgeProo & '' AND sdc.CombID=74))" +
                                     "\r\n                                LEFT JOIN UCBankMast bankFN On bankFN.BankShorName = bank.BankShorName)" +
-                                    "\r\n                                Where p.plan= 853 And p.FamilyCode in ('" + parameters["SelectedGroupCode"].ToString() + "') AND p.AgencyCd in('" + parameters["AgentCode"].ToString() + "') Order by b.MembID";
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
+                                    "\r\n                                Where p.plan= 853 And p.FamilyCode in (" + InList(parameters["SelectedGroupCode"], values) + ") AND p.AgencyCd in(" + InList(parameters["AgentCode"], values) + ") Order by b.MembID";
                         break;
 
                     case "Form507":
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
-                        appPath = appPath + cnnVmpsys.DataSource;
+                        vmpsysPath = appPath + cnnVmpsys.DataSource;
                         sqlQuery = "SELECT P.Annuity,P.PolicyNo,P.MembID,UCASE(u.FirsName)& ' '& UCASE(u.MiddName) & ' ' & UCASE(u.LastName) AS [LifeInsuredName], FORMAT(u.BirtDate,'dd/MM/yyyy') AS [LifeInsuredDOB],FORMAT(u.BirtDate,'dd/MM/yyyy') AS [BirtDate], u.BusiMobi, u.PersMobi as [LifeInsuredMobileNo], u.ShorName AS [LifeInsuredShortName], u.PersEmai as [LifeInsuredEmail], u.AnnuInco,u.Salutation AS [ipr_L_name_title]," +
                                         "\r\n                                e.ListFielText AS[Description], u.Nationality AS [LifeInsuredNationality], o.Occupation AS [Text49],IIF(ISNULL(uca.Addr1),'', uca.Addr1 &',')& uca.Addr2 & ' ' & IIF(ISNULL(uca.Addr3),'',uca.Addr3 &',') & uca.Addr4 AS [LifeInsuredCommuAddress],uca.PinCode AS [LifeInsuredCommuPIN] ," +
                                         "\r\n                                IIF(ISNULL(a.Addr1),'', a.Addr1 &',')& a.Addr2 & ' ' & IIF(ISNULL(a.Addr3),'', a.Addr3 &',') & a.Addr4 AS [LifeInsuredResiAddress], a.PinCode AS [LifeInsuredResidentialPIN]," +
@@ -676,19 +622,11 @@ namespace MagicForms
                                         "\r\n                                Left Join Client1 cN On cN.Name = P.Nominee)" +
                                         "\r\n                                LEFT JOIN SCCombDeta sdc ON (sdc.BounColuText=ul.AgeProo & '' AND sdc.CombID=74))" +
                                         "\r\n                                LEFT JOIN UCBankMast bankFN On bankFN.BankShorName = bank.BankShorName)" +
-                                        "\r\n                                Where p.plan= 853 And p.FamilyCode in ('" + parameters["SelectedGroupCode"].ToString() + "') AND p.AgencyCd in('" + parameters["AgentCode"].ToString() + "') Order by b.MembID";
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
+                                        "\r\n                                Where p.plan= 853 And p.FamilyCode in (" + InList(parameters["SelectedGroupCode"], values) + ") AND p.AgencyCd in(" + InList(parameters["AgentCode"], values) + ") Order by b.MembID";
                         break;
 
                     case "Form508":
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
-                        appPath = appPath + cnnVmpsys.DataSource;
+                        vmpsysPath = appPath + cnnVmpsys.DataSource;
                         sqlQuery = "SELECT P.Annuity,P.PolicyNo,P.MembID,UCASE(u.FirsName)& ' '& UCASE(u.MiddName) & ' ' & UCASE(u.LastName) AS [LifeInsuredName], FORMAT(u.BirtDate,'dd/MM/yyyy') AS [LifeInsuredDOB],FORMAT(u.BirtDate,'dd/MM/yyyy') AS [BirtDate], u.BusiMobi, u.PersMobi as [LifeInsuredMobileNo], u.ShorName AS [LifeInsuredShortName], u.PersEmai as [LifeInsuredEmail], u.AnnuInco,u.Salutation AS [ipr_L_name_title]," +
                                     "\r\n                                e.ListFielText AS[Description], u.Nationality AS [LifeInsuredNationality], o.Occupation AS [Text49],IIF(ISNULL(uca.Addr1),'', uca.Addr1 &',')& uca.Addr2 & ' ' & IIF(ISNULL(uca.Addr3),'',uca.Addr3 &',') & uca.Addr4 AS [LifeInsuredCommuAddress],uca.PinCode AS [LifeInsuredCommuPIN] ," +
                                     "\r\n                                IIF(ISNULL(a.Addr1),'', a.Addr1 &',')& a.Addr2 & ' ' & IIF(ISNULL(a.Addr3),'', a.Addr3 &',') & a.Addr4 AS [LifeInsuredResiAddress], a.PinCode AS [LifeInsuredResidentialPIN]," +
@@ -716,16 +654,16 @@ namespace MagicForms
                                     "\r\n                                Left Join Client1 cN On cN.Name = P.Nominee)" +
                                     "\r\n                                LEFT JOIN SCCombDeta sdc ON (sdc.BounColuText=ul.AgeProo & '' AND sdc.CombID=74))" +
                                     "\r\n                                LEFT JOIN UCBankMast bankFN On bankFN.BankShorName = bank.BankShorName)" +
-                                    "\r\n                                Where p.plan= 853 And p.FamilyCode in ('" + parameters["SelectedGroupCode"].ToString() + "') AND p.AgencyCd in('" + parameters["AgentCode"].ToString() + "') Order by b.MembID";
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace(",", "','");
-                        parameters["AgentCode"] = parameters["AgentCode"].ToString().Replace("''", "'");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace(",", "','");
-                        parameters["SelectedGroupCode"] = parameters["SelectedGroupCode"].ToString().Replace("''", "'");
+                                    "\r\n                                Where p.plan= 853 And p.FamilyCode in (" + InList(parameters["SelectedGroupCode"], values) + ") AND p.AgencyCd in(" + InList(parameters["AgentCode"], values) + ") Order by b.MembID";
                         break;
 
 
                 }
                 da = new OleDbDataAdapter(sqlQuery,con);
+                foreach (object value in values)
+                {
+                    da.SelectCommand.Parameters.AddWithValue("?", value);
+                }
                 da.Fill(dt);
                 
                 dt.TableName = "Result";
@@ -741,8 +679,9 @@ namespace MagicForms
                     if (parameters["SubType"].ToString() == "Agent")
                     {
                         dt = new DataTable();
-                        sqlQuery = GetAgentQuery(parameters["AgentCode"].ToString());
+                        sqlQuery = GetAgentQuery();
                         da = new OleDbDataAdapter(sqlQuery, con);
+                        da.SelectCommand.Parameters.AddWithValue("?", parameters["AgentCode"].ToString());
                         da.Fill(dt);
                         dt.TableName = "Agent";
                         ds.Tables.Add(dt);
@@ -764,7 +703,7 @@ namespace MagicForms
             }
         }
 
-        private string GetAgentQuery(string agentCode)
+        private string GetAgentQuery()
         {
             string result = string.Empty;
 
@@ -772,8 +711,7 @@ namespace MagicForms
             {
                 result = "SELECT ActualCd,Name,LicenceNo,DOCode,Format([RenDate],'dd/MM/yyyy') AS RenDate,b.BranName,DiviCode,Agmast.BranchNo" +
                                     "\r\n                                      FROM Agmast LEFT JOIN BrnMast b ON Agmast.BranchNo=b.BranchNo" +
-                                    "\r\n                                      WHERE Agmast.AgencyCd='{0}'";
-                result = string.Format(result, agentCode);
+                                    "\r\n                                      WHERE Agmast.AgencyCd=?";
             }
             catch (Exception exp)
             {
@@ -813,6 +751,7 @@ namespace MagicForms
         internal DataTable GetFamilyHistory(string MembId, string Category)
         {
             string sqlQuery = string.Empty;
+            List<object> values = new List<object>();
             DataTable dt = null;
 
             try
@@ -826,12 +765,16 @@ namespace MagicForms
                 {
                     sqlQuery = "SELECT C.Relation,A.PresAge,A.Health,A.DeatAge,A.DeatCase\r\n                      FROM ((UCGrouFamiHistDeta A LEFT JOIN UCGrouFamiHist B ON A.FamiHistID=B.FamiHistID) " +
                                 "\r\n                      LEFT JOIN vwRelations C ON C.RelaID=A.RelaCode)" +
-                                "\r\n                      WHERE B.MembID in (" + MembId + ")";
+                                "\r\n                      WHERE B.MembID in ({0})";
                 }
 
 
-                sqlQuery = string.Format(sqlQuery, MembId);
+                sqlQuery = string.Format(sqlQuery, InList(MembId, values));
                 da = new OleDbDataAdapter(sqlQuery, con);
+                foreach (object value in values)
+                {
+                    da.SelectCommand.Parameters.AddWithValue("?", value);
+                }
                 da.Fill(dt);
 
             }
@@ -841,6 +784,20 @@ namespace MagicForms
             }
 
             return dt;
+        }
+
+        /// <summary>
+        /// The ? marks of an IN list for the comma separated codes, whose values are added to the query's values in order.
+        /// </summary>
+        private string InList(object codes, List<object> values)
+        {
+            string marks = string.Empty;
+            foreach (string code in codes.ToString().Split(','))
+            {
+                marks += "?,";
+                values.Add(code);
+            }
+            return marks.Substring(0, marks.Length - 1);
         }
     }
 }

@@ -140,7 +140,7 @@ namespace MagicForms
                     {
                         query = @"SELECT Distinct UCGrouMast.GrouCode, UCGrouMast.GrouName
                                  FROM ((UCGrouMast inner JOIN (UCGrouDeta inner JOIN policies ON UCGrouDeta.MembID = policies.MembID) ON UCGrouMast.GrouID = UCGrouDeta.GrouID) 
-                                inner JOIN Agmast ON Agmast.AgencyCd = policies.AgencyCd)  " + where + " " + subQuery;
+                                inner JOIN Agmast ON Agmast.AgencyCd = policies.AgencyCd)  " + (where != string.Empty ? where : "WHERE 1=1") + " " + subQuery;
                         if (where != string.Empty) parameters.Add(agent);
                     }
                     else if (FormName == "Aadhaar-PAN Link")
@@ -166,7 +166,7 @@ namespace MagicForms
                         {
                             query = @"SELECT Distinct UCGrouDeta.MembID, UCGrouDeta.FullName
                                  FROM ((UCGrouMast RIGHT JOIN (UCGrouDeta RIGHT JOIN policies ON UCGrouDeta.MembID = policies.MembID) ON UCGrouMast.GrouID = UCGrouDeta.GrouID) 
-                                LEFT JOIN Agmast ON Agmast.AgencyCd = policies.AgencyCd)  " + where + " " + subQuery + " and UCGrouMast.GrouCode=?";
+                                LEFT JOIN Agmast ON Agmast.AgencyCd = policies.AgencyCd)  " + (where != string.Empty ? where : "WHERE 1=1") + " " + subQuery + " and UCGrouMast.GrouCode=?";
                             if (where != string.Empty) parameters.Add(agent);
                             parameters.Add(grouCode);
                         }
@@ -181,7 +181,7 @@ namespace MagicForms
                             groupC = groupC.Substring(0, groupC.Length - 1);
                             query = @"SELECT Distinct false As[Select],UCGrouDeta.MembID, UCGrouDeta.FullName
                                  FROM ((UCGrouMast RIGHT JOIN (UCGrouDeta RIGHT JOIN policies ON UCGrouDeta.MembID = policies.MembID) ON UCGrouMast.GrouID = UCGrouDeta.GrouID) 
-                                LEFT JOIN Agmast ON Agmast.AgencyCd = policies.AgencyCd)  " + where + " " + subQuery + " and UCGrouMast.GrouCode In(" + groupC + ")";
+                                LEFT JOIN Agmast ON Agmast.AgencyCd = policies.AgencyCd)  " + (where != string.Empty ? where : "WHERE 1=1") + " " + subQuery + " and UCGrouMast.GrouCode In(" + groupC + ")";
                         }
                         else
                         {
@@ -405,7 +405,7 @@ namespace MagicForms
                     groupCode = ugridPoli.ActiveRow.Cells[0].Value.ToString();
                 }
             }
-            else if (category == "GroupMember") groupMember = ugridPoli.ActiveRow.Cells[1].Value.ToString();
+            else if (category == "GroupMember") groupMember = ugridPoli.ActiveRow.Cells[this.FormName == "Form 3762 - Lost in force Policy" || this.FormName == "Form 3825 - Discharge form Maturity Claim" ? 0 : 1].Value.ToString();
             this.Close();
         }
         private void ugridPoli_AfterCellUpdate(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e)

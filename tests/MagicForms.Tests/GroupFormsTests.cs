@@ -19,21 +19,27 @@ namespace MagicForms.Tests
             {
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(other.TypeHandle);
             }
+            // Vijay Rao died in 2025, Prakash Naik too, with no birth date on record; group D'SOUZA's code holds an apostrophe
             var sql = new System.Text.StringBuilder(
                 "INSERT INTO BrnMast (BranchNo, BranName, Division) VALUES ('90B', 'Nashik Branch 90B', 'PUN');"
-                + "INSERT INTO UCGrouMast (GrouID, GrouCode, GrouName, HeadMembID) VALUES (900, 'G900', 'Vijay Rao', 900), (901, 'G901', 'Kiran Patil', 902);"
+                + "INSERT INTO UCGrouMast (GrouID, GrouCode, GrouName, HeadMembID) VALUES (900, 'G900', 'Vijay Rao', 900), (901, 'G901', 'Kiran Patil', 902), (899, 'G899', 'Prakash Naik', 899), (961, 'D''SOUZA', 'Maria D''Souza', 961);"
                 + "INSERT INTO UCGrouDeta (MembID, GrouID, FullName, ShorName, Gender, BirtDate, Nationality, OccuCode, ResiAddrID, IsDead, DeatDate) VALUES"
                 + " (900, 900, 'Vijay Rao', 'V Rao', 'M', '1960-04-10', 'Indian', 1, 1, 1, '2025-01-20'),"
                 + " (901, 900, 'Meena Rao', 'M Rao', 'F', '1965-07-05', 'Indian', 2, 1, 0, NULL),"
                 + " (902, 901, 'Kiran Patil', 'K Patil', 'M', '1970-01-01', 'Indian', 1, 1, 0, NULL),"
-                + " (903, 901, 'Asha Patil', 'A Patil', 'F', '1972-01-01', 'Indian', 2, 1, 0, NULL);"
+                + " (903, 901, 'Asha Patil', 'A Patil', 'F', '1972-01-01', 'Indian', 2, 1, 0, NULL),"
+                + " (899, 899, 'Prakash Naik', 'P Naik', 'M', NULL, 'Indian', 1, 1, 1, '2025-03-02'),"
+                + " (961, 961, 'Maria D''Souza', 'M D''Souza', 'F', '1980-01-01', 'Indian', 2, 1, 0, NULL);"
+                + "INSERT INTO UCMembBankAcco (MembID, BankName, BankAccoType, BankAccoNumb, NEFTNumb, BankAddrID) VALUES (961, 'State Bank of India', 'Savings', '00999888777', 'SBIN0001234', 3);"
                 + "INSERT INTO ULGrouDeta (MembID, FName) VALUES (900, 'Gopal Rao');"
                 + "INSERT INTO Client1 (MembID, Name, CAdd1, CAdd2, CAdd3, CAdd4, DOBR) VALUES (900, 'Vijay Rao', '9 MG Road', 'Camp', 'Pune', 'MH', '1960-04-10'),"
                 + " (901, 'Meena Rao', '9 MG Road', 'Camp', 'Pune', 'MH', '1965-07-05');"
                 + "INSERT INTO RiderDetails (PolicyNo, RideShorName) VALUES ('900000002', 'DAB');"
                 + "INSERT INTO Policies (PolicyNo, MembID, FamilyCode, AgencyCd, BranchNo, Plan, Term, PremTerm, Sum, ComDate, MatDate, Status, Nominee, NomineeType) VALUES"
                 + " ('900000001', 900, 'G900', 'A001', '89A', 814, 20, 20, 250000, '2010-01-15', '2030-01-15', 'D', 'Meena Rao', '1'),"
-                + " ('900000002', 900, 'G900', 'A001', '89A', 820, 20, 15, 150000, '2012-03-01', '2032-03-01', 'D', 'Meena Rao', '1')");
+                + " ('900000002', 900, 'G900', 'A001', '89A', 820, 20, 15, 150000, '2012-03-01', '2032-03-01', 'D', 'Meena Rao', '1'),"
+                + " ('899000001', 899, 'G899', 'A001', '89A', 814, 20, 20, 100000, '2015-01-01', '2035-01-01', 'D', 'Meena Rao', '1'),"
+                + " ('961000001', 961, 'D''SOUZA', 'A001', '89A', 814, 20, 20, 300000, '2016-01-01', '2036-01-01', 'I', NULL, NULL)");
             // Kiran Patil holds 15 policies in branch 89A, Asha Patil 29 in branch 90B
             for (int i = 1; i <= 44; i++)
             {
@@ -115,6 +121,21 @@ namespace MagicForms.Tests
 
             fields = FilledPdf.Read(FilledPdf.Files().Single(f => f.Contains("MHR")));
             Assert.Equal("Aarav Sharma", fields["LifeInsuredFullName"]);
+        }
+
+        [Fact]
+        public void NeftOfAGroupCodeWithAnApostropheFillsTheMembersPolicy()
+        {
+            MagicForms form = ChooseGroups("NEFT", "D'SOUZA");
+            SelectMembers(form, "Maria D'Souza");
+            SelectPolicies(form, "PolicyNo", "961000001");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Dictionary<string, string> fields = FilledPdf.Single();
+            Assert.Equal("Maria D'Souza", fields["PolicyHoldName"]);
+            Assert.Equal("00999888777", fields["AccountNo"]);
+            Assert.Equal("961000001", fields["Policy1No"]);
         }
 
         [Fact]
@@ -264,6 +285,23 @@ namespace MagicForms.Tests
             Assert.Equal("150000", fields["Policy1SumAssured"]);
             Assert.Equal(FilledPdf.Date(2012, 3, 1), fields["Policy1CommencementDate"]);
             Assert.Equal("Yes", fields["Policy1NoAcciBen"]);
+        }
+
+        [Fact]
+        public void ClaimantStatement3783OfADeceasedWithoutBirthDateLeavesTheAgeAtDeathEmpty()
+        {
+            MagicForms form = Ui.Choose("Form 3783 -Claim Form A Claimant Statement");
+            Ui.Answer<MultiplePolicySelction>(d => Tick(d, "AgencyCd", "A001"));
+            Ui.Click(form, "uBtnAgentPopup");
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "FullName", "Prakash Naik"));
+            Ui.Click(form, "uBtnLifeAssured");
+            SelectPolicies(form, "PolicyNo", "899000001");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Dictionary<string, string> fields = FilledPdf.Single();
+            Assert.Equal(FilledPdf.Date(2025, 3, 2), fields["DateOfDeath"]);
+            Assert.False(fields.ContainsKey("AgeAtDeath"));
         }
 
         [Fact]

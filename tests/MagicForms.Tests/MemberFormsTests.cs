@@ -15,6 +15,7 @@ namespace MagicForms.Tests
         static MemberFormsTests()
         {
             // group G950 of agent A950: for each of plans 857, 842 and 853 one policy whose nominee is Nalini and one whose nominee is Kiran
+            // group G962: a namesake of G001's Ramesh Kumar Sharma, with a policy of his own
             VisualLic.Sql("Vmp", @"INSERT INTO Client1 (MembID, Name, DOBA, DOBR) VALUES
                  (952, 'Nalini Deshpande', '1960-03-04', '1960-03-04'), (953, 'Kiran Deshpande', '1990-10-11', '1990-10-11');
                 INSERT INTO Policies (PolicyNo, MembID, FamilyCode, AgencyCd, BranchNo, Plan, Term, PremTerm, Sum, ComDate, Payment, Status, Nominee, Relation) VALUES
@@ -23,7 +24,11 @@ namespace MagicForms.Tests
                  ('950000003', 950, 'G950', 'A950', '89A', 842, 10, 1, 700000, '2022-04-01', 'M', 'I', 'Nalini Deshpande', 'Mother'),
                  ('950000004', 951, 'G950', 'A950', '89A', 842, 10, 1, 800000, '2022-04-01', 'M', 'I', 'Kiran Deshpande', 'Son'),
                  ('950000005', 950, 'G950', 'A950', '89A', 853, 20, 15, 200000, '2022-04-01', 'Y', 'I', 'Nalini Deshpande', 'Mother'),
-                 ('950000006', 951, 'G950', 'A950', '89A', 853, 20, 15, 300000, '2022-04-01', 'Y', 'I', 'Kiran Deshpande', 'Son');");
+                 ('950000006', 951, 'G950', 'A950', '89A', 853, 20, 15, 300000, '2022-04-01', 'Y', 'I', 'Kiran Deshpande', 'Son');
+                INSERT INTO UCGrouMast (GrouID, GrouCode, GrouName, HeadMembID) VALUES (962, 'G962', 'Ramesh Kumar Sharma', 962);
+                INSERT INTO UCGrouDeta (MembID, GrouID, FullName, Gender, BirtDate, ResiAddrID, IsDead) VALUES (962, 962, 'Ramesh Kumar Sharma', 'M', '1969-02-11', 1, 0);
+                INSERT INTO Policies (PolicyNo, MembID, FamilyCode, AgencyCd, BranchNo, Plan, Term, PremTerm, Sum, ComDate, Payment, Status) VALUES
+                 ('962000001', 962, 'G962', 'A001', '89A', 814, 20, 20, 250000, '2011-05-01', 'Y', 'I');");
         }
 
         /// <summary>Chooses the form, picks agent A001 (in the agency list or the agent picker), ticks group G001 and the members.</summary>
@@ -93,6 +98,21 @@ namespace MagicForms.Tests
             Assert.Equal("Dead", pdfs[0]["FamilyMember1LivDead"]);
             Assert.Equal("1000000", pdfs[1]["SumAmount"]);
             Assert.Equal("Ten Lakh", pdfs[1]["SumAssuredInWord"]);
+        }
+
+        [Fact]
+        public void Form3762OfANamesakeChosenByOkFillsHisOwnPolicy()
+        {
+            MagicForms form = Ui.Choose("Form 3762 - Lost in force Policy");
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "ugridPoli", 0));
+            Ui.Click(form, "uBtnAgentPopup");
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "MembID", "962"));
+            Ui.Click(form, "uBtnLifeAssured");
+
+            var pdfs = Process(form, "962000001");
+
+            Assert.Equal("Ramesh Kumar Sharma", pdfs[0]["NameofPolicyholder"]);
+            Assert.Equal("Two Lakh Fifty Thousand", pdfs[0]["SumAssuredInWord"]);
         }
 
         [Fact]
