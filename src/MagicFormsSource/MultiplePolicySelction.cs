@@ -106,8 +106,8 @@ namespace MagicForms
                     category == "DeathClaim" && agentCode != "" ||
                     category == "LoanForm5196" && agentCode != "" ||
                     category == "ClaimForm3816" && agentCode != "" ||
-                    category == "DeathClaim3783" && agentCode != "DeathClaim3783" ||
-                    category == "MaturityClaim3825" && agentCode != "MaturityClaim3825" ||
+                    category == "DeathClaim3783" && agentCode != "" ||
+                    category == "MaturityClaim3825" && agentCode != "" ||
                     category == "DeathClaim" && agentCode != "" ||
                     category == "AnnuityExistingCert" && agentCode != "" ||
                     category == "Form3762" && agentCode != "" ||
@@ -309,9 +309,6 @@ namespace MagicForms
                     category == "DeathClaim" && GroupCode == "" ||
                     category == "ClaimForm3816" && agentCode == "" ||
                     category == "ClaimForm3816" && GroupCode == "" ||
-                    category == "SB5180" && agentCode == "" ||
-                    category == "SB5180" && GroupCode == "" ||
-                    category == "DeathClaim3783" && agentCode == "" ||
                     category == "DeathClaim3783" && GroupCode == "" ||
                     category == "AnnuityExistingCert" && agentCode == "" ||
                     category == "AnnuityExistingCert" && GroupCode == "" ||

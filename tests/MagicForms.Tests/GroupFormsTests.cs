@@ -283,6 +283,27 @@ namespace MagicForms.Tests
             Assert.Equal("951234573", fields["Policy1No"]);
             Assert.Equal(FilledPdf.Date(2008, 1, 10), fields["Policy1CommencementDate"]);
         }
+
+        [Theory]
+        [InlineData("Form 3825 - Discharge form Maturity Claim", "Ramesh Kumar Sharma", "policyno", "951234573")]
+        [InlineData("Form 5180 - Discharge form Survival benefit", "Sunita Sharma", "PolicyNo", "951234574")]
+        [InlineData("Form 3783 -Claim Form A Claimant Statement", "Vijay Rao", "PolicyNo", "900000001")]
+        public void PolicySelectionWithNoAgentListsTheLifeAssuredsPolicies(string description, string member, string column, string policy)
+        {
+            // the life-assured picker that the Loan form's agent opened stays open when the window turns to this form, with no agent
+            MagicForms form = ChooseLifeAssured("Loan Form 5196", "Ramesh Kumar Sharma");
+            Ui.Choose(form, description);
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "FullName", member));
+            Ui.Click(form, "uBtnLifeAssured");
+            Ui.Answer<MultiplePolicySelction>(d =>
+            {
+                Assert.Contains(policy, Ui.Get<UltraGrid>(d, "ugridPoli").Rows.Select(r => Convert.ToString(r.Cells[column].Value)));
+                Ui.Press(d, "ubtnCancel");
+            });
+
+            Ui.Click(form, "uBtnSelect");
+        }
+
         [Theory]
         [InlineData("Aadhaar-PAN Link (Bulk)", "Policy No")]
         [InlineData("NEFT (Bulk)", "PolicyNo")]
