@@ -544,10 +544,10 @@ namespace MagicForms
                 {
                     if (category == "AadharPANLink" && agentCode == "" ||
                     category == "DeathClaim" && agentCode == "" ||
-                    category == "LoanForm5196" && agentCode == "" ||
                     category == "ClaimForm3816" && agentCode == "" ||
-                    category == "DeathClaim3783" && agentCode == "" ||
+                    category == "DeathClaim3783" && agentCode == "" && GroupCode == "" ||
                     category == "AnnuityExistingCert" && agentCode == "" ||
+                    category == "JeevanShanti" && agentCode == "" ||
                     category == "MemberBankDetails" && agentCode == "" ||
                     category == "Form5194" && agentCode == "" ||
                     category == "Form842" && agentCode == "" ||

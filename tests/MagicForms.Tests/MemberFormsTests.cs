@@ -113,6 +113,17 @@ namespace MagicForms.Tests
         }
 
         [Fact]
+        public void Form503GroupButtonBeforeTheAgentListsAgenciesAndTakesNoneAsAGroup()
+        {
+            MagicForms form = Ui.Choose("Form 503 - LIC Jeevan Shanti");
+            Ui.Answer<MultiplePolicySelction>(d => PolicyFormsTests.Tick(d, "ugridPoli", "AgencyCd", "A001"));
+
+            Ui.Click(form, "uBtnGroupPopup");
+
+            Assert.Equal("", Ui.Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "ucmbGroupCode").Text);
+        }
+
+        [Fact]
         public void Form5194FillsEachTickedPolicyWithItsNominee()
         {
             var pdfs = Process(Group("Form 5194 - LIC Successive Nomination", true, "1", "2"), "951234567", "951234572");
