@@ -347,12 +347,12 @@ namespace MagicForms
                 {
                     case LookUpType.CustomerName:
                         {
-                            sb.Append("SELECT FullName FROM UCGrouDeta");
+                            sb.Append("SELECT FullName AS [Value],FullName AS Description FROM UCGrouDeta");
                             break;
                         }
                     case LookUpType.Policies:
                         {
-                            sb.Append("SELECT PolicyNo FROM Policies");
+                            sb.Append("SELECT PolicyNo AS [Value],PolicyNo AS Description FROM Policies");
                             break;
                         }
                     case LookUpType.Member:
