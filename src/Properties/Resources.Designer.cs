@@ -16,10 +16,8 @@ namespace MagicForms.Properties
 
         private static Bitmap GetBitmap(string name)
         {
-            using (Stream stream = GetStream(name + ".png"))
-            {
-                return new Bitmap(stream);
-            }
+            // GDI+ reads a bitmap's stream for as long as the bitmap lives: the stream stays open with it
+            return new Bitmap(GetStream(name + ".png"));
         }
 
         internal static Icon MagicFormsicon2
