@@ -12,8 +12,11 @@ namespace MagicForms
         {
             get
             {
-                Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Bralerio\Visual LIC");
-                string path = regkey == null ? string.Empty : regkey.GetValue("Path", string.Empty).ToString();
+                string path;
+                using (Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Bralerio\Visual LIC"))
+                {
+                    path = regkey == null ? string.Empty : regkey.GetValue("Path", string.Empty).ToString();
+                }
                 if (path == "")
                 {
                     path = @"C:\VMPRO\";
