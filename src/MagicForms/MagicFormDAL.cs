@@ -789,7 +789,7 @@ namespace MagicForms
         /// <summary>
         /// The ? marks of an IN list for the comma separated codes, whose values are added to the query's values in order.
         /// </summary>
-        private string InList(object codes, List<object> values)
+        internal static string InList(object codes, List<object> values)
         {
             string marks = string.Empty;
             foreach (string code in codes.ToString().Split(','))

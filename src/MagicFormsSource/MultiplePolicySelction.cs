@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using Bralerio.Windows.Forms.InfragisticsExtended;
@@ -93,6 +94,8 @@ namespace MagicForms
             string aya_query=string.Empty;
             string query = string.Empty;
             string vmp_path = string.Empty;
+            List<object> values = new List<object>();
+            List<object> agentValues = new List<object>();
             bool formatQuery = true;
             try
             {
@@ -100,7 +103,7 @@ namespace MagicForms
                 this.ugridPoli.DisplayLayout.Override.AllowRowFiltering = DefaultableBoolean.False;
                 if (agentCode != string.Empty)
                 {
-                    aya_query = string.Format(" AND Agmast.AgencyCd='{0}'", agentCode);
+                    aya_query = " AND Agmast.AgencyCd=" + MagicFormDAL.InList(agentCode, agentValues);
                 }
                 if (category == "AadharPANLink" && agentCode != "" ||
                     category == "DeathClaim" && agentCode != "" ||
@@ -131,9 +134,8 @@ namespace MagicForms
                         this.Text = "Select Group Code";
                     }
                     aya_query = "";
-                    agentCode = agentCode.Replace(",", "','");
-                    agentCode = agentCode.Replace("''", "'");
-                    aya_query = string.Format("AND P.AgencyCd in ('{0}')", agentCode);
+                    agentValues.Clear();
+                    aya_query = "AND P.AgencyCd in (" + MagicFormDAL.InList(agentCode, agentValues) + ")";
                     this.ugridPoli.AfterCellUpdate -= new CellEventHandler(ugridPoli_AfterCellUpdate);
                 }
                 if (category == "A-EC")
@@ -177,9 +179,6 @@ namespace MagicForms
                 }
                 else if (category == "AadharPANLink" && agentCode != "")
                 {
-                    GroupCode = string.Format("'{0}'", GroupCode);
-                    GroupCode = GroupCode.Replace(",", "','");
-                    GroupCode = GroupCode.Replace("''", "'");
                     membID = GroupCode;
                     DateTime a = System.DateTime.Today;
                     query = "SELECT DISTINCT false As [Select],p.PolicyNo as [Policy No], UCGrouDeta.FullName AS [PolicyHolderName],Agmast.ActualCd AS [Actual Code],Agmast.Name,b.BranchNo as [Branch No] ,b.BranName as [BranchName],p.Plan,p.Term,p.Sum,r.TermRider,r.DAB,\r\n                        r.CI,YEAR(p.ComDate) AS [ComYear],p.ComDate AS [Comm Date],UCGrouDeta.PAN AS [PolicyHoldPANNo],ul.AdhaarCardNo AS [PolicyHoldAadharNo],P.MembID,P.FamilyCode, UCGrouDeta.PersMobi AS [MobileNo],UCGrouDeta.PersEmai AS [E-Mail]\r\n                        FROM (((((UCGrouMast RIGHT JOIN (UCGrouDeta RIGHT JOIN policies p ON UCGrouDeta.MembID = p.MembID) ON UCGrouMast.GrouID = UCGrouDeta.GrouID)\r\n                        LEFT JOIN ULGrouDeta ul ON  P.MembID = ul.MembID)LEFT JOIN BrnMast AS b ON b.BranchNo=P.BranchNo)\r\n                        LEFT JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)\r\n                        LEFT JOIN vwPolicyRiders r ON p.PolicyNo=r.PolicyNo)\r\n                        WHERE (p.FamilyCode in ({0}) " + aya_query + " and P.Status not in('S','R','M','D')) and((#" + a.ToString("dd-MMM-yyyy") + "# < P.MatDate) or (P.Plan = 149) or (P.MatDate = #11/11/1111#)) Order by p.FamilyCode,P.MembID";
@@ -194,7 +193,7 @@ namespace MagicForms
                 }
                 else if (category == "CIRB2")
                 {
-                    query = "SELECT DISTINCT false As [Select],p.PolicyNo,P.FamilyCode as [Group Code], UCGrouDeta.FullName AS [PolicyHolderName],Agmast.ActualCd AS ActualCode,Agmast.Name,b.BranchNo ,b.BranName,p.Plan,p.Term,p.Sum,r.TermRider,r.DAB,\r\n                        r.CI,YEAR(p.ComDate) AS [ComYear],p.ComDate AS [CommDate] \r\n                        FROM ((((UCGrouMast RIGHT JOIN (UCGrouDeta RIGHT JOIN policies p ON UCGrouDeta.MembID = p.MembID) ON UCGrouMast.GrouID = UCGrouDeta.GrouID) \r\n                        LEFT JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)LEFT JOIN BrnMast AS b ON b.BranchNo=Agmast.BranchNo)\r\n                        LEFT JOIN vwPolicyRiders r ON p.PolicyNo=r.PolicyNo)\r\n                        Where Agmast.AgencyCd= '"+agentCode+"'";
+                    query = "SELECT DISTINCT false As [Select],p.PolicyNo,P.FamilyCode as [Group Code], UCGrouDeta.FullName AS [PolicyHolderName],Agmast.ActualCd AS ActualCode,Agmast.Name,b.BranchNo ,b.BranName,p.Plan,p.Term,p.Sum,r.TermRider,r.DAB,\r\n                        r.CI,YEAR(p.ComDate) AS [ComYear],p.ComDate AS [CommDate] \r\n                        FROM ((((UCGrouMast RIGHT JOIN (UCGrouDeta RIGHT JOIN policies p ON UCGrouDeta.MembID = p.MembID) ON UCGrouMast.GrouID = UCGrouDeta.GrouID) \r\n                        LEFT JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)LEFT JOIN BrnMast AS b ON b.BranchNo=Agmast.BranchNo)\r\n                        LEFT JOIN vwPolicyRiders r ON p.PolicyNo=r.PolicyNo)\r\n                        Where Agmast.AgencyCd= "+MagicFormDAL.InList(agentCode, values);
                 }
                 else if (category == "DeathClaim")
                 {
@@ -206,15 +205,12 @@ namespace MagicForms
                     }
                     else if (category == "ClaimForm3816")
                     {
-                        GroupCode = string.Format("'{0}'", GroupCode);
-                        GroupCode = GroupCode.Replace(",", "','");
-                        GroupCode = GroupCode.Replace("''", "'");
                         membID = GroupCode;
                         appPath = appPath + CnnVmpsys.DataSource;
                         query = @"SELECT DISTINCT false As[Select],P.policyno AS[PolicyNo], C.FullName as [PolicyHolderName],P.FamilyCode As GroupCode,P.Plan,P.Term,(P.Plan & '/' & P.Term & '/' & P.PremTerm) AS PPT,P.MembID
                             From (((((((Policies P Inner Join UCGrouDeta C On P.MembID = C.MembID)Inner Join UCGrouMast U On U.GrouID = C.GrouId)
                             Inner Join Client1 A On A.MembId  = C.MembId)Inner Join BrnMast B On B.BranchNo = P.BranchNo)
-                            Inner JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)Inner JOIN [" + appPath + "; Pwd=" + Vmppass[1] + @"].SLPlanMast S ON S.PlanNumb = Cstr(P.Plan))Left JOIN UCGrouMediHist hist ON p.MembID = hist.MembID) Where S.PlanType in ('H','UH') And P.status = 'I' And P.FamilyCode in(" + membID + ") " + aya_query;
+                            Inner JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)Inner JOIN [" + appPath + "; Pwd=" + Vmppass[1] + @"].SLPlanMast S ON S.PlanNumb = Cstr(P.Plan))Left JOIN UCGrouMediHist hist ON p.MembID = hist.MembID) Where S.PlanType in ('H','UH') And P.status = 'I' And P.FamilyCode in(" + MagicFormDAL.InList(membID, values) + ") " + aya_query;
                         formatQuery = false;
                     }
                     else if (category == "SB5180")
@@ -223,7 +219,7 @@ namespace MagicForms
                         query = @"SELECT DISTINCT false As[Select],P.policyno AS[PolicyNo], C.FullName as [PolicyHolderName],P.FamilyCode As GroupCode,P.Plan,P.Term,(P.Plan & '/' & P.Term & '/' & P.PremTerm) AS PPT,P.MembID,B.BranName As [BranchName]
                             From (((((((Policies P Inner Join UCGrouDeta C On P.MembID = C.MembID)Inner Join UCGrouMast U On U.GrouID = C.GrouId)
                             Inner Join Client1 A On A.MembId  = C.MembId)Inner Join BrnMast B On B.BranchNo = P.BranchNo)
-                            Inner JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)Inner JOIN [" + appPath + "; Pwd=" + Vmppass[1] + @"].SLPlanMast S ON S.PlanNumb = Cstr(P.Plan))Left JOIN UCGrouMediHist hist ON p.MembID = hist.MembID) Where S.SBRateTabl<>0 And P.status In ('I','F') And p.MembID = " + membID + " " + aya_query;
+                            Inner JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)Inner JOIN [" + appPath + "; Pwd=" + Vmppass[1] + @"].SLPlanMast S ON S.PlanNumb = Cstr(P.Plan))Left JOIN UCGrouMediHist hist ON p.MembID = hist.MembID) Where S.SBRateTabl<>0 And P.status In ('I','F') And p.MembID = " + MagicFormDAL.InList(membID, values) + " " + aya_query;
                         formatQuery = false;
                     }
                     else if (category == "DeathClaim3783")
@@ -295,11 +291,16 @@ namespace MagicForms
 
                 if (formatQuery)
                 {
-                    query = string.Format(query, membID);
+                    query = string.Format(query, query.Contains("{0}") ? MagicFormDAL.InList(membID, values) : membID);
                 }
+                if (aya_query != "" && query.Contains(aya_query)) values.AddRange(agentValues);
 
                 using (adapter = new OleDbDataAdapter(query, con))
                 {
+                    foreach (object value in values)
+                    {
+                        adapter.SelectCommand.Parameters.AddWithValue("?", value);
+                    }
                     adapter.Fill(dt);
                 }
                 this.ugridPoli.DataSource = dt;

@@ -139,6 +139,17 @@ namespace MagicForms.Tests
         }
 
         [Fact]
+        public void AadhaarPanLinkBulkOfAGroupCodeWithAnApostropheFillsTheMembersPolicy()
+        {
+            MagicForms form = ChooseGroups("Aadhaar-PAN Link (Bulk)", "D'SOUZA");
+            SelectPolicies(form, "Policy No", "961000001");
+
+            Ui.Click(form, "ubtnProcess");
+
+            Assert.Equal("Maria D'Souza", FilledPdf.Single()["PolicyHolderName"]);
+        }
+
+        [Fact]
         public void NeftBulkFillsOnePdfPerMemberInTheGroupAndBranchFolder()
         {
             MagicForms form = ChooseGroups("NEFT (Bulk)", "G001");
