@@ -307,6 +307,18 @@ namespace MagicForms.Tests
         }
 
         [Fact]
+        public void Form340LifeAssuredPickerCancelledAfterAnotherGroupLeavesTheBoxEmpty()
+        {
+            MagicForms form = Members(WithAgent("Form 340-Proposal For Insurance of Another Person"), "Aarav Sharma");
+            Pick(form, "uBtnGroupPopup", "GrouCode", "G440");
+            Ui.Answer<PopUp>(p => Ui.Press(p, "ubtnCancel"));
+
+            Ui.Click(form, "uBtnLifeAssured");
+
+            Assert.Null(Ui.Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "ucmbLifeAssured").Value);
+        }
+
+        [Fact]
         public void JeevanRakshakFillsProposerPoliciesAndFamily()
         {
             MagicForms form = Members(WithAgent("JEEVAN RAKSHAK-PROPOSAL FORM"), "Ramesh Kumar Sharma");

@@ -2241,7 +2241,7 @@ namespace MagicForms
                         dtFamilyHistory = objMFBL.GetFamilyHistory(memberId.ToString(), category);
 
                     }
-                    else
+                    else if (ucmbLifeAssured.Value != null)
                     {
                         dtFamilyHistory = objMFBL.GetFamilyHistory(ucmbLifeAssured.Value.ToString(), category);
                     }
