@@ -169,6 +169,27 @@ namespace MagicForms.Tests
         }
 
         [Fact]
+        public void AadhaarPanLinkBulkThatFailsSaysWhyInsteadOfSayingPdfsWereSaved()
+        {
+            MagicForms form = ChooseGroups("Aadhaar-PAN Link (Bulk)", "G001");
+            SelectPolicies(form, "Policy No", "951234567");
+            string pdf = Path.Combine(VisualLic.Folder, "MagicForms", "PDF", "Policies", "Aadhaar-PAN Link.pdf");
+            File.Move(pdf, pdf + ".away"); // the form's file is gone from Policies when Process runs
+            try
+            {
+                Ui.Click(form, "ubtnProcess");
+            }
+            finally
+            {
+                File.Move(pdf + ".away", pdf);
+            }
+
+            Assert.Empty(FilledPdf.Files());
+            Assert.Contains(pdf, Assert.Single(Ui.Messages));
+            Assert.True(form.Enabled);
+        }
+
+        [Fact]
         public void DeathClaim3801FillsTheDeceasedAndHisPolicies()
         {
             MagicForms form = ChooseGroups("Form 3801 - Discharge form Death Claim", "G900");

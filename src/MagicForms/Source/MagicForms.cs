@@ -712,7 +712,7 @@ namespace MagicForms
                     loadingForm = new Loading();
                     this.backgroundWorker1.RunWorkerAsync();
 
-                    loadingForm.ShowDialog();
+                    if (loadingForm.ShowDialog() == DialogResult.Abort) return;
                     if (category == "AadharPANLink")
                     {
                         MessageBox.Show("The selected records has been processed and PDF files has been saved in the path :- " + subPath + @"\<GroupCode>\<FileName>.pdf", ConfigurationManager.AppSettings["ApplicationMsg"], MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -2612,6 +2612,11 @@ namespace MagicForms
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             loadingForm.Close();
+            if (e.Error != null)
+            {
+                loadingForm.DialogResult = DialogResult.Abort;
+                MessageBox.Show(e.Error.Message, ConfigurationManager.AppSettings["ApplicationMsg"], MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
