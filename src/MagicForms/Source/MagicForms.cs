@@ -1068,7 +1068,7 @@ namespace MagicForms
                         sqlAdap = new OleDbDataAdapter(sql, con);
                         sqlAdap.SelectCommand.Parameters.AddWithValue("@FamilyCode", dtSelectedPolicies.Rows[rowCountSelectedPolicies]["GroupCode"].ToString());
                         sqlAdap.Fill(dtTemp);
-                        if (dtResult.Rows[0]["MembID"].ToString() != dtTemp.Rows[rowCountSelectedPolicies]["HeadMembID"].ToString())
+                        if (dtResult.Rows[0]["MembID"].ToString() != dtTemp.Rows[0]["HeadMembID"].ToString())
                         {
                             sql = @"Select H.HeadMembID,P.MembID,* from ((Policies P Inner join UCGrouMast H On P.FamilyCode = H.GrouCode) Inner Join UCGrouDeta D On D.GrouId =H.GrouId And P.Perscode = D.MembInde and P.Membid = D.MembId) Where P.MembID= ? And   P.FamilyCode =  ?";
 
