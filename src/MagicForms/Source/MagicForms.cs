@@ -1138,7 +1138,7 @@ namespace MagicForms
                         sqlAdap.SelectCommand.Parameters.AddWithValue("@PolicyNo", dtResult.Rows[0]["PolicyNo"]);
                         sqlAdap.Fill(dTbl);
 
-                        if (dTbl.Rows[0]["ProposerBirtDate"] != DBNull.Value && dTbl.Rows[0]["ProposerBirtDate"] != null && dTbl.Rows[0]["ProposerBirtDate"].ToString() != "")
+                        if (dTbl.Rows.Count > 0 && dTbl.Rows[0]["ProposerBirtDate"] != DBNull.Value && dTbl.Rows[0]["ProposerBirtDate"] != null && dTbl.Rows[0]["ProposerBirtDate"].ToString() != "")
                         age = Bralerio.Shared.DateLibrary.CalculateAge(false, Convert.ToDateTime(dTbl.Rows[0]["ProposerBirtDate"]), DateTime.Now);
 
                         strProAge = "ProposerAge";
