@@ -1395,6 +1395,7 @@ namespace MagicForms
                                 strFamilyCode = "Sixt";
                             }
 
+                            age = 0;
                             if (dtMembers.Rows[memberCount]["BirtDate"] != DBNull.Value && dtMembers.Rows[memberCount]["BirtDate"] != null && dtMembers.Rows[memberCount]["BirtDate"].ToString() != "")
                             age = Bralerio.Shared.DateLibrary.CalculateAge(false, Convert.ToDateTime(dtMembers.Rows[memberCount]["BirtDate"]), DateTime.Now);
 
