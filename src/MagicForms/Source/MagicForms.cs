@@ -802,11 +802,12 @@ namespace MagicForms
             string sql = string.Empty;
             string strFilePath = string.Empty;
             DataTable dtPolicyNo = null;
+            DataView dv = null;
             try
             {
                 dtPolicyNo = new DataTable();
                 if (dtSelectedPolicies == null) return;
-                DataView dv = dtSelectedPolicies.DefaultView;
+                dv = dtSelectedPolicies.DefaultView;
                 sql = @"SELECT DISTINCT MembID FROM policies";
                 sql = string.Format(sql);
                 using (dap = new OleDbDataAdapter(sql, con))
@@ -839,6 +840,7 @@ namespace MagicForms
             }
             finally
             {
+                if (dv != null) dtSelectedPolicies = dv.Table;
             }
         }
 
