@@ -712,7 +712,7 @@ namespace MagicForms
                     loadingForm = new Loading();
                     this.backgroundWorker1.RunWorkerAsync();
 
-                    loadingForm.ShowDialog();
+                    if (loadingForm.ShowDialog() == DialogResult.Abort) return;
                     if (category == "AadharPANLink")
                     {
                         MessageBox.Show("The selected records has been processed and PDF files has been saved in the path :- " + subPath + @"\<GroupCode>\<FileName>.pdf", ConfigurationManager.AppSettings["ApplicationMsg"], MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -802,11 +802,12 @@ namespace MagicForms
             string sql = string.Empty;
             string strFilePath = string.Empty;
             DataTable dtPolicyNo = null;
+            DataView dv = null;
             try
             {
                 dtPolicyNo = new DataTable();
                 if (dtSelectedPolicies == null) return;
-                DataView dv = dtSelectedPolicies.DefaultView;
+                dv = dtSelectedPolicies.DefaultView;
                 sql = @"SELECT DISTINCT MembID FROM policies";
                 sql = string.Format(sql);
                 using (dap = new OleDbDataAdapter(sql, con))
@@ -839,6 +840,7 @@ namespace MagicForms
             }
             finally
             {
+                if (dv != null) dtSelectedPolicies = dv.Table;
             }
         }
 
@@ -1068,7 +1070,7 @@ namespace MagicForms
                         sqlAdap = new OleDbDataAdapter(sql, con);
                         sqlAdap.SelectCommand.Parameters.AddWithValue("@FamilyCode", dtSelectedPolicies.Rows[rowCountSelectedPolicies]["GroupCode"].ToString());
                         sqlAdap.Fill(dtTemp);
-                        if (dtResult.Rows[0]["MembID"].ToString() != dtTemp.Rows[rowCountSelectedPolicies]["HeadMembID"].ToString())
+                        if (dtResult.Rows[0]["MembID"].ToString() != dtTemp.Rows[0]["HeadMembID"].ToString())
                         {
                             sql = @"Select H.HeadMembID,P.MembID,* from ((Policies P Inner join UCGrouMast H On P.FamilyCode = H.GrouCode) Inner Join UCGrouDeta D On D.GrouId =H.GrouId And P.Perscode = D.MembInde and P.Membid = D.MembId) Where P.MembID= ? And   P.FamilyCode =  ?";
 
@@ -1138,7 +1140,7 @@ namespace MagicForms
                         sqlAdap.SelectCommand.Parameters.AddWithValue("@PolicyNo", dtResult.Rows[0]["PolicyNo"]);
                         sqlAdap.Fill(dTbl);
 
-                        if (dTbl.Rows[0]["ProposerBirtDate"] != DBNull.Value && dTbl.Rows[0]["ProposerBirtDate"] != null && dTbl.Rows[0]["ProposerBirtDate"].ToString() != "")
+                        if (dTbl.Rows.Count > 0 && dTbl.Rows[0]["ProposerBirtDate"] != DBNull.Value && dTbl.Rows[0]["ProposerBirtDate"] != null && dTbl.Rows[0]["ProposerBirtDate"].ToString() != "")
                         age = Bralerio.Shared.DateLibrary.CalculateAge(false, Convert.ToDateTime(dTbl.Rows[0]["ProposerBirtDate"]), DateTime.Now);
 
                         strProAge = "ProposerAge";
@@ -1395,6 +1397,7 @@ namespace MagicForms
                                 strFamilyCode = "Sixt";
                             }
 
+                            age = 0;
                             if (dtMembers.Rows[memberCount]["BirtDate"] != DBNull.Value && dtMembers.Rows[memberCount]["BirtDate"] != null && dtMembers.Rows[memberCount]["BirtDate"].ToString() != "")
                             age = Bralerio.Shared.DateLibrary.CalculateAge(false, Convert.ToDateTime(dtMembers.Rows[memberCount]["BirtDate"]), DateTime.Now);
 
@@ -2241,7 +2244,7 @@ namespace MagicForms
                         dtFamilyHistory = objMFBL.GetFamilyHistory(memberId.ToString(), category);
 
                     }
-                    else
+                    else if (ucmbLifeAssured.Value != null)
                     {
                         dtFamilyHistory = objMFBL.GetFamilyHistory(ucmbLifeAssured.Value.ToString(), category);
                     }
@@ -2612,6 +2615,11 @@ namespace MagicForms
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             loadingForm.Close();
+            if (e.Error != null)
+            {
+                loadingForm.DialogResult = DialogResult.Abort;
+                MessageBox.Show(e.Error.Message, ConfigurationManager.AppSettings["ApplicationMsg"], MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
