@@ -1176,7 +1176,7 @@ namespace MagicForms
                             }
                     }
                     
-                    if (category != "A -EC")
+                    if (category != "A-EC")
                     {
                         if (dtSelectedPolicies != null)
                         {
