@@ -124,26 +124,20 @@ namespace MagicForms.Tests
         }
 
         [Fact]
-        public void NeftOfAGroupCodeWithAnApostropheFillsTheMembersPolicy()
+        public void NeftAndAadhaarPanLinkBulkOfAGroupCodeWithAnApostropheFillTheMembersPolicy()
         {
             MagicForms form = ChooseGroups("NEFT", "D'SOUZA");
             SelectMembers(form, "Maria D'Souza");
             SelectPolicies(form, "PolicyNo", "961000001");
-
             Ui.Click(form, "ubtnProcess");
 
             Dictionary<string, string> fields = FilledPdf.Single();
             Assert.Equal("Maria D'Souza", fields["PolicyHoldName"]);
             Assert.Equal("00999888777", fields["AccountNo"]);
             Assert.Equal("961000001", fields["Policy1No"]);
-        }
 
-        [Fact]
-        public void AadhaarPanLinkBulkOfAGroupCodeWithAnApostropheFillsTheMembersPolicy()
-        {
-            MagicForms form = ChooseGroups("Aadhaar-PAN Link (Bulk)", "D'SOUZA");
+            form = ChooseGroups("Aadhaar-PAN Link (Bulk)", "D'SOUZA");
             SelectPolicies(form, "Policy No", "961000001");
-
             Ui.Click(form, "ubtnProcess");
 
             Assert.Equal("Maria D'Souza", FilledPdf.Single()["PolicyHolderName"]);
@@ -294,19 +288,26 @@ namespace MagicForms.Tests
             Assert.Equal("820/20", fields["Policy1PlanTerm"]);
         }
 
-        [Fact]
-        public void ClaimantStatement3783FillsClaimantDeathAndTheOtherPolicies()
+        /// <summary>Fills Form 3783 for agency A001, the deceased and his ticked policy, and reads the PDF.</summary>
+        private static Dictionary<string, string> ClaimantStatement(string deceased, string policy)
         {
             MagicForms form = Ui.Choose("Form 3783 -Claim Form A Claimant Statement");
             Ui.Answer<MultiplePolicySelction>(d => Tick(d, "AgencyCd", "A001"));
             Ui.Click(form, "uBtnAgentPopup");
-            Ui.Answer<PopUp>(p => Ui.Pick(p, "FullName", "Vijay Rao"));
+            Ui.Answer<PopUp>(p => Ui.Pick(p, "FullName", deceased));
             Ui.Click(form, "uBtnLifeAssured");
-            SelectPolicies(form, "PolicyNo", "900000001");
+            SelectPolicies(form, "PolicyNo", policy);
 
             Ui.Click(form, "ubtnProcess");
 
-            Dictionary<string, string> fields = FilledPdf.Single();
+            return FilledPdf.Single();
+        }
+
+        [Fact]
+        public void ClaimantStatement3783FillsClaimantDeathAndTheOtherPolicies()
+        {
+            Dictionary<string, string> fields = ClaimantStatement("Vijay Rao", "900000001");
+
             Assert.Equal("Meena Rao", fields["NameOfClaimant"]);
             Assert.Equal("Spouse", fields["Text10"]);
             Assert.Equal(FilledPdf.Date(2025, 1, 20), fields["DateOfDeath"]);
@@ -322,16 +323,8 @@ namespace MagicForms.Tests
         [Fact]
         public void ClaimantStatement3783OfADeceasedWithoutBirthDateLeavesTheAgeAtDeathEmpty()
         {
-            MagicForms form = Ui.Choose("Form 3783 -Claim Form A Claimant Statement");
-            Ui.Answer<MultiplePolicySelction>(d => Tick(d, "AgencyCd", "A001"));
-            Ui.Click(form, "uBtnAgentPopup");
-            Ui.Answer<PopUp>(p => Ui.Pick(p, "FullName", "Prakash Naik"));
-            Ui.Click(form, "uBtnLifeAssured");
-            SelectPolicies(form, "PolicyNo", "899000001");
+            Dictionary<string, string> fields = ClaimantStatement("Prakash Naik", "899000001");
 
-            Ui.Click(form, "ubtnProcess");
-
-            Dictionary<string, string> fields = FilledPdf.Single();
             Assert.Equal(FilledPdf.Date(2025, 3, 2), fields["DateOfDeath"]);
             Assert.False(fields.ContainsKey("AgeAtDeath"));
         }
