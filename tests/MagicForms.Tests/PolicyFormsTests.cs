@@ -407,6 +407,7 @@ namespace MagicForms.Tests
             Assert.Equal("ABCPS1234K", fields["PolicyHoldPANNo"]);
             Assert.Equal("123412341234", fields["PolicyHoldAadharNo"]);
             Assert.Equal("Pune City Branch 9A", fields["BranchName"]);
+            Assert.Equal("Pune City Branch 9A", fields["ipr_L_prev_pol_name_1"]);
             Assert.Equal(FilledPdf.Date(2015, 3, 10), fields["Policy1CommencementDate"]);
             Assert.Equal("2", fields["Text52"]);
             Assert.Equal("951234568", fields["Policy2No"]);

@@ -1266,7 +1266,7 @@ namespace MagicForms
                                             }
                                         }
 
-                                        fildname = string.Format("ipr_L_prev_pol_name_", rowcount + 1);
+                                        fildname = string.Format("ipr_L_prev_pol_name_{0}", rowcount + 1);
                                         if (stamper.AcroFields.Fields.ContainsKey(fildname))
                                         {
                                             if (category == "AadharPAN" || category != "Form506")
