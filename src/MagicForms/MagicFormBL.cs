@@ -98,7 +98,6 @@ namespace MagicForms
         private void FillDatatable(System.Data.DataTable dtTemp, System.Data.DataTable dtResult, Object Parameters)
         {
             Dictionary<string, object> Parameter = (Dictionary<string, object>)Parameters;
-            System.Data.DataTable dtSelectedPolicies = (System.Data.DataTable)Parameter["SelectedPolicies"];
 
             System.Data.DataRow customerRow = null;
             customerRow = dtResult.Rows[0];

@@ -34,7 +34,6 @@ namespace MagicForms
 
             Dictionary<string, object> parameters = null;
             DataTable dt = null;
-            DataTable datatable = null;
             DataSet ds = null;
             
             try

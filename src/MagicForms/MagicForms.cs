@@ -646,9 +646,6 @@ namespace MagicForms
             DataTable dtResult = null;
             Dictionary<string, object> dictMagicForm = null;
             object policyNo = null;
-            OleDbDataAdapter dap = null;
-            string sql = string.Empty;
-            string strFilePath = string.Empty;
             try
             {
                 objMFBL = new MagicFormBL(con,cnnVmpsys, appPath, vmpPass);
@@ -800,7 +797,6 @@ namespace MagicForms
         {
             OleDbDataAdapter dap = null;
             string sql = string.Empty;
-            string strFilePath = string.Empty;
             DataTable dtPolicyNo = null;
             DataView dv = null;
             try
@@ -855,7 +851,6 @@ namespace MagicForms
             string sql = string.Empty;
             StringBuilder filePath = null;
             string fildname = string.Empty;
-            string filvalue = string.Empty;
             OleDbDataAdapter sqlAdap;
             int age = 0;
             int count = 0;
@@ -927,7 +922,6 @@ namespace MagicForms
                     {
                         int col = 1;
                         sql = string.Empty;
-                        string DaBPolicyNo = string.Empty;
                         dtTemp = new DataTable();
 
                         sql = @"select p.PolicyNo,p.Sum,p.ComDate,iif(R.RideShorName <> 'DAB', 'No', 'Yes') as PolicyNoAcciBen from policies p left join RiderDetails R  on p.PolicyNo = R.PolicyNo where MembID= ?";
@@ -978,7 +972,6 @@ namespace MagicForms
                     {
                         int col = 1;
                         sql = string.Empty;
-                        string Policy240Det = string.Empty;
                         dtTemp = new DataTable();
                         sql = @"Select DISTINCT P.policyno AS[PolicyNo],P.FamilyCode As GroupCode,P.ComDate as [CommencementDate],
                                 P.Plan,P.Term,(P.Plan & '/' & P.Term) AS PPT,P.MembID,P.Sum,P.Payment,r.DAB,r.TermRider,r.CI,r.PWB,r.AcciRider
@@ -1062,7 +1055,6 @@ namespace MagicForms
                     {
                         int col = 1;
                         sql = string.Empty;
-                        string Policy842pen = string.Empty;
                         dtTemp = new DataTable();
                         sql = @"Select H.HeadMembID,P.MembID,* from ((Policies P Inner join UCGrouMast H On P.FamilyCode = H.GrouCode) Inner Join UCGrouDeta D On D.GrouId =H.GrouId And P.Perscode = D.MembInde and P.Membid = D.MembId) Where P.FamilyCode = ?";
                         
@@ -1127,7 +1119,6 @@ namespace MagicForms
 
                     if (category =="Form440")
                     {
-                        int col = 1;
                         sql = string.Empty;
                         string strProAge = string.Empty;
 
@@ -1593,7 +1584,6 @@ namespace MagicForms
                 string BranchName = string.Empty;
                 string familyCode = string.Empty;
                 string file = string.Empty;
-                DateTime dateBirt = DateTime.MinValue;
                 bool skipBranchDetails = false;
                 try
                 {
@@ -1785,7 +1775,6 @@ namespace MagicForms
                 string groupName = string.Empty;
                 string postalDesc = string.Empty;
                 string file = string.Empty;
-                DateTime dateBirt = DateTime.MinValue;
                 bool skipBranchDetails = false;
                 try
                 {

@@ -160,7 +160,6 @@ namespace MagicForms
             OleDbDataAdapter sqlDaSearch = null;
             DataTable dtMemberFiltered = null;
             string sqlQuery = string.Empty;
-            string groupCode = string.Empty;
             string inClause = string.Empty;
             List<string> parameterValues = new List<string>();
             try

@@ -93,7 +93,6 @@ namespace MagicForms
             DataTable dt = null;
             string aya_query=string.Empty;
             string query = string.Empty;
-            string vmp_path = string.Empty;
             List<object> values = new List<object>();
             List<object> agentValues = new List<object>();
             bool formatQuery = true;
