@@ -62,7 +62,7 @@ namespace MagicForms
                                 if (drows.Length != 0)
                                 {
                                     DataRow dRow = dt.Rows.Add();
-                                    dRow["SortOrder"] = Convert.ToInt16(r.Match(Convert.ToString(drows[0]["Desc"])).Value == string.Empty ? 9999 : Convert.ToInt16(r.Match(Convert.ToString(drows[0]["Desc"])).Value));
+                                    dRow["SortOrder"] = r.Match(Convert.ToString(drows[0]["Desc"])).Value == string.Empty ? 9999 : Convert.ToInt16(r.Match(Convert.ToString(drows[0]["Desc"])).Value);
                                     dRow["Value"] = fC.FullName;
                                     dRow["Description"] = drows[0]["Desc"];
                                     dRow["Category"] = drows[0]["Category"];

@@ -54,7 +54,6 @@ namespace MagicForms
                         sqlQuery = "SELECT P.PolicyNo, FORMAT(P.ComDate,'dd/MM/yyyy') AS CommDate, P.Nominee, P.Relation, P.Sum, P.Appointee, P.Loan, " +
                                     "ucd.FullName, uca.Addr1 &','& uca.Addr2 AS Addr12, uca.Addr3 &','& uca.Addr4 AS Addr34, B.BranName" +
                                 "\r\n                                FROM ((Policies P LEFT JOIN UCGrouDeta ucd ON P.MembID = ucd.MembID) LEFT JOIN BrnMast B ON P.BranchNo = B.BranchNo) LEFT JOIN UCAddrMast uca ON ucd.CommAddrID = uca.AddrID ";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
                         break;
 
                     case "PolicyAgentDetails":
@@ -85,7 +84,6 @@ namespace MagicForms
                                     "\r\n                                LEFT JOIN UCGROUMAST UC ON m.GrouID =UC.GrouID)  " +
                                     "\r\n                                LEFT JOIN Agmast ON Agmast.AgencyCd = p.AgencyCd)" +
                                     "\r\n                                Where p.status<>'M' And p.status<>'D' And p.status<>'L' And P.FamilyCode in  (" + InList(parameters["SelectedGroupCode"], values) + ")AND P.AgencyCd in (" + InList(parameters["AgentCode"], values) + ")";
-                        sqlQuery = string.Format(sqlQuery, parameters["Criteria"]);
                         break;
 
                     case "MemberAgentDetails":

@@ -805,7 +805,6 @@ namespace MagicForms
                 if (dtSelectedPolicies == null) return;
                 dv = dtSelectedPolicies.DefaultView;
                 sql = @"SELECT DISTINCT MembID FROM policies";
-                sql = string.Format(sql);
                 using (dap = new OleDbDataAdapter(sql, con))
                 {
                     dap.Fill(dtPolicyNo);
@@ -870,7 +869,7 @@ namespace MagicForms
                     filePath.Append(System.Configuration.ConfigurationManager.AppSettings["SourcePath"]);
                     if (policyno != "")
                     {
-                        filePath = new StringBuilder(Path.Combine(filePath.ToString(), "Temp", string.Format("{0}_{1}{2}", ucmbPDF.Text, policyno.ToString(), ".Pdf")));
+                        filePath = new StringBuilder(Path.Combine(filePath.ToString(), "Temp", string.Format("{0}_{1}{2}", ucmbPDF.Text, policyno, ".Pdf")));
                     }
                     else
                     {
@@ -925,7 +924,6 @@ namespace MagicForms
                         dtTemp = new DataTable();
 
                         sql = @"select p.PolicyNo,p.Sum,p.ComDate,iif(R.RideShorName <> 'DAB', 'No', 'Yes') as PolicyNoAcciBen from policies p left join RiderDetails R  on p.PolicyNo = R.PolicyNo where MembID= ?";
-                        sql = string.Format(sql);
                         sqlAdap = new OleDbDataAdapter(sql, con);
                         sqlAdap.SelectCommand.Parameters.AddWithValue("@MembID", dtSelectedPolicies.Rows[0]["MembID"]);
                         sqlAdap.Fill(dtTemp);
@@ -978,7 +976,6 @@ namespace MagicForms
                                 from (Policies P Inner join vwPolicyRiders r On P.PolicyNo = r.PolicyNo) 
                                 Where P.MembID= ? And   P.FamilyCode =  ?";
 
-                        sql = string.Format(sql);
                         sqlAdap = new OleDbDataAdapter(sql, con);
                         sqlAdap.SelectCommand.Parameters.AddWithValue("@MembID", dtSelectedPolicies.Rows[rowCountSelectedPolicies]["MembID"]);
                         sqlAdap.SelectCommand.Parameters.AddWithValue("@FamilyCode", dtSelectedPolicies.Rows[rowCountSelectedPolicies]["GroupCode"].ToString());
@@ -1058,7 +1055,6 @@ namespace MagicForms
                         dtTemp = new DataTable();
                         sql = @"Select H.HeadMembID,P.MembID,* from ((Policies P Inner join UCGrouMast H On P.FamilyCode = H.GrouCode) Inner Join UCGrouDeta D On D.GrouId =H.GrouId And P.Perscode = D.MembInde and P.Membid = D.MembId) Where P.FamilyCode = ?";
                         
-                        sql = string.Format(sql);
                         sqlAdap = new OleDbDataAdapter(sql, con);
                         sqlAdap.SelectCommand.Parameters.AddWithValue("@FamilyCode", dtSelectedPolicies.Rows[rowCountSelectedPolicies]["GroupCode"].ToString());
                         sqlAdap.Fill(dtTemp);
@@ -1066,7 +1062,6 @@ namespace MagicForms
                         {
                             sql = @"Select H.HeadMembID,P.MembID,* from ((Policies P Inner join UCGrouMast H On P.FamilyCode = H.GrouCode) Inner Join UCGrouDeta D On D.GrouId =H.GrouId And P.Perscode = D.MembInde and P.Membid = D.MembId) Where P.MembID= ? And   P.FamilyCode =  ?";
 
-                            sql = string.Format(sql);
                             sqlAdap = new OleDbDataAdapter(sql, con);
                             sqlAdap.SelectCommand.Parameters.AddWithValue("@MembID", dtSelectedPolicies.Rows[rowCountSelectedPolicies]["MembID"]);
                             sqlAdap.SelectCommand.Parameters.AddWithValue("@FamilyCode", dtSelectedPolicies.Rows[rowCountSelectedPolicies]["GroupCode"].ToString());
@@ -1125,7 +1120,6 @@ namespace MagicForms
                         sql = @"Select D.BirtDate as ProposerBirtDate from Policies P Inner join UCGrouDeta D  On P.MembID = D.MembID 
                             Where P.PolicyNo = ?";
 
-                        sql = string.Format(sql);
                         DataTable dTbl = new DataTable();
                         sqlAdap = new OleDbDataAdapter(sql, con);
                         sqlAdap.SelectCommand.Parameters.AddWithValue("@PolicyNo", dtResult.Rows[0]["PolicyNo"]);
@@ -1149,7 +1143,6 @@ namespace MagicForms
                             //Annuitant2Details
                             sql = "Select U1.BirtDate as Annuitant2BirtDate from Policies P Inner JOIN UCGrouDeta U1 ON         U1.MembID=P.SpouseMembID Where P.PolicyNo = ?";
                             
-                            sql = string.Format(sql);
                             dTbl = new DataTable();
                             sqlAdap = new OleDbDataAdapter(sql, con);
                             sqlAdap.SelectCommand.Parameters.AddWithValue("@PolicyNo", dtResult.Rows[0]["PolicyNo"]);
@@ -2118,10 +2111,9 @@ namespace MagicForms
             {
                 if (ucmbPDF.Text == "Aadhaar-PAN Link (Bulk)" || category == "DeathClaim" || category == "ClaimForm3816" || category == "DeathClaim3783" || category == "AnnuityExistingCert" || category == "JeevanShanti" || category == "MemberBankDetails" || category == "Form5194" || category == "Form842" || category == "Form506" || category == "Form507" || category=="Form508")
                 {
-                    MultiplePolicySelction policyScreen = new MultiplePolicySelction(con,cnnVmpsys,vmpPass,appPath, string.Empty, this.ucmbAgent.Text.ToString(), 200000, category, GroupCode,ucmbPDF.Text, string.Empty);
+                    MultiplePolicySelction policyScreen = new MultiplePolicySelction(con,cnnVmpsys,vmpPass,appPath, string.Empty, this.ucmbAgent.Text, 200000, category, GroupCode,ucmbPDF.Text, string.Empty);
                     policyScreen.ShowDialog();
                     dtSelectedGroupCode = policyScreen.SelectedGroupCode;
-                    if (dtSelectedGroupCode == null) return;
                     if (dtSelectedGroupCode == null) return;
                     for (int rowcount = 0; rowcount <= dtSelectedGroupCode.Rows.Count - 1; rowcount++)
                     {
@@ -2230,7 +2222,7 @@ namespace MagicForms
                             }
                             memberId = memberId.Substring(0, memberId.Length - 1);
                         }
-                        dtFamilyHistory = objMFBL.GetFamilyHistory(memberId.ToString(), category);
+                        dtFamilyHistory = objMFBL.GetFamilyHistory(memberId, category);
 
                     }
                     else if (ucmbLifeAssured.Value != null)

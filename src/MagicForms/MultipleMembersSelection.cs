@@ -174,7 +174,7 @@ namespace MagicForms
                         foreach (string member in grouCode.Split(','))
                         {
                             inClause = inClause + "?,";
-                            parameterValues.Add(member.ToString());
+                            parameterValues.Add(member);
                         }
                         inClause = inClause.Substring(0, inClause.Length - 1);
 
@@ -188,7 +188,7 @@ namespace MagicForms
                         foreach (string member in grouCode.Split(','))
                         {
                             inClause = inClause + "?,";
-                            parameterValues.Add(member.ToString());
+                            parameterValues.Add(member);
                         }
                         inClause = inClause.Substring(0, inClause.Length - 1);
 
@@ -204,7 +204,6 @@ namespace MagicForms
                         parameterValues.Add(grouCode);
                     }
 
-                    sqlQuery = string.Format(sqlQuery, grouCode);
                     using (sqlDaSearch = new OleDbDataAdapter(sqlQuery, Con))
                     {
                         foreach (string parameterValue in parameterValues)
@@ -238,7 +237,7 @@ namespace MagicForms
             {
                 #region Set Properties ...
                 this.ugridMember.DisplayLayout.Bands[0].Columns["Select"].Style = ColumnStyle.CheckBox;
-                this.ugridMember.DisplayLayout.Bands[0].Columns["Select"].DefaultCellValue = ((bool)false);
+                this.ugridMember.DisplayLayout.Bands[0].Columns["Select"].DefaultCellValue = false;
                 this.ugridMember.DisplayLayout.Bands[0].Columns["Select"].Header.VisiblePosition = 0;
                 this.ugridMember.DisplayLayout.Bands[0].Columns["Select"].Header.Caption = "";
                 this.ugridMember.DisplayLayout.Bands[0].Columns["Select"].Width = 20;

@@ -176,7 +176,7 @@ namespace MagicForms
                             foreach (string g in grouCode.Split(','))
                             {
                                 groupC += "?,";
-                                parameters.Add(g.ToString());
+                                parameters.Add(g);
                             }
                             groupC = groupC.Substring(0, groupC.Length - 1);
                             query = @"SELECT Distinct false As[Select],UCGrouDeta.MembID, UCGrouDeta.FullName
@@ -192,27 +192,27 @@ namespace MagicForms
 
                     if (this.FormName == "Aadhaar-PAN Link (Individual)")
                     {
-                        query = string.Format("SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode");
+                        query = "SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode";
                     }
                     else if (this.FormName == "Loan Form 5196")
                     {
-                        query = string.Format("SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode");
+                        query = "SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode";
                     }
                     else if (FormName == "Form 5180 - Discharge form Survival benefit")
                     {
-                        query = string.Format("SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode");
+                        query = "SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode";
                     }
                     else if (FormName == "Form 3783 -Claim Form A Claimant Statement")
                     {
-                        query = string.Format("SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode");
+                        query = "SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode";
                     }
                     else if (FormName == "Form 3825 - Discharge form Maturity Claim")
                     {
-                        query = string.Format("SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode");
+                        query = "SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode";
                     }
                     else if (FormName == "Form 3762 - Lost in force Policy")
                     {
-                        query = string.Format("SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode");
+                        query = "SELECT MembID, FullName,U.GrouCode as [Group Code] FROM UCGrouDeta INNER JOIN UCGrouMast U ON  UCGrouDeta.GrouID = U.GrouID order by U.GrouCode";
                     }
                     else
                     {
