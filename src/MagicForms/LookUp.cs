@@ -285,7 +285,7 @@ namespace MagicForms
             
                 dRow = dt.Rows.Add();
                 dRow["FormNo"] = "Form 3825 - Discharge form Maturity Claim";
-                dRow["Desc"] = dRow["FormNO"];
+                dRow["Desc"] = dRow["FormNo"];
                 dRow["Category"] = "MaturityClaim3825";
                 dRow = dt.Rows.Add();
                 dRow["FormNo"] = "Annuity Existing Certificate";

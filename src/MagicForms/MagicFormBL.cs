@@ -17,14 +17,14 @@ namespace MagicForms
     /// </summary>
     internal class MagicFormBL
     {
-        #region Properties
+        #region Variables
 
         private System.Data.OleDb.OleDbConnection con = null;
         private System.Data.OleDb.OleDbConnection cnnVmpsys = null;
         private string appPath = string.Empty;
         private string[] Vmppass = null;
 
-        #endregion Variable
+        #endregion
 
         #region Constructor
 
@@ -44,7 +44,7 @@ namespace MagicForms
         /// <returns></returns>
         internal DataTable GetData(Object Parameters)
         {
-            MagicFormDAL BS = null;
+            MagicFormDAL objMFDAL = null;
 
             DataSet result = null;
             System.Data.DataTable dtResult = null;
@@ -58,8 +58,8 @@ namespace MagicForms
 
                 dtResult = new DataTable();
                  
-                BS = new MagicFormDAL(con, cnnVmpsys, appPath, Vmppass);
-                result = BS.GetData(Parameter);
+                objMFDAL = new MagicFormDAL(con, cnnVmpsys, appPath, Vmppass);
+                result = objMFDAL.GetData(Parameter);
 
                 dtResult = result.Tables["Result"];
 
@@ -537,11 +537,11 @@ namespace MagicForms
         /// <returns></returns>
         internal DataTable GetMemberDetails(string MembId)
         {
-            MagicFormDAL BS = null;
+            MagicFormDAL objMFDAL = null;
 
-            BS = new MagicFormDAL(con, cnnVmpsys, appPath, Vmppass);
+            objMFDAL = new MagicFormDAL(con, cnnVmpsys, appPath, Vmppass);
 
-            return BS.GetMemberDetails(MembId);
+            return objMFDAL.GetMemberDetails(MembId);
         }
 
         /// <summary>
@@ -552,12 +552,12 @@ namespace MagicForms
         internal DataTable GetFamilyHistory(string MembId, string Category = null)
         {
             DataTable datatable = null;
-            MagicFormDAL BS = null;
+            MagicFormDAL objMFDAL = null;
 
             try
             {
-                BS = new MagicFormDAL(con, cnnVmpsys, appPath, Vmppass);
-                datatable = BS.GetFamilyHistory(MembId, Category);
+                objMFDAL = new MagicFormDAL(con, cnnVmpsys, appPath, Vmppass);
+                datatable = objMFDAL.GetFamilyHistory(MembId, Category);
             }
             catch (Exception ex)
             {

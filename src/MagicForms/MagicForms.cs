@@ -1574,7 +1574,7 @@ namespace MagicForms
                 PdfStamper stamper;
                 StringBuilder filePath = null;
                 string fildname = string.Empty;
-                string BranchName = string.Empty;
+                string firstPolicyNo = string.Empty;
                 string familyCode = string.Empty;
                 string file = string.Empty;
                 bool skipBranchDetails = false;
@@ -1602,8 +1602,8 @@ namespace MagicForms
                             if (!GroupFolderExists)
                                 System.IO.Directory.CreateDirectory(folderGroupPath);
 
-                            BranchName = dtSelectedPolicies.Rows[0]["Policy No"].ToString().Replace("/", "-");
-                            filePath.Append(Path.Combine(folderGroupPath, string.Format("{0}{1}{2}", BranchName + "_" + count.ToString(), ucmbCustPoli.Text, ".Pdf")));
+                            firstPolicyNo = dtSelectedPolicies.Rows[0]["Policy No"].ToString().Replace("/", "-");
+                            filePath.Append(Path.Combine(folderGroupPath, string.Format("{0}{1}{2}", firstPolicyNo + "_" + count.ToString(), ucmbCustPoli.Text, ".Pdf")));
 
                             try
                             {
@@ -1764,9 +1764,9 @@ namespace MagicForms
                 PdfStamper stamper;
                 StringBuilder filePath = null;
                 string fildname = string.Empty;
-                string BranchName = string.Empty;
+                string firstPolicyNo = string.Empty;
                 string groupName = string.Empty;
-                string postalDesc = string.Empty;
+                string branchNo = string.Empty;
                 string file = string.Empty;
                 bool skipBranchDetails = false;
                 try
@@ -1785,16 +1785,16 @@ namespace MagicForms
                                 System.IO.Directory.CreateDirectory(subPath);
 
                             groupName = dtResult.Rows[0]["FamilyCode"].ToString().Replace("/", "-");
-                            postalDesc = dtSelectedPolicies.Rows[0]["Branch No"].ToString().Replace("/", "-");
-                            string folderGroupPath = Path.Combine(subPath, groupName, postalDesc);
+                            branchNo = dtSelectedPolicies.Rows[0]["Branch No"].ToString().Replace("/", "-");
+                            string folderGroupPath = Path.Combine(subPath, groupName, branchNo);
 
                             bool GroupFolderExists = System.IO.Directory.Exists(folderGroupPath);
 
                             if (!GroupFolderExists)
                                 System.IO.Directory.CreateDirectory(folderGroupPath);
 
-                            BranchName = dtSelectedPolicies.Rows[0]["PolicyNo"].ToString().Replace("/", "-");
-                            filePath.Append(Path.Combine(folderGroupPath, string.Format("{0}{1}{2}", BranchName + "_" + count.ToString(), ucmbCustPoli.Text, ".Pdf")));
+                            firstPolicyNo = dtSelectedPolicies.Rows[0]["PolicyNo"].ToString().Replace("/", "-");
+                            filePath.Append(Path.Combine(folderGroupPath, string.Format("{0}{1}{2}", firstPolicyNo + "_" + count.ToString(), ucmbCustPoli.Text, ".Pdf")));
 
                             try
                             {
